@@ -3,8 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Collections.Specialized;
 using System.Collections.Generic;
-using CWCommon;
-using CWINames;
 
 namespace CWIDatas
 {
@@ -986,6 +984,14 @@ namespace CWIDatas
 		/// </summary>
 		public WidInfo()
 		{
+		}
+
+		/// <summary>
+		/// ファイルからカードのヘッダ部分を読み込んで初期化します。
+		/// </summary>
+		public WidInfo(string file)
+		{
+			Read(file);
 		}
 
 

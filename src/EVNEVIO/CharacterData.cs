@@ -4,15 +4,15 @@ using System.Collections.Generic;
 
 namespace EVNEVIO
 {
-	public class CharacterData : EVNEVIODatas.DataWithIO
+	public class CharacterData : CWIDatas.DataWithIO
 	{
-		public EVNEVIODatas.WidIDtype WidID { get { return (EVNEVIODatas.WidIDtype)this.widid; } }
+		public CWIDatas.WidIDtype WidID { get { return (CWIDatas.WidIDtype)this.widid; } }
 		private byte widid;
 
 #region 保存されないデータ
 #region Image.Point 立ち絵の顔座標
-		public EVNEVIODatas.ImageData Image { get { return this.image; } set { this.image = value; } }
-		private EVNEVIODatas.ImageData image = null;
+		public CWIDatas.ImageData Image { get { return this.image; } set { this.image = value; } }
+		private CWIDatas.ImageData image = null;
 		// 一時変数
 		private int imageSize;
 		private int nameSize;
@@ -33,10 +33,10 @@ namespace EVNEVIO
 		/// Each setter rebuilds the value from the other part, so setting one keeps the other. A
 		/// FileNumber of VersionOffset or more would spill into Version.
 		/// </summary>
-		public uint Version { get { return this.numberANDversion / EVNEVIODatas.CWData.VersionOffset; } set { this.numberANDversion = this.FileNumber + (value * EVNEVIODatas.CWData.VersionOffset); } }
+		public uint Version { get { return this.numberANDversion / CWIDatas.CWData.VersionOffset; } set { this.numberANDversion = this.FileNumber + (value * CWIDatas.CWData.VersionOffset); } }
 #endregion
 #region .FileNumber カード辞書用のカードＩＤ
-		public uint FileNumber { get { return this.numberANDversion % EVNEVIODatas.CWData.VersionOffset; } set { this.numberANDversion = value + (this.Version * EVNEVIODatas.CWData.VersionOffset); } }
+		public uint FileNumber { get { return this.numberANDversion % CWIDatas.CWData.VersionOffset; } set { this.numberANDversion = value + (this.Version * CWIDatas.CWData.VersionOffset); } }
 		private uint numberANDversion = default(uint);
 #endregion
 #region .ResistPhysical 物理属性抵抗持ちならtrue
@@ -110,14 +110,14 @@ namespace EVNEVIO
 		/// <summary>
 		/// Clamped to 0..StateParalyseMax. Read fills the field without this clamp.
 		/// </summary>
-		public int Paralyse { get { return this.state_paralyse; } set { if(value < 0) this.state_paralyse = 0; else if(value > EVNEVIODatas.CWData.StateParalyseMax) this.state_paralyse = EVNEVIODatas.CWData.StateParalyseMax; else this.state_paralyse = value; } }
+		public int Paralyse { get { return this.state_paralyse; } set { if(value < 0) this.state_paralyse = 0; else if(value > CWIDatas.CWData.StateParalyseMax) this.state_paralyse = CWIDatas.CWData.StateParalyseMax; else this.state_paralyse = value; } }
 		private int state_paralyse = default(int);
 #endregion
 #region .Poison 中毒度
 		/// <summary>
 		/// Clamped to 0..StatePoisonMax. Read fills the field without this clamp.
 		/// </summary>
-		public int Poison { get { return this.state_poison; } set { if(value < 0) this.state_poison = 0; else if(value > EVNEVIODatas.CWData.StatePoisonMax) this.state_poison = EVNEVIODatas.CWData.StatePoisonMax; else this.state_poison = value; } }
+		public int Poison { get { return this.state_poison; } set { if(value < 0) this.state_poison = 0; else if(value > CWIDatas.CWData.StatePoisonMax) this.state_poison = CWIDatas.CWData.StatePoisonMax; else this.state_poison = value; } }
 		private int state_poison = default(int);
 #endregion
 #region .AvoidBonus 回避に加算する特殊ボーナス
@@ -236,20 +236,20 @@ namespace EVNEVIO
 		/// <summary>
 		/// Created on first access, so the list is never null. Write and ReadCommon rely on that.
 		/// </summary>
-		public List<EVNEVIODatas.WidCard> Items { get { if(this.itemList == null) this.itemList = new List<EVNEVIODatas.WidCard>(); return this.itemList; } }
-		private List<EVNEVIODatas.WidCard> itemList = default(List<EVNEVIODatas.WidCard>);
+		public List<CWIDatas.WidCard> Items { get { if(this.itemList == null) this.itemList = new List<CWIDatas.WidCard>(); return this.itemList; } }
+		private List<CWIDatas.WidCard> itemList = default(List<CWIDatas.WidCard>);
 #endregion
 #region .Skills 使用スキル
-		public List<EVNEVIODatas.WidCard> Skills { get { if(this.skillList == null) this.skillList = new List<EVNEVIODatas.WidCard>(); return this.skillList; } }
-		private List<EVNEVIODatas.WidCard> skillList = default(List<EVNEVIODatas.WidCard>);
+		public List<CWIDatas.WidCard> Skills { get { if(this.skillList == null) this.skillList = new List<CWIDatas.WidCard>(); return this.skillList; } }
+		private List<CWIDatas.WidCard> skillList = default(List<CWIDatas.WidCard>);
 #endregion
 #region .Beasts 召喚獣
-		public List<EVNEVIODatas.WidCard> Beasts { get { if(this.beastList == null) this.beastList = new List<EVNEVIODatas.WidCard>(); return this.beastList; } }
-		private List<EVNEVIODatas.WidCard> beastList = default(List<EVNEVIODatas.WidCard>);
+		public List<CWIDatas.WidCard> Beasts { get { if(this.beastList == null) this.beastList = new List<CWIDatas.WidCard>(); return this.beastList; } }
+		private List<CWIDatas.WidCard> beastList = default(List<CWIDatas.WidCard>);
 #endregion
 #region .Coupons クーポン
-		public List<EVNEVIODatas.CouponData> Coupons { get { if(this.couponList == null) this.couponList = new List<EVNEVIODatas.CouponData>(); return this.couponList; } }
-		private List<EVNEVIODatas.CouponData> couponList = default(List<EVNEVIODatas.CouponData>);
+		public List<CWIDatas.CouponData> Coupons { get { if(this.couponList == null) this.couponList = new List<CWIDatas.CouponData>(); return this.couponList; } }
+		private List<CWIDatas.CouponData> couponList = default(List<CWIDatas.CouponData>);
 #endregion
 #region .IsAbsent 不参加設定（ＮＰＣの場合にて、立場が遠い場合一時的に使用しなくなることがある）
 		/// <summary>
@@ -283,13 +283,13 @@ namespace EVNEVIO
 		/// Reads 0 when there is no coupon with exactly this name. Setting the value creates the
 		/// coupon if it is missing.
 		/// </summary>
-		public int EP { get { EVNEVIODatas.CouponData coupon = this.GetCouponData(EVNEVIODatas.CWData.STR_EP); if(coupon != null) return coupon.Point; return 0; } set { this.SetCoupon(EVNEVIODatas.CWData.STR_EP, value); } }
+		public int EP { get { CWIDatas.CouponData coupon = this.GetCouponData(CWIDatas.CWData.STR_EP); if(coupon != null) return coupon.Point; return 0; } set { this.SetCoupon(CWIDatas.CWData.STR_EP, value); } }
 #endregion
 #endregion
 
 		public CharacterData()
 		{
-			this.image = new EVNEVIODatas.ImageData();
+			this.image = new CWIDatas.ImageData();
 		}
 
 		/// <summary>
@@ -319,7 +319,7 @@ namespace EVNEVIO
 			{
 				// Read2 casts the reader to SjisCBinaryReader to read the expression line, so
 				// another reader type would fail there.
-				using (System.IO.BinaryReader r = new EVNEVIODatas.SjisCBinaryReader(System.IO.File.OpenRead(file)))
+				using (System.IO.BinaryReader r = new CWIDatas.SjisCBinaryReader(System.IO.File.OpenRead(file)))
 				{
 					Read2(r);
 				}
@@ -351,7 +351,7 @@ namespace EVNEVIO
 			// This int exists in the stream only for Version 4. Write uses the same condition.
 			if(this.Version==4) this.nazo1_0 = r.ReadInt32();
 			// The reader must be a SjisCBinaryReader, otherwise the cast throws.
-			this.expression = ((EVNEVIODatas.SjisCBinaryReader)r).ReadStringCRLF();
+			this.expression = ((CWIDatas.SjisCBinaryReader)r).ReadStringCRLF();
 			this.hitpoint = r.ReadInt32();
 			this.hitpointMax = r.ReadInt32();
 			this.state_paralyse = r.ReadInt32();
@@ -394,7 +394,7 @@ namespace EVNEVIO
 			this.weak_cold = r.ReadByte();
 			this.level = r.ReadUInt32();
 			if(this.Version==4) this.nazo1_0 = r.ReadInt32();
-			this.expression = ((EVNEVIODatas.SjisCBinaryReader)r).ReadStringCRLF();
+			this.expression = ((CWIDatas.SjisCBinaryReader)r).ReadStringCRLF();
 			this.hitpoint = r.ReadInt32();
 			this.hitpointMax = r.ReadInt32();
 			this.state_paralyse = r.ReadInt32();
@@ -439,13 +439,13 @@ namespace EVNEVIO
 			// Write stores these counts as int. Both are four bytes, so the layout matches. A
 			// count of 0 reads no cards.
 			uint cnt = r.ReadUInt32();
-			for(; cnt > 0; cnt--) { EVNEVIODatas.WidCard card = new EVNEVIODatas.WidCard(EVNEVIODatas.WidIDtype.持ち物); card.Read(r); this.Items.Add(card); }
+			for(; cnt > 0; cnt--) { CWIDatas.WidCard card = new CWIDatas.WidCard(CWIDatas.WidIDtype.持ち物); card.Read(r); this.Items.Add(card); }
 			cnt = r.ReadUInt32();
-			for(; cnt > 0; cnt--) { EVNEVIODatas.WidCard card = new EVNEVIODatas.WidCard(EVNEVIODatas.WidIDtype.使用スキル); card.Read(r); this.Skills.Add(card); }
+			for(; cnt > 0; cnt--) { CWIDatas.WidCard card = new CWIDatas.WidCard(CWIDatas.WidIDtype.使用スキル); card.Read(r); this.Skills.Add(card); }
 			cnt = r.ReadUInt32();
-			for(; cnt > 0; cnt--) { EVNEVIODatas.WidCard card = new EVNEVIODatas.WidCard(EVNEVIODatas.WidIDtype.召喚獣); card.Read(r); this.Beasts.Add(card); }
+			for(; cnt > 0; cnt--) { CWIDatas.WidCard card = new CWIDatas.WidCard(CWIDatas.WidIDtype.召喚獣); card.Read(r); this.Beasts.Add(card); }
 			cnt = r.ReadUInt32();
-			for(; cnt > 0; cnt--) { EVNEVIODatas.CouponData c = new EVNEVIODatas.CouponData(); c.Read(r); this.Coupons.Add(c); }
+			for(; cnt > 0; cnt--) { CWIDatas.CouponData c = new CWIDatas.CouponData(); c.Read(r); this.Coupons.Add(c); }
 		}
 
 		/// <summary>
@@ -471,7 +471,7 @@ namespace EVNEVIO
 			w.Write(this.level);
 			// Must use the same Version test as Read, or every later field shifts by four bytes.
 			if(this.Version==4) w.Write(this.nazo1_0);
-			((EVNEVIODatas.SjisCBinaryWriter)w).WriteCRLF(this.expression);
+			((CWIDatas.SjisCBinaryWriter)w).WriteCRLF(this.expression);
 			w.Write(this.hitpoint);
 			w.Write(this.hitpointMax);
 			w.Write(this.state_paralyse);
@@ -505,13 +505,13 @@ namespace EVNEVIO
 			w.Write(this.state_armor);
 			w.Write(this.state_armor_round);
 			w.Write(this.Items.Count);
-			foreach (EVNEVIODatas.WidCard card in this.Items) { card.Write(w); }
+			foreach (CWIDatas.WidCard card in this.Items) { card.Write(w); }
 			w.Write(this.Skills.Count);
-			foreach (EVNEVIODatas.WidCard card in this.Skills) { card.Write(w); }
+			foreach (CWIDatas.WidCard card in this.Skills) { card.Write(w); }
 			w.Write(this.Beasts.Count);
-			foreach (EVNEVIODatas.WidCard card in this.Beasts) { card.Write(w); }
+			foreach (CWIDatas.WidCard card in this.Beasts) { card.Write(w); }
 			w.Write(this.Coupons.Count);
-			foreach(EVNEVIODatas.CouponData cp in this.Coupons) { cp.Write(w); }
+			foreach(CWIDatas.CouponData cp in this.Coupons) { cp.Write(w); }
 		}
 
 		public enum StateMind : byte { 正常, 眠り, 混乱, 激昂, 勇敢, 恐慌 }
@@ -544,7 +544,7 @@ namespace EVNEVIO
 			this.Paralyse = 0;
 			// Each skill gets its full use count again, based on the gap between the character's
 			// level and the skill's level.
-			foreach(EVNEVIODatas.WidCard s in this.Skills)
+			foreach(CWIDatas.WidCard s in this.Skills)
 			{
 				s.SkillRemainUseCount = GetSkillMaxUseCount(s.Level);
 			}
@@ -608,8 +608,8 @@ namespace EVNEVIO
 			// coupon with that exact name.
 			for(int i = 0; i < 6; ++i)
 			{
-				this.RemoveCouponData(EVNEVIODatas.CWData.CouponEnumerateStr[i]);
-				this.RemoveCouponData(EVNEVIODatas.CWData.CouponEnumerateOld[i]);
+				this.RemoveCouponData(CWIDatas.CWData.CouponEnumerateStr[i]);
+				this.RemoveCouponData(CWIDatas.CWData.CouponEnumerateOld[i]);
 			}
 		}
 
@@ -683,9 +683,9 @@ namespace EVNEVIO
 			// Only the first coupon whose name starts with the EP string is checked. The
 			// thresholds are Old 20, Adult 30 and Young 40. Child and Common never qualify.
 			Age age = this.GetAge();
-			foreach (EVNEVIODatas.CouponData coupon in this.Coupons)
+			foreach (CWIDatas.CouponData coupon in this.Coupons)
 			{
-				if (coupon != null && coupon.Name.StartsWith(EVNEVIODatas.CWData.STR_EP))
+				if (coupon != null && coupon.Name.StartsWith(CWIDatas.CWData.STR_EP))
 				{
 					switch (age)
 					{
@@ -707,15 +707,15 @@ namespace EVNEVIO
 		public Age GetAge()
 		{
 			// The first age coupon in list order wins. Common is returned when there is none.
-			foreach (EVNEVIODatas.CouponData coupon in this.Coupons)
+			foreach (CWIDatas.CouponData coupon in this.Coupons)
 			{
 				if (coupon != null)
 				{
 					string name = coupon.Name;
-					if (name.Equals(EVNEVIODatas.CWData.STR_CHILD)) return Age.Child;
-					if (name.Equals(EVNEVIODatas.CWData.STR_YOUNG)) return Age.Young;
-					if (name.Equals(EVNEVIODatas.CWData.STR_ADULT)) return Age.Adult;
-					if (name.Equals(EVNEVIODatas.CWData.STR_OLD)) return Age.Old;
+					if (name.Equals(CWIDatas.CWData.STR_CHILD)) return Age.Child;
+					if (name.Equals(CWIDatas.CWData.STR_YOUNG)) return Age.Young;
+					if (name.Equals(CWIDatas.CWData.STR_ADULT)) return Age.Adult;
+					if (name.Equals(CWIDatas.CWData.STR_OLD)) return Age.Old;
 				}
 			}
 			return Age.Common;
@@ -727,13 +727,13 @@ namespace EVNEVIO
 		public Sex GetSex()
 		{
 			// The first sex coupon in list order wins. Common is returned when there is none.
-			foreach (EVNEVIODatas.CouponData coupon in this.Coupons)
+			foreach (CWIDatas.CouponData coupon in this.Coupons)
 			{
 				if (coupon != null)
 				{
 					string name = coupon.Name;
-					if (name.Equals(EVNEVIODatas.CWData.STR_MALE)) return Sex.Male;
-					if (name.Equals(EVNEVIODatas.CWData.STR_FEMALE)) return Sex.Female;
+					if (name.Equals(CWIDatas.CWData.STR_MALE)) return Sex.Male;
+					if (name.Equals(CWIDatas.CWData.STR_FEMALE)) return Sex.Female;
 				}
 			}
 			return Sex.Common;
@@ -744,11 +744,11 @@ namespace EVNEVIO
 		/// </summary>
 		/// <param name="couponName">クーポン名。</param>
 		/// <returns>すでに存在するクーポンを返す。存在しなかった場合は  null を返す。</returns>
-		public EVNEVIODatas.CouponData GetCouponData(string couponName)
+		public CWIDatas.CouponData GetCouponData(string couponName)
 		{
 			// This is an exact, case-sensitive match, and only the first coupon with the name is
 			// returned.
-			foreach (EVNEVIODatas.CouponData coupon in this.Coupons)
+			foreach (CWIDatas.CouponData coupon in this.Coupons)
 			{
 				if (coupon.Name.Equals(couponName)) return coupon;
 			}
@@ -764,7 +764,7 @@ namespace EVNEVIO
 		{
 			// Only the first coupon with this name is updated. A new one is appended only when
 			// none matches.
-			foreach (EVNEVIODatas.CouponData coupon in this.Coupons)
+			foreach (CWIDatas.CouponData coupon in this.Coupons)
 			{
 				if (coupon.Name.Equals(couponName))
 				{
@@ -773,7 +773,7 @@ namespace EVNEVIO
 				}
 			}
 			// 見つからないのであれば新規に作る。
-			EVNEVIODatas.CouponData cd = new EVNEVIODatas.CouponData();
+			CWIDatas.CouponData cd = new CWIDatas.CouponData();
 			cd.Name = couponName;
 			cd.Point = couponPoint;
 			this.Coupons.Add(cd);
@@ -803,14 +803,14 @@ namespace EVNEVIO
 		/// <returns>遺伝子ストリング文字列</returns>
 		public string GetGeneString()
 		{
-			foreach (EVNEVIODatas.CouponData s in this.Coupons)
+			foreach (CWIDatas.CouponData s in this.Coupons)
 			{
 				if (s != null)
 				{
 					string Cname = s.Name;
 					// GENE_HEADER is used as a regular expression, and the first coupon that
 					// matches it is returned.
-					if (System.Text.RegularExpressions.Regex.IsMatch(Cname, EVNEVIODatas.CWData.GENE_HEADER))
+					if (System.Text.RegularExpressions.Regex.IsMatch(Cname, CWIDatas.CWData.GENE_HEADER))
 					{
 						return Cname;
 					}
@@ -818,7 +818,7 @@ namespace EVNEVIO
 			}
 			// The fallback has the same form that GeneData.GetGeneString produces for an empty
 			// field.
-			return EVNEVIODatas.CWData.GENE_HEADER + "0000000000";
+			return CWIDatas.CWData.GENE_HEADER + "0000000000";
 		}
 		#endregion
 
@@ -839,9 +839,9 @@ namespace EVNEVIO
 		/// 指定したクーポン名を探してそれが存在しているか探値する
 		/// </summary>
 		/// <param name="name">探し出したいクーポン名</param>
-		private EVNEVIODatas.CouponData FindCouponData(string name)
+		private CWIDatas.CouponData FindCouponData(string name)
 		{
-			foreach(EVNEVIODatas.CouponData cou in this.Coupons)
+			foreach(CWIDatas.CouponData cou in this.Coupons)
 			{
 				if(cou.Name == name) return cou;
 			}
@@ -854,7 +854,7 @@ namespace EVNEVIO
 		/// <param name="name">消したいクーポン</param>
 		public void RemoveCouponData(string name)
 		{
-			EVNEVIODatas.CouponData cou = this.FindCouponData(name);
+			CWIDatas.CouponData cou = this.FindCouponData(name);
 			if(cou!=null) this.Coupons.Remove(cou);
 		}
 		#endregion

@@ -73,9 +73,9 @@ namespace EVNEVIO
 				// remaining digits are reversed, so the first digit after the header becomes BIT1.
 				// For example, "1000000000" gives 1. A non-binary digit throws; it is reported,
 				// and the field keeps its previous value.
-				if (geneString.StartsWith(EVNEVIODatas.CWData.GENE_HEADER) && geneString.Trim(EVNEVIODatas.CWData.GENE_HEADER.ToCharArray()).Length == 10)
+				if (geneString.StartsWith(CWIDatas.CWData.GENE_HEADER) && geneString.Trim(CWIDatas.CWData.GENE_HEADER.ToCharArray()).Length == 10)
 				{
-					this.field = new BitVector32(Convert.ToInt32(Util1.StringReverse(geneString.Trim(EVNEVIODatas.CWData.GENE_HEADER.ToCharArray())), 2));
+					this.field = new BitVector32(Convert.ToInt32(Util1.StringReverse(geneString.Trim(CWIDatas.CWData.GENE_HEADER.ToCharArray())), 2));
 				}
 				else
 				{
@@ -92,7 +92,7 @@ namespace EVNEVIO
 		{
 			// This is the inverse of SetGeneString. For example, Data 3 becomes "0000000011",
 			// which reverses to "1100000000".
-			return EVNEVIODatas.CWData.GENE_HEADER + Util1.StringReverse(Convert.ToString(this.field.Data, 2).PadLeft(10,'0'));
+			return CWIDatas.CWData.GENE_HEADER + Util1.StringReverse(Convert.ToString(this.field.Data, 2).PadLeft(10,'0'));
 		}
 
 
@@ -201,52 +201,52 @@ namespace EVNEVIO
 		/// </summary>
 		public void TypeFlagReverse(string typeString)
 		{
-			if (typeString == EVNEVIODatas.CWData.TYPE_NORMAL)
+			if (typeString == CWIDatas.CWData.TYPE_NORMAL)
 			{
 				this.field[BIT1] = !this.field[BIT1];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_ALLMIGHTY)
+			if (typeString == CWIDatas.CWData.TYPE_ALLMIGHTY)
 			{
 				this.field[BIT2] = !this.field[BIT2];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_RESOURCEFUL)
+			if (typeString == CWIDatas.CWData.TYPE_RESOURCEFUL)
 			{
 				this.field[BIT5] = !this.field[BIT5];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_BRAVE)
+			if (typeString == CWIDatas.CWData.TYPE_BRAVE)
 			{
 				this.field[BIT3] = !this.field[BIT3];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_DARING)
+			if (typeString == CWIDatas.CWData.TYPE_DARING)
 			{
 				this.field[BIT4] = !this.field[BIT4];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_TACTIC)
+			if (typeString == CWIDatas.CWData.TYPE_TACTIC)
 			{
 				this.field[BIT6] = !this.field[BIT6];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_MATCHLESS)
+			if (typeString == CWIDatas.CWData.TYPE_MATCHLESS)
 			{
 				this.field[BIT9] = !this.field[BIT9];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_GENIUS)
+			if (typeString == CWIDatas.CWData.TYPE_GENIUS)
 			{
 				this.field[BIT10] = !this.field[BIT10];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_BRILLIANT)
+			if (typeString == CWIDatas.CWData.TYPE_BRILLIANT)
 			{
 				this.field[BIT8] = !this.field[BIT8];
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_ORDINARY)
+			if (typeString == CWIDatas.CWData.TYPE_ORDINARY)
 			{
 				this.field[BIT7] = !this.field[BIT7];
 				return;
@@ -259,52 +259,52 @@ namespace EVNEVIO
 		/// <param name="typeString">属性文字列</param>
 		public void SetTypeFlag(string typeString)
 		{
-			if (typeString == EVNEVIODatas.CWData.TYPE_NORMAL)
+			if (typeString == CWIDatas.CWData.TYPE_NORMAL)
 			{
 				this.field[BIT1] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_ALLMIGHTY)
+			if (typeString == CWIDatas.CWData.TYPE_ALLMIGHTY)
 			{
 				this.field[BIT2] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_RESOURCEFUL)
+			if (typeString == CWIDatas.CWData.TYPE_RESOURCEFUL)
 			{
 				this.field[BIT5] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_BRAVE)
+			if (typeString == CWIDatas.CWData.TYPE_BRAVE)
 			{
 				this.field[BIT3] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_DARING)
+			if (typeString == CWIDatas.CWData.TYPE_DARING)
 			{
 				this.field[BIT4] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_TACTIC)
+			if (typeString == CWIDatas.CWData.TYPE_TACTIC)
 			{
 				this.field[BIT6] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_MATCHLESS)
+			if (typeString == CWIDatas.CWData.TYPE_MATCHLESS)
 			{
 				this.field[BIT9] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_GENIUS)
+			if (typeString == CWIDatas.CWData.TYPE_GENIUS)
 			{
 				this.field[BIT10] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_BRILLIANT)
+			if (typeString == CWIDatas.CWData.TYPE_BRILLIANT)
 			{
 				this.field[BIT8] = true;
 				return;
 			}
-			if (typeString == EVNEVIODatas.CWData.TYPE_ORDINARY)
+			if (typeString == CWIDatas.CWData.TYPE_ORDINARY)
 			{
 				this.field[BIT7] = true;
 				return;

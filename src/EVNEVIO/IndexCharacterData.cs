@@ -1,7 +1,7 @@
 using System.Collections.Specialized;
 using System.IO;
 
-using EVNEVIODatas;
+using CWIDatas;
 
 namespace EVNEVIO
 {

@@ -7,7 +7,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 
-using EVNEVIODatas;
+using CWIDatas;
 using EVNEVIO.Card;
 using EVNEVIO.Dialog;
 using System.Windows.Forms;
@@ -4741,7 +4741,7 @@ namespace EVNEVIO
 			cd.FileName = path;
 
 			// キャラクタのIndexは一部のデータを利用するだけなので独自の内部クラスを使用
-			CharacterIndexData indCd = Util1.MakeCharacterIndexData(cd);
+			IndexCharacterData indCd = Util1.MakeCharacterIndexData(cd);
 			indCd.Write(indPath);
 		}
 

@@ -6,6 +6,11 @@ using System.Security.Permissions;
 
 namespace EVNEVIO.Button
 {
+	public delegate void VoidDelegate();
+	public delegate void DrawDelegate(Graphics g, bool pushing);
+	public delegate void DrawDelegateEx(Graphics g, bool pushing, bool enable);
+	public delegate bool BoolDelegate();
+
 	/// <summary>
 	/// 修正されたボタンクラス。
 	/// </summary>

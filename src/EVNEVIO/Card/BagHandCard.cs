@@ -21,7 +21,7 @@ namespace EVNEVIO.Card {
             // Marks are drawn onto the existing decoration bitmap, so they add to whatever is
             // already there.
             using (Graphics g = Graphics.FromImage(cardDecoImage)) {
-                if (widData.IsPenaltyCard()) {
+                if (Util2.IsPenaltyCard(widData)) {
                     g.DrawImage(Deco_Penalty, 0, 0);
                 }
 
@@ -32,7 +32,7 @@ namespace EVNEVIO.Card {
                     string str = null;
                     // Recycle cards show their remaining uses in yellow; for a summoned beast this
                     // applies only when HutaiBeast is set.
-                    if (widData.IsRecycleCard() && (widData.WidID != WidIDtype.召喚獣 || widData.HutaiBeast)) {
+                    if (Util2.IsRecycleCard(widData) && (widData.WidID != WidIDtype.召喚獣 || widData.HutaiBeast)) {
                         brsh = new SolidBrush(Color.Yellow);
                         useCount = widData.ItemRemainUseCount;
                         str = useCount.ToString();

@@ -41,7 +41,7 @@ namespace EVNEVIO.Card {
                 if (widData.HoldCard) {
                     g.DrawImage(Deco_Hold, 0, 0);
                 }
-                if (widData.IsPenaltyCard()) {
+                if (Util2.IsPenaltyCard(widData)) {
                     g.DrawImage(Deco_Penalty, 0, 0);
                 }
 
@@ -50,7 +50,7 @@ namespace EVNEVIO.Card {
                     Brush brsh = null;
                     // Recycle cards always show their count in yellow, even when it is zero,
                     // unlike the white case.
-                    if (widData.IsRecycleCard()) {
+                    if (Util2.IsRecycleCard(widData)) {
                         brsh = new SolidBrush(Color.Yellow);
                     } else if (widData.ItemRemainUseCount > 0) {
                         brsh = PartyMaker.WhiteBrush;

@@ -33,7 +33,7 @@ namespace EVNEVIO.Card {
                         HandCard.IconGreenY);
                 }
 
-                if (widData.IsPenaltyCard()) {
+                if (Util2.IsPenaltyCard(widData)) {
                     g.DrawImage(Deco_Penalty, 0, 0);
                 }
 

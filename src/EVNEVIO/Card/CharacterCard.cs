@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using CWI.Map;
 using CWIDatas;
 
 namespace EVNEVIO.Card

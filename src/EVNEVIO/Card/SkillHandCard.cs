@@ -1,6 +1,5 @@
 using System.Drawing;
 using CWIDatas;
-using GameParam;
 
 namespace EVNEVIO.Card
 {

@@ -1,5 +1,4 @@
 using System.Drawing;
-using CWI.Map;
 using CWIDatas;
 using CWIEngine;
 

@@ -7,14 +7,14 @@ namespace EVNEVIO.Dialog
     {
         public string SelectedText;
         private System.Windows.Forms.Form _owner;
-        PartyMaker.PCソート種類 sortType;
+        PCソート種類 sortType;
 
         public CouponStringDlg()
         {
             InitializeComponent();
         }
 
-        public CouponStringDlg(System.Windows.Forms.Form owner, PartyMaker.PCソート種類 sortType)
+        public CouponStringDlg(System.Windows.Forms.Form owner, PCソート種類 sortType)
         {
             InitializeComponent();
             _owner = owner;
@@ -31,7 +31,7 @@ namespace EVNEVIO.Dialog
 
         private void CouponStringDlg_Load(object sender, EventArgs e)
         {
-            if (sortType == PartyMaker.PCソート種類.クーポン)
+            if (sortType == PCソート種類.クーポン)
             {
                 this.Text = "クーポン名（の一部）を入力してください。";
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using EVNEVIODatas;
+using CWIDatas;
 
 namespace EVNEVIO.Dialog
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using EVNEVIO.Card;
-using EVNEVIODatas;
+using CWIDatas;
 
 
 namespace EVNEVIO.Dialog

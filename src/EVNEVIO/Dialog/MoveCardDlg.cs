@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using EVNEVIODatas;
+using CWIDatas;
 using EVNEVIO.Card;
 
 namespace EVNEVIO.Dialog

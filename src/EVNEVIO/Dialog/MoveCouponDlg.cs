@@ -1,4 +1,3 @@
-using CWI.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;

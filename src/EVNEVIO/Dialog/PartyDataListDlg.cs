@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;
 using EVNEVIO.Card;
-using EVNEVIODatas;
+using CWIDatas;
 
 namespace EVNEVIO.Dialog
 {
@@ -125,7 +125,7 @@ namespace EVNEVIO.Dialog
                         switch (j)
                         {
                             case (byte)EVNEVIO.Card.手札種類.SKILL:
-                                foreach (EVNEVIODatas.WidCard widCard in widChar.Skills)
+                                foreach (CWIDatas.WidCard widCard in widChar.Skills)
                                 {
                                     card = new SkillHandCard(widCard);
 
@@ -154,7 +154,7 @@ namespace EVNEVIO.Dialog
                                 break;
 
                             case (byte)EVNEVIO.Card.手札種類.ITEM:
-                                foreach (EVNEVIODatas.WidCard widCard in widChar.Items)
+                                foreach (CWIDatas.WidCard widCard in widChar.Items)
                                 {
                                     card = new ItemHandCard(widCard);
 
@@ -176,7 +176,7 @@ namespace EVNEVIO.Dialog
 
                             case (byte)EVNEVIO.Card.手札種類.BEAST:
 
-                                foreach (EVNEVIODatas.WidCard widCard in widChar.Beasts)
+                                foreach (CWIDatas.WidCard widCard in widChar.Beasts)
                                 {
                                     card = new BeastHandCard(widCard);
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using EVNEVIO.Card;
-using CWI.GameMaster;
 using CWIDatas;
 using CWIEngine.Properties;
 using System.Drawing;

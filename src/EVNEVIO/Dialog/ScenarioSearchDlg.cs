@@ -11,6 +11,7 @@ using System.Xml.Serialization;
 
 namespace EVNEVIO.Dialog
 {
+	using Button = System.Windows.Forms.Button;
 	public class ScenarioSearchDlg : Form
 	{
 		public bool ScenarioSelect;
@@ -234,7 +235,7 @@ namespace EVNEVIO.Dialog
 			if (num != 0)
 			{
 				int num2 = 0;
-				SimpleSummaryData simpleSummaryData = null;
+				CWIDatas.SummaryData simpleSummaryData = null;
 				ScenarioSearchDlg.progress.Message = "シナリオサマリを読み込み中です。";
 				ScenarioSearchDlg.progress.Value = 30;
 				foreach (FileInfo fileInfo in files)
@@ -243,7 +244,7 @@ namespace EVNEVIO.Dialog
 					ScenarioSearchDlg.progress.Value = 30 + 60 * num2 / num;
 					try
 					{
-						simpleSummaryData = new SimpleSummaryData();
+						simpleSummaryData = new CWIDatas.SummaryData();
 						simpleSummaryData.Read(fileInfo.FullName);
 						DataRow dataRow = this.ScenarioCacheDt.NewRow();
 						dataRow[this.ColumnNames[0]] = simpleSummaryData.ScenarioName;
@@ -308,7 +309,7 @@ namespace EVNEVIO.Dialog
 								{
 									try
 									{
-										simpleSummaryData = new SimpleSummaryData();
+										simpleSummaryData = new CWIDatas.SummaryData();
 										simpleSummaryData.Read(fileInfo3.FullName);
 										DataRow dataRow = this.ScenarioCacheDt.NewRow();
 										dataRow[this.ColumnNames[0]] = simpleSummaryData.ScenarioName;
@@ -753,7 +754,7 @@ namespace EVNEVIO.Dialog
 				}
 				foreach (FileInfo fileInfo in files)
 				{
-					CompareWidCard compareWidCard = new CompareWidCard(fileInfo.FullName);
+					CWIDatas.WidInfo compareWidCard = new CWIDatas.WidInfo(fileInfo.FullName);
 					foreach (object obj2 in dataTable.Rows)
 					{
 						DataRow dataRow2 = (DataRow)obj2;
@@ -836,22 +837,22 @@ namespace EVNEVIO.Dialog
 			DirectoryInfo directoryInfo2 = new DirectoryInfo(this.ScenarioCacheDt.Rows[num2][7].ToString());
 			DirectoryInfo directoryInfo3 = new DirectoryInfo(this.inn.TempFolder);
 			FileInfo[] files2 = directoryInfo3.GetFiles(text2);
-			CompareWidCard compareWidCard2 = null;
-			CompareWidCard compareWidCard3 = null;
+			CWIDatas.WidInfo compareWidCard2 = null;
+			CWIDatas.WidInfo compareWidCard3 = null;
 			foreach (FileInfo fileInfo2 in directoryInfo2.GetFiles(text2))
 			{
 				// Substring(0,5) throws for names shorter than five characters.
 				if (fileInfo2.Name.Substring(0, 5).StartsWith("Skill") || fileInfo2.Name.Substring(0, 5).StartsWith("Beast") || fileInfo2.Name.Substring(0, 4).StartsWith("Item"))
 				{
 					dataRow3 = dataTable.NewRow();
-					compareWidCard2 = new CompareWidCard(fileInfo2.FullName);
+					compareWidCard2 = new CWIDatas.WidInfo(fileInfo2.FullName);
 					dataRow3[0] = compareWidCard2.CardName;
 					dataRow3[1] = 0;
 					dataRow3[3] = compareWidCard2.Expression;
 					dataRow3[4] = fileInfo2.FullName;
 					foreach (FileInfo fileInfo3 in files2)
 					{
-						compareWidCard3 = new CompareWidCard(fileInfo3.FullName);
+						compareWidCard3 = new CWIDatas.WidInfo(fileInfo3.FullName);
 						if (compareWidCard2.CardName == compareWidCard3.CardName && compareWidCard2.Expression == compareWidCard3.Expression)
 						{
 							dataRow3[2] = true;
@@ -876,14 +877,14 @@ namespace EVNEVIO.Dialog
 				if (list2.Contains(fileInfo4.Name))
 				{
 					dataRow3 = dataTable.NewRow();
-					compareWidCard2 = new CompareWidCard(fileInfo4.FullName);
+					compareWidCard2 = new CWIDatas.WidInfo(fileInfo4.FullName);
 					dataRow3[0] = compareWidCard2.CardName;
 					dataRow3[1] = 0;
 					dataRow3[3] = compareWidCard2.Expression;
 					dataRow3[4] = fileInfo4.FullName;
 					foreach (FileInfo fileInfo5 in files2)
 					{
-						compareWidCard3 = new CompareWidCard(fileInfo5.FullName);
+						compareWidCard3 = new CWIDatas.WidInfo(fileInfo5.FullName);
 						if (compareWidCard2.CardName == compareWidCard3.CardName && compareWidCard2.Expression == compareWidCard3.Expression)
 						{
 							dataRow3[2] = true;
@@ -918,7 +919,7 @@ namespace EVNEVIO.Dialog
 					{
 						try
 						{
-							compareWidCard3 = new CompareWidCard(fileInfo6.FullName);
+							compareWidCard3 = new CWIDatas.WidInfo(fileInfo6.FullName);
 						}
 						catch (Exception)
 						{

@@ -1,5 +1,4 @@
-using EVNEVIO.ControlEx;
-using EVNEVIODatas;
+using CWIDatas;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

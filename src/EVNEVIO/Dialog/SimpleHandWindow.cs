@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using EVNEVIO.Card;
-using CWI.GUI;
 using CWIDatas;
 
 namespace EVNEVIO.Dialog

@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using EVNEVIODatas;
-using EVNEVIOEngine;
+using CWIDatas;
+using CWIEngine;
 
 namespace EVNEVIO.Dialog {
 
@@ -112,7 +112,7 @@ namespace EVNEVIO.Dialog {
 							126);
 			}
 			else if(!datas[index].InScenario) {
-				g.DrawImage(new ImageData(EVNEVIOEngine.Properties.Resources.CardMenu_看板).bitmap,
+				g.DrawImage(new ImageData(CWIEngine.Properties.Resources.CardMenu_看板).bitmap,
 							(this.Width - 74)/2,
 							126);
 			}

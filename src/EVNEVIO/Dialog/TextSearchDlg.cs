@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Text.RegularExpressions;
-using EVNEVIODatas;
+using CWIDatas;
 
 
 namespace EVNEVIO.Dialog
