@@ -73,7 +73,7 @@ namespace EVNEVIO.Tests
 		{
 			foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
 			{
-				if (f.Modal && f.Visible && f.DialogResult == DialogResult.None)
+				if (f.Modal && f.Visible && f.DialogResult == DialogResult.None && !(f is EVNEVIO.Dialog.ProgressDlg))
 				{
 					this.Seen.Add(f.GetType().Name + ":" + TextOf(f));
 					f.DialogResult = this.answers.Count > 0 ? this.answers.Dequeue() : this.last;
