@@ -719,13 +719,11 @@ namespace CWIDatas
             uint tmp = value;
             do
             {
-                // Each byte carries the remainder modulo 256, with 128 removed when the value is
-                // 128 or more, and the value is then divided by 256. This gives 5 for value 5.
-                // Whether it matches Read80UInt32 for larger values depends on the exact
-                // remainders.
-                byte b = (tmp >= 128) ? (byte)((tmp % 256u) - 128u) : (byte)tmp;
+                // Each byte carries the low 7 bits, with 128 added while more bytes follow, as
+                // Read80UInt32 reads them: 261 gives 0x85 0x02.
+                byte b = (tmp >= 128) ? (byte)((tmp % 128u) + 128u) : (byte)tmp;
                 Write(b);
-                tmp /= 256u;
+                tmp /= 128u;
             } while (tmp > 0);
         }
     }
