@@ -462,7 +462,6 @@ namespace EVNEVIO
 			{
 				ProcessStartInfo info = new ProcessStartInfo(FilePath.VariantExe);
 				info.WorkingDirectory = FilePath.ApplicationFolder;
-				info.UseShellExecute = false;
 				Process.Start(info);
 			}
 			catch (Exception ex)
