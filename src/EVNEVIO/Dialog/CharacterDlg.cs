@@ -441,7 +441,7 @@ namespace EVNEVIO.Dialog
 		/// </summary>
 		private void ShowFeatureBmp()
 		{
-			Bitmap bitmap = new Bitmap(this.FeatureBmpList[bmpIndex]);
+			Bitmap bitmap = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(this.FeatureBmpList[bmpIndex])));
 			// The top-left pixel's colour is treated as transparent.
 			bitmap.MakeTransparent(bitmap.GetPixel(0, 0));
 			this.picCharacter.Image = bitmap;
@@ -933,7 +933,7 @@ namespace EVNEVIO.Dialog
 			// same prefix for its trait coupons.
 			newCharacter.SetCoupon("＿" + newCharacter.CardName, 0);
 			// 表情をセット
-			newCharacter.Image = new ImageData(new Bitmap(FeatureBmpList[bmpIndex]));
+			newCharacter.Image = new ImageData(new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(FeatureBmpList[bmpIndex]))));
 			#endregion ------
 
 			#region ----- ステータス設定 -----

@@ -73,7 +73,7 @@ namespace EVNEVIO.Dialog
             // existing image untouched.
             if (bmpIndex != this.FeatureBmpList.Count)
             {
-                data.Image = new ImageData(new Bitmap(this.FeatureBmpList[bmpIndex]));
+                data.Image = new ImageData(new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(this.FeatureBmpList[bmpIndex]))));
             }
 
             this.DialogResult = DialogResult.OK;
@@ -84,7 +84,7 @@ namespace EVNEVIO.Dialog
         {
             using (Graphics g = Graphics.FromImage(this.ViewBitmap))
             {
-                using (Bitmap frame = (Bitmap)Bitmap.FromFile(FilePath.GetBillFile()))
+                using (Bitmap frame = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(FilePath.GetBillFile()))))
                 {
                     // The frame is painted first so the labels drawn below appear on top of it.
                     g.DrawImage(frame, this.ViewPanel.ClientRectangle);
@@ -117,7 +117,7 @@ namespace EVNEVIO.Dialog
                     }
                     else
                     {
-                        Bitmap bmp = new Bitmap(this.FeatureBmpList[bmpIndex]);
+                        Bitmap bmp = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(this.FeatureBmpList[bmpIndex])));
                         // The colour of the top-left pixel is treated as background and made
                         // transparent.
                         bmp.MakeTransparent(bmp.GetPixel(0, 0));

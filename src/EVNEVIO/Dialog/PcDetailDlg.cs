@@ -297,7 +297,7 @@ namespace EVNEVIO.Dialog
                     }
                 }
 
-                Image objImage = Image.FromFile(FilePath.GetLogoFile());
+                Image objImage = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(FilePath.GetLogoFile())));
                 Bitmap bmp = objImage as Bitmap;
                 bmp.MakeTransparent(bmp.GetPixel(0, 0));
                 this.DetailPanel.BackgroundImage = objImage;

@@ -287,7 +287,7 @@ namespace EVNEVIO.Dialog
         {
             using (Graphics g = System.Drawing.Graphics.FromImage(this.ViewBitmap))
             {
-                using (Bitmap bmp = (Bitmap)Bitmap.FromFile(EVNEVIO.FilePath.GetBookFile()))
+                using (Bitmap bmp = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(EVNEVIO.FilePath.GetBookFile()))))
                 {
                     g.DrawImage(bmp, this.ViewPanel.ClientRectangle);
                 }

@@ -94,7 +94,7 @@ namespace EVNEVIO.Dialog
             }
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(this.ViewBitmap))
             {
-                System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(FilePath.GetBillFile());
+                System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(FilePath.GetBillFile())));
                 g.DrawImage(bitmap, this.ViewPanel.ClientRectangle);
                 bitmap.Dispose();
                 if (datas[index].summary != null)

@@ -65,7 +65,7 @@ namespace EVNEVIO.Dialog {
 			Bitmap icon;
 			Graphics g = Graphics.FromImage(ViewBitmap);
 
-			icon = (Bitmap)Image.FromFile(FilePath.GetBookFile());
+			icon = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(FilePath.GetBookFile())));
 			g.DrawImage(icon, ViewPanel.ClientRectangle);
 			icon.Dispose();
 			
