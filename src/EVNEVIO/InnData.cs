@@ -1226,7 +1226,7 @@ namespace EVNEVIO
 			}
 			string path = savefolder + "\\PM_" + System.IO.Path.GetFileNameWithoutExtension(moto) + ".bmp";
 
-			cd.Image.baseBitmap.Save(path, ImageFormat.Bmp);
+			using (FileStream fs = File.Create(path)) cd.Image.baseBitmap.Save(fs, ImageFormat.Bmp);
 			Util3.FixBitmap(path);
 		}
 

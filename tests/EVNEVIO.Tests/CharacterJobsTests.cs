@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -17,11 +16,12 @@ namespace EVNEVIO.Tests
 	/// The main window's character jobs: new character, a PC's edit from the PC dialog, coupon move,
 	/// portrait export.
 	/// </summary>
-	public class CharacterJobsTests
+	public class CharacterJobsTests : IDisposable
 	{
 		private readonly string app = TestInn.NewAppFolder();
 		private readonly InnData inn = new InnData("宿", true, false);
 		private readonly PartyMaker pm = new PartyMaker();
+		private readonly List<Timer> timers = new List<Timer>();
 
 		public CharacterJobsTests()
 		{
@@ -30,8 +30,13 @@ namespace EVNEVIO.Tests
 			{
 				Directory.CreateDirectory(this.app + "/Data/Table");
 				Save(Plain(Color.Peru, 400, 300), this.app + "/Data/Table/" + table);
-				Link(this.app + "\\Data\\Table\\" + table);
 			}
+		}
+
+		public void Dispose()
+		{
+			this.timers.ForEach(t => t.Dispose());
+			this.pm.Dispose();
 		}
 
 		[Fact]
@@ -40,7 +45,7 @@ namespace EVNEVIO.Tests
 			this.Face(Sex.Male, Age.Young, Color.Green);
 			this.Face(Sex.Female, Age.Adult, Color.Red);
 			this.Open();
-			When<CharacterDlg>(d =>
+			this.When<CharacterDlg>(d =>
 			{
 				F<RadioButton>(d, "radFemale").Checked = true;
 				F<RadioButton>(d, "radAdult").Checked = true;
@@ -64,7 +69,7 @@ namespace EVNEVIO.Tests
 			this.Face(Sex.Male, Age.Young, Color.Green);
 			this.Open();
 			bool emptyNameRegisters = true;
-			When<CharacterDlg>(d =>
+			this.When<CharacterDlg>(d =>
 			{
 				emptyNameRegisters = F<System.Windows.Forms.Button>(d, "btnRegist").Enabled;
 				d.DialogResult = DialogResult.Cancel;
@@ -73,7 +78,7 @@ namespace EVNEVIO.Tests
 			Assert.False(emptyNameRegisters);
 			Assert.Empty(F<Panel>(this.pm, "pnlPc").Controls);
 
-			When<CharacterDlg>(d =>
+			this.When<CharacterDlg>(d =>
 			{
 				F<TextBox>(d, "txtName").Text = "盗賊?";
 				F<System.Windows.Forms.Button>(d, "btnRegist").PerformClick();
@@ -89,12 +94,12 @@ namespace EVNEVIO.Tests
 			this.Pc("アリス", Sex.Female, Age.Young);
 			this.Pc("ボブ", Sex.Male, Age.Old);
 			this.Open();
-			When<PcDialog>(d =>
+			this.When<PcDialog>(d =>
 			{
 				TestInn.Click(d, "BtnEdit_Click");
 				TestInn.Call(d, "doCancel");
 			});
-			When<EditDialog>(d =>
+			this.When<EditDialog>(d =>
 			{
 				F<TextBox>(d, "txtName").Text = "ロバート";
 				TestInn.Call(d, "doSelectPage");
@@ -115,12 +120,12 @@ namespace EVNEVIO.Tests
 			CharacterData alice = this.Pc("アリス", Sex.Female, Age.Young, "竜殺し");
 			CharacterData bob = this.Pc("ボブ", Sex.Male, Age.Old);
 			this.Open();
-			When<PcDialog>(d =>
+			this.When<PcDialog>(d =>
 			{
 				TestInn.Call(d, "SetSelectData");
 				TestInn.Call(d, "SetSelectData");
 			});
-			When<MoveCouponDlg>(d =>
+			this.When<MoveCouponDlg>(d =>
 			{
 				DataGridView grid = F<DataGridView>(d, "dgvCoupon1");
 				grid.ClearSelection();
@@ -166,6 +171,7 @@ namespace EVNEVIO.Tests
 		{
 			CharacterData cd = new CharacterData();
 			cd.CardName = name;
+			cd.Expression = "TEXT\r\n" + name;
 			cd.Image = new ImageData(Plain(Color.Green, CWData.Bitmap_Width, CWData.Bitmap_Height));
 			cd.SetCoupon(sex == Sex.Male ? CWData.STR_MALE : CWData.STR_FEMALE, 0);
 			cd.SetCoupon(age == Age.Young ? CWData.STR_YOUNG : CWData.STR_OLD, 0);
@@ -185,7 +191,6 @@ namespace EVNEVIO.Tests
 		{
 			string folder = FilePath.GetDataFaceFolder(sex, age);
 			Save(Plain(color, CWData.Bitmap_Width, CWData.Bitmap_Height), folder + "\\face.bmp");
-			Link(folder);
 		}
 
 		private static Bitmap Plain(Color color, int width, int height)
@@ -206,17 +211,6 @@ namespace EVNEVIO.Tests
 			}
 		}
 
-		/// <summary>
-		/// GDI+ opens files itself, where MONO_IOMAP does not reach: a link at the literal
-		/// Windows-style path lets it open what the program names.
-		/// </summary>
-		private static void Link(string windowsPath)
-		{
-			ProcessStartInfo info = new ProcessStartInfo("ln", "-s \"" + windowsPath.Replace('\\', '/') + "\" \"" + windowsPath + "\"");
-			info.UseShellExecute = false;
-			Process.Start(info).WaitForExit();
-		}
-
 		private static T F<T>(object target, string field)
 		{
 			for (Type t = target.GetType(); ; t = t.BaseType)
@@ -233,9 +227,10 @@ namespace EVNEVIO.Tests
 		/// Runs act once on the form of type T that a modal loop shows, a tick after it appears (so
 		/// its Shown handler has run).
 		/// </summary>
-		private static void When<T>(Action<T> act) where T : Form
+		private void When<T>(Action<T> act) where T : Form
 		{
 			Timer timer = new Timer();
+			this.timers.Add(timer);
 			bool seen = false;
 			timer.Interval = 50;
 			timer.Tick += delegate

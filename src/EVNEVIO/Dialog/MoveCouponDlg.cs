@@ -398,7 +398,7 @@ namespace EVNEVIO.Dialog
                 // valid.
                 foreach (DataGridViewRow item in ReverseList(dgvCoupon1, dgvCoupon1.SelectedCells))
                 {
-                    dgvCoupon1.Rows.RemoveAt(item.Index);
+                    ((DataRowView)item.DataBoundItem).Row.Delete();
                 }
             }
         }
@@ -498,7 +498,7 @@ namespace EVNEVIO.Dialog
 
                 foreach (DataGridViewRow item in ReverseList(dgvCoupon2, dgvCoupon2.SelectedCells))
                 {
-                    dgvCoupon2.Rows.RemoveAt(item.Index);
+                    ((DataRowView)item.DataBoundItem).Row.Delete();
                 }
             }
         }
@@ -689,7 +689,7 @@ namespace EVNEVIO.Dialog
 
                 foreach (int item in selectedRowsIndex)
                 {
-                    dgvCoupon1.Rows.RemoveAt(item);
+                    ((DataRowView)dgvCoupon1.Rows[item].DataBoundItem).Row.Delete();
                 }
             }
         }
@@ -714,7 +714,7 @@ namespace EVNEVIO.Dialog
 
                 foreach (int item in selectedRowsIndex)
                 {
-                    dgvCoupon2.Rows.RemoveAt(item);
+                    ((DataRowView)dgvCoupon2.Rows[item].DataBoundItem).Row.Delete();
                 }
             }
         }
