@@ -30,7 +30,7 @@ namespace EVNEVIO
 		{
 			this.inn.PCBmpSave(false);
 			MessageDlg.ShowInfoDialog("全PCの画像を\r\n" + FilePath.ApplicationFolder + "\\" + FilePath.SystemDataFolderName
-				+ "\\Face\\（性別）-（年代）\\PM_（PC名）.bmp\r\nに保存しました。");
+				+ "\\Face\\（性別）-（年代）\\PM_（PCのファイル名）.bmp\r\nに保存しました。");
 		}
 
 		/// <summary>

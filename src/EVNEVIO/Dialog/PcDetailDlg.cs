@@ -550,7 +550,7 @@ namespace EVNEVIO.Dialog
 
         private void PcDetailDlg_Shown(object sender, EventArgs e)
         {
-
+            this.ShowPage();
         }
 
         private void radioButton_Click(object sender, EventArgs e)
