@@ -298,12 +298,11 @@ namespace EVNEVIO {
         public static void SetInitScenarioData(ScenarioData scena, SummaryData summary) {
             scena.AreaNumber = summary.AreaNumber;
             foreach (CWIDatas.StepIndexData s in summary.Steps) {
-                // Steps and flags are stored together as "name=initial value" strings, steps
-                // first.
+                // Steps and flags are stored as "name=initial value" strings.
                 scena.StepValues.Add(s.StepName + "=" + s.InitialValue.ToString());
             }
             foreach (CWIDatas.FlagIndexData f in summary.Flags) {
-                scena.StepValues.Add(f.FlagName + "=" + f.InitialValue.ToString());
+                scena.FlagValues.Add(f.FlagName + "=" + f.InitialValue.ToString());
             }
         }
         public static void SetAreaInitCell(ScenarioData scena, string scenaFolder, uint areaNo) {
