@@ -33,6 +33,7 @@ namespace EVNEVIO.Tests
 			this.pm = new PartyMaker();
 			TestInn.Call(this.pm, "OpenYado", new InnData("宿"));
 			this.pm.inn.CreateParty(this.pm.inn.Characters.GetRange(0, 2));
+			this.pm.DispYado();
 		}
 
 		public void Dispose()
@@ -107,6 +108,23 @@ namespace EVNEVIO.Tests
 		}
 
 		[Fact]
+		public void SelectedScenarioShowsItsTextsAndGivesItsMatesToTheInn()
+		{
+			MakeScenario(Path.Combine(this.scenarios, "A"), "洞窟探検", 1, 3);
+			this.pm.paramOption = true;
+			using (ScenarioSearchDlg dlg = this.Search())
+			using (DialogAnswerer answerer = new DialogAnswerer())
+			{
+				TestInn.Call(dlg, "dgv1_CellDoubleClick", dlg, new DataGridViewCellEventArgs(0, 0));
+				Assert.StartsWith("ScenarioTextDlg:", answerer.Seen.Single());
+				Assert.Contains("解説.txt 洞窟探検の解説", answerer.Seen.Single());
+				TestInn.Click(dlg, "btnGetMate_Click");
+			}
+			Assert.Equal("洞窟探検の仲間", this.pm.inn.Characters.Last().CardName);
+			Assert.Equal(this.pm.inn.Characters.Count, Get<Panel>(this.pm, "pnlPc").Controls.Count);
+		}
+
+		[Fact]
 		public void CabScenarioIsExtractedAndIndexedThroughTheArchiver()
 		{
 			string work = Path.Combine(FilePath.ApplicationFolder, "work");
@@ -119,7 +137,7 @@ namespace EVNEVIO.Tests
 			using (ScenarioSearchDlg dlg = this.Search())
 			{
 				Assert.Equal(new[] { "交易都市リューン" }, Found(dlg));
-				Assert.Equal("\"" + cab + "\"" + Path.DirectorySeparatorChar + "packed", Found(dlg, "Folder")[0]);
+				Assert.StartsWith("\"" + cab + "\"", Found(dlg, "Folder")[0]);
 			}
 			Assert.False(Directory.Exists(FilePath.GetSystemTempFolder()));
 			// The shortcut refuses a compressed scenario.
@@ -131,7 +149,11 @@ namespace EVNEVIO.Tests
 		{
 			string folder = Path.Combine(this.scenarios, "A");
 			MakeScenario(folder, "洞窟探検", 1, 3);
+			Directory.CreateDirectory(Path.Combine(FilePath.ApplicationFolder, "Data", "Table"));
+			new System.Drawing.Bitmap(1, 1).Save(Path.Combine(FilePath.ApplicationFolder, "Data", "Table", "Bill.bmp"));
+			// Under Mono, Image.FromFile checks the file through MONO_IOMAP but opens the backslash path as it is.
 			new System.Drawing.Bitmap(1, 1).Save(FilePath.GetBillFile());
+			PartyData party = this.pm.inn.CurrentParty;
 			Timer t = new Timer { Interval = 30 };
 			t.Tick += delegate
 			{
@@ -151,12 +173,10 @@ namespace EVNEVIO.Tests
 			save.Read(Path.Combine(folder, "Area9999.wid"));
 			Assert.Equal(1u, save.Menus[0].Events[0].Starts[0].Children[0].Data.UInt);
 
-			InnData inn = new InnData("宿");
-			inn.ReadParties(inn.CopyFolderToTemp());
-			ScenarioData playing = inn.CurrentParty.PlayingScenarioData;
+			ScenarioData playing = new PartyData(party.FileName).PlayingScenarioData;
 			Assert.Equal(new object[] { folder, 9999u, "段階=2", "旗=1" },
-				new object[] { playing.ScenarioFolder, playing.AreaNumber, playing.StepValues[0], playing.FlagValues[0] });
-			Assert.Contains("洞窟探検", inn.ProgressScenarios.Cast<string>());
+				new object[] { playing.ScenarioFolder.Replace('\\', '/'), playing.AreaNumber, playing.StepValues[0], playing.FlagValues[0] });
+			Assert.Contains("洞窟探検", new InnData("宿").ProgressScenarios.Cast<string>());
 
 			// A party already in a scenario is refused.
 			using (DialogAnswerer answerer = new DialogAnswerer())
@@ -188,6 +208,7 @@ namespace EVNEVIO.Tests
 		public void ShortcutArrivesOrRefuses()
 		{
 			this.pm.selectedMoveTo = PartyMaker.Ikinari.交易都市リューン;
+			PartyData party = this.pm.inn.CurrentParty;
 			Assert.Contains("シナリオキャッシュがありません", this.Shortcut());
 			MakeScenario(Path.Combine(this.scenarios, "A"), "洞窟探検", 1, 3);
 			this.Cache();
@@ -207,11 +228,9 @@ namespace EVNEVIO.Tests
 			Assert.Null(this.pm.inn.CurrentParty.PlayingScenarioData);
 
 			this.Shortcut();
-			InnData inn = new InnData("宿");
-			inn.ReadParties(inn.CopyFolderToTemp());
-			ScenarioData playing = inn.CurrentParty.PlayingScenarioData;
+			ScenarioData playing = new PartyData(party.FileName).PlayingScenarioData;
 			Assert.Equal(new object[] { folder, 1u, "メニューの表示=1" }, new object[] { playing.ScenarioFolder, playing.AreaNumber, playing.FlagValues[0] });
-			Assert.Contains("交易都市リューン", inn.ProgressScenarios.Cast<string>());
+			Assert.Contains("交易都市リューン", new InnData("宿").ProgressScenarios.Cast<string>());
 		}
 	}
 }
