@@ -94,7 +94,7 @@ namespace EVNEVIO
             // 
             this.AllowDrop = true;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.lblAge);
             this.Controls.Add(this.lblType);
             this.Controls.Add(this.lblSex);

@@ -3734,7 +3734,8 @@ namespace EVNEVIO
 			String autoPartyRenamePath = this.tempFolder + '\\' + AutoPartyRenameName + FilePath.ExtPartyData;
 			foreach (PartyData party in this.Parties)
 			{
-				if (party.FileName == autoPartyRenamePath)
+				// Compared by file name: the listed path and the built one may join the folder with different separators.
+				if (System.IO.Path.GetFileName(party.FileName) == System.IO.Path.GetFileName(autoPartyRenamePath))
 				{
 					return party;
 				}

@@ -347,10 +347,11 @@ namespace EVNEVIO
 			{
 				return;
 			}
-			this.grpYadoPc.Width = this.ClientSize.Width - 24;
-			this.grpYadoPc.Height = this.ClientSize.Height - 236;
-			this.pnlPc.Width = this.grpYadoPc.Width - 17;
-			this.pnlPc.Height = this.grpYadoPc.Height - 32;
+			// The margins are those of the designed layout, measured from the controls' own places.
+			this.grpYadoPc.Width = this.ClientSize.Width - this.grpYadoPc.Left - 15;
+			this.grpYadoPc.Height = this.ClientSize.Height - this.grpYadoPc.Top - 12;
+			this.pnlPc.Width = this.grpYadoPc.Width - this.pnlPc.Left - 6;
+			this.pnlPc.Height = this.grpYadoPc.Height - this.pnlPc.Top - 15;
 			int num_x = (this.pnlPc.Width - 6 - 10) / CWData.HAND_CARD_WIDTH;
 			if (num_x != this.disp_num_x && num_x > 0)
 			{
