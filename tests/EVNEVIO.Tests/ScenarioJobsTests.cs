@@ -151,8 +151,6 @@ namespace EVNEVIO.Tests
 			MakeScenario(folder, "洞窟探検", 1, 3);
 			Directory.CreateDirectory(Path.Combine(FilePath.ApplicationFolder, "Data", "Table"));
 			new System.Drawing.Bitmap(1, 1).Save(Path.Combine(FilePath.ApplicationFolder, "Data", "Table", "Bill.bmp"));
-			// Under Mono, Image.FromFile checks the file through MONO_IOMAP but opens the backslash path as it is.
-			new System.Drawing.Bitmap(1, 1).Save(FilePath.GetBillFile());
 			PartyData party = this.pm.inn.CurrentParty;
 			Timer t = new Timer { Interval = 30 };
 			t.Tick += delegate
