@@ -1154,7 +1154,6 @@ namespace EVNEVIO.Dialog
 					string text4 = "";
 					if (!string.IsNullOrEmpty(text3) && File.Exists(text))
 					{
-						text = "\"" + text + "\"";
 						text4 = "\"" + text3 + "\"";
 						System.Diagnostics.Process.Start(text, text4);
 					}
