@@ -124,10 +124,11 @@ namespace EVNEVIO
 		/// <summary>
 		/// This is a plain, case-sensitive string comparison. It is true only for a direct child of
 		/// the scenario folder written in the same form. Trailing separators or different casing
-		/// make it false.
+		/// make it false. Both sides go through GetDirectoryName, which under Mono's path mapping
+		/// turns backslashes into slashes.
 		/// </summary>
 		public static bool CheckScenaFolder(string folderPath) {
-			return (GetSystemScenarioFolder() == System.IO.Path.GetDirectoryName(folderPath));
+			return (System.IO.Path.GetDirectoryName(GetSystemScenarioFolder() + "\\") == System.IO.Path.GetDirectoryName(folderPath));
 		}
 
 		public static string GetSystemDataFolder() {

@@ -152,6 +152,7 @@ namespace EVNEVIO.Tests
 			Directory.CreateDirectory(Path.Combine(FilePath.ApplicationFolder, "Data", "Table"));
 			new System.Drawing.Bitmap(1, 1).Save(Path.Combine(FilePath.ApplicationFolder, "Data", "Table", "Bill.bmp"));
 			PartyData party = this.pm.inn.CurrentParty;
+			string cancel = null;
 			Timer t = new Timer { Interval = 30 };
 			t.Tick += delegate
 			{
@@ -159,6 +160,9 @@ namespace EVNEVIO.Tests
 				if (dlg != null)
 				{
 					t.Stop();
+					// At the top of the scenario folder, cancel ends the choice.
+					object btn = Get<object>(dlg, "BtnCancel");
+					cancel = (string)btn.GetType().GetProperty("Text", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).GetValue(btn);
 					TestInn.Call(dlg, "doSelectPage");
 				}
 			};
@@ -167,6 +171,7 @@ namespace EVNEVIO.Tests
 			{
 				TestInn.Click(this.pm, "btnSenario_Click");
 			}
+			Assert.Equal("中止", cancel);
 			WidArea save = new WidArea();
 			save.Read(Path.Combine(folder, "Area9999.wid"));
 			Assert.Equal(1u, save.Menus[0].Events[0].Starts[0].Children[0].Data.UInt);
