@@ -137,7 +137,7 @@ namespace EVNEVIO.Tests
 			using (ScenarioSearchDlg dlg = this.Search())
 			{
 				Assert.Equal(new[] { "交易都市リューン" }, Found(dlg));
-				Assert.StartsWith("\"" + cab + "\"", Found(dlg, "Folder")[0]);
+				Assert.Equal("\"" + cab + "\"" + Path.DirectorySeparatorChar + "packed", Found(dlg, "Folder")[0]);
 			}
 			Assert.False(Directory.Exists(FilePath.GetSystemTempFolder()));
 			// The shortcut refuses a compressed scenario.

@@ -323,7 +323,7 @@ namespace EVNEVIO.Dialog
 										// relies on a leading quote to recognise a compressed
 										// scenario and splits on quotes to recover the archive
 										// path.
-										dataRow[this.ColumnNames[7]] = text + Path.GetDirectoryName(fileInfo3.FullName.Replace(FilePath.GetSystemTempFolder(), ""));
+										dataRow[this.ColumnNames[7]] = text + Path.GetDirectoryName(fileInfo3.FullName.Replace(directoryInfo2.FullName, ""));
 										dataRow[this.ColumnNames[8]] = fileInfo3.LastWriteTime.ToString();
 										for (int k = 0; k < simpleSummaryData.NeedCoupons.Count; k++)
 										{
