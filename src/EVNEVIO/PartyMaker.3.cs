@@ -75,7 +75,7 @@ namespace EVNEVIO
                     writes[b + 2] = 0x8d;
                     writes[b + 3] = 0x73;
                     writes[b + 4] = 0x8f;
-                    writes[b + 5] = 0x83;
+                    writes[b + 5] = 0x91;
                     writes[b + 6] = 0x91;
                     writes[b + 7] = 0xcc;
                     writes[b + 8] = 0x00;
@@ -540,8 +540,8 @@ namespace EVNEVIO
                     writes[b + 1] = 0x6f;
                     writes[b + 2] = 0x6e;
                     writes[b + 3] = 0x61;
-                    writes[b + 4] = 0x75;
-                    writes[b + 5] = 0x76;
+                    writes[b + 4] = 0x74;
+                    writes[b + 5] = 0x75;
                     writes[b + 6] = 0x00;
                     writes[b + 7] = 0x00;
                     writes[b + 8] = 0x00;
@@ -734,7 +734,7 @@ namespace EVNEVIO
                     writes[b + 3] = 0x8d;
                     writes[b + 4] = 0x73;
                     writes[b + 5] = 0x8f;
-                    writes[b + 6] = 0x83;
+                    writes[b + 6] = 0x91;
                     writes[b + 7] = 0x91;
                     writes[b + 8] = 0xcc;
                     writes[b + 9] = 0x00;
