@@ -199,13 +199,13 @@ namespace EVNEVIO
                     // The last four characters of each entry are dropped, such as an extension,
                     // and the rest is used as a regex pattern. Any process whose name contains a
                     // match is killed, apart from the one excluded name. InvalidOperationException
-                    // covers a process that exits between the check and Kill.
-                    if (Regex.IsMatch(process.ProcessName, str.Substring(0, str.Length - 4)) && ((process.ProcessName != "CardWirthEditor") && !process.HasExited)) {
-                        try {
+                    // covers a process that has exited before its name is read or before Kill.
+                    try {
+                        if (Regex.IsMatch(process.ProcessName, str.Substring(0, str.Length - 4)) && ((process.ProcessName != "CardWirthEditor") && !process.HasExited)) {
                             process.Kill();
                         }
-                        catch (InvalidOperationException) {
-                        }
+                    }
+                    catch (InvalidOperationException) {
                     }
                 }
             }

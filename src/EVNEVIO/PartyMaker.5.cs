@@ -178,6 +178,7 @@ namespace EVNEVIO
 			{
 				XmlWriterSettings settings = new XmlWriterSettings();
 				settings.Indent = true;
+				settings.CloseOutput = true;
 				using (XmlWriter w = XmlWriter.Create(File.Create(InitXmlFile), settings))
 				{
 					w.WriteStartElement("PartyMaker");

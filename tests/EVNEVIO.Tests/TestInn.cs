@@ -28,6 +28,36 @@ namespace EVNEVIO.Tests
 		}
 
 		/// <summary>
+		/// Copies the stand-in installation (stubs/installation) into a new application folder.
+		/// </summary>
+		public static string CopyInstallation()
+		{
+			string dir = NewAppFolder();
+			string from = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(TestInn).Assembly.Location), "../../../../../stubs/installation"));
+			foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+			{
+				string to = Path.Combine(dir, file.Substring(from.Length + 1));
+				Directory.CreateDirectory(Path.GetDirectoryName(to));
+				File.Copy(file, to);
+			}
+			return dir;
+		}
+
+		/// <summary>
+		/// Lets queued window messages run until the condition holds (at most ten seconds).
+		/// </summary>
+		public static bool PumpUntil(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+			return done();
+		}
+
+		/// <summary>
 		/// Calls a private method of the object, e.g. a click handler of PartyMaker.
 		/// </summary>
 		public static object Call(object target, string method, params object[] args)
@@ -41,6 +71,11 @@ namespace EVNEVIO.Tests
 			{
 				throw e.InnerException;
 			}
+		}
+
+		public static object Field(object target, string field)
+		{
+			return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
 		}
 
 		public static void Click(Form form, string handler)
@@ -59,6 +94,7 @@ namespace EVNEVIO.Tests
 		private readonly Queue<DialogResult> answers;
 		private DialogResult last;
 		public readonly List<string> Seen = new List<string>();
+		private readonly HashSet<Form> answered = new HashSet<Form>();
 
 		public DialogAnswerer(params DialogResult[] answers)
 		{
@@ -73,10 +109,21 @@ namespace EVNEVIO.Tests
 		{
 			foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
 			{
-				if (f.Modal && f.Visible && f.DialogResult == DialogResult.None && !(f is EVNEVIO.Dialog.ProgressDlg))
+				if (f.Modal && f.Visible && !this.answered.Contains(f) && !(f is EVNEVIO.Dialog.ProgressDlg))
 				{
+					this.answered.Add(f);
 					this.Seen.Add(f.GetType().Name + ":" + TextOf(f));
-					f.DialogResult = this.answers.Count > 0 ? this.answers.Dequeue() : this.last;
+					DialogResult answer = this.answers.Count > 0 ? this.answers.Dequeue() : this.last;
+					// Yes and OK press the dialog's accept button, No and Cancel its cancel button, as a user would.
+					System.Windows.Forms.Button button = ((answer == DialogResult.OK || answer == DialogResult.Yes) ? f.AcceptButton : f.CancelButton) as System.Windows.Forms.Button;
+					if (button != null && button.Visible && button.Enabled)
+					{
+						button.PerformClick();
+					}
+					else
+					{
+						f.DialogResult = answer;
+					}
 				}
 			}
 		}
