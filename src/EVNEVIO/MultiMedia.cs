@@ -269,7 +269,8 @@ namespace EVNEVIO
         }
         private static void Sound_play()
         {
-            mciSendString("setaudio my_sound volume to " + (MultiMedia.changedBGMVolume / 100).ToString(), null, 0, IntPtr.Zero);
+            // MCI takes the volume from 0 to 1000.
+            mciSendString("setaudio my_sound volume to " + (MultiMedia.changedBGMVolume * 10).ToString(), null, 0, IntPtr.Zero);
             // The track repeats until it is stopped, which is why every change of track goes
             // through stop and close.
             mciSendString("play my_sound repeat", null, 0 , IntPtr.Zero);
