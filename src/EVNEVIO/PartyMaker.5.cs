@@ -90,8 +90,8 @@ namespace EVNEVIO
 		{
 			InitializeComponent();
 			progress = new ProgressDlg(this);
-			this.cmbPartyMake.Items.AddRange(Enum.GetNames(typeof(PCソート種類)));
 			this.SetExtendItems();
+			this.cmbPartyMake.Items.AddRange(Enum.GetNames(typeof(PCソート種類)));
 		}
 
 		/// <summary>
