@@ -91,6 +91,7 @@ namespace EVNEVIO
 			InitializeComponent();
 			progress = new ProgressDlg(this);
 			this.cmbPartyMake.Items.AddRange(Enum.GetNames(typeof(PCソート種類)));
+			this.btnInnString.Click += new EventHandler(this.btnInnString_Click);
 		}
 
 		/// <summary>
