@@ -339,11 +339,12 @@ namespace EVNEVIO
 		}
 
 		/// <summary>
-		/// With no backslash, LastIndexOf gives -1, so the whole string is returned. A path ending
-		/// in a backslash gives an empty string.
+		/// With no backslash (or slash, which Mono's Directory.GetFiles puts before the name),
+		/// LastIndexOfAny gives -1, so the whole string is returned. A path ending in a separator
+		/// gives an empty string.
 		/// </summary>
 		public static string FileNameFromPath(string fullpath) {
-			return fullpath.Substring(fullpath.LastIndexOf('\\') + 1);
+			return fullpath.Substring(fullpath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 		}
 
 		public static string GetNameWithWid(string folder, string cardname) {
