@@ -55,14 +55,10 @@ namespace EVNEVIO.Tests
 		}
 
 		/// <summary>
-		/// Reads an inn back from its folder (the open inn is saved first).
+		/// Reads an inn back from its folder.
 		/// </summary>
-		private InnData Saved(string name)
+		private static InnData Saved(string name)
 		{
-			if (name == this.pm.inn.Name)
-			{
-				this.pm.inn.Save();
-			}
 			InnData inn = new InnData(name);
 			DirectoryInfo di = inn.CopyFolderToTemp();
 			inn.ReadPcs(di);
@@ -81,17 +77,27 @@ namespace EVNEVIO.Tests
 		}
 
 		/// <summary>
-		/// Clicks a main window button; while its dialogs are open, picks the first inn in YadoSelectDlg, answers
-		/// MessageDlg with OK, and runs act (if any) on the dialog T before closing it. Returns the messages shown.
+		/// Clicks a main window button as its Click event does.
 		/// </summary>
-		private List<string> Run<T>(string handler, Action<T> act) where T : Form
+		private void Press(string button)
+		{
+			TestInn.Call(TestInn.Field(this.pm, button), "OnClick", EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Clicks a main window button; while its dialogs are open, picks the first inn in YadoSelectDlg, answers
+		/// MessageDlg with OK, and runs act (if any) on the dialog T before closing it. The messages shown must be those given.
+		/// </summary>
+		private void Run<T>(string button, Action<T> act, params string[] messages) where T : Form
 		{
 			List<string> seen = new List<string>();
-			bool acted = act == null;
 			Exception error = null;
-			using (Timer t = new Timer { Interval = 30 })
+			bool acted = act == null;
+			// Two timers: the one that acts stops first, so the other still answers the dialogs opened from act.
+			using (Timer answer = new Timer { Interval = 30 })
+			using (Timer acting = new Timer { Interval = 30 })
 			{
-				t.Tick += delegate
+				answer.Tick += delegate
 				{
 					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.DialogResult == DialogResult.None).ToList())
 					{
@@ -104,36 +110,46 @@ namespace EVNEVIO.Tests
 						{
 							TestInn.Click(f, "btnOK_Click");
 						}
-						else if (f is T && !acted)
-						{
-							acted = true;
-							try
-							{
-								act((T)f);
-							}
-							catch (Exception e)
-							{
-								error = e;
-							}
-							f.Close();
-						}
 					}
 				};
-				t.Start();
-				TestInn.Click(this.pm, handler);
+				acting.Tick += delegate
+				{
+					T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+					if (f != null)
+					{
+						acting.Stop();
+						acted = true;
+						try
+						{
+							act(f);
+						}
+						catch (Exception e)
+						{
+							error = e;
+						}
+						f.Close();
+					}
+				};
+				answer.Start();
+				if (act != null)
+				{
+					acting.Start();
+				}
+				this.Press(button);
 			}
 			if (error != null)
 			{
 				throw error;
 			}
-			return seen;
+			Assert.True(acted, typeof(T).Name + " was not shown");
+			Assert.Equal(messages, seen);
 		}
 
 		[Fact]
 		public void ItemWindowMovesStorageCardsToTheBagAndACharacterAndNothingWithoutASelection()
 		{
 			this.pm.inn.CreateParty(this.pm.inn.Characters.GetRange(0, 1));
-			this.Run<SimpleHandWindow>("btnItem_Click", w =>
+			this.Run<SimpleHandWindow>("btnItem", w =>
 			{
 				DataGridView storage = Get<DataGridView>(w, "dgvCard1");
 				ComboBox send = Get<ComboBox>(w, "cmbSend");
@@ -146,7 +162,28 @@ namespace EVNEVIO.Tests
 				storage.Rows[0].Selected = true;
 				TestInn.Click(w, "btn1to2_Click");
 			});
-			InnData saved = this.Saved("宿A");
+			this.AssertOneCardEachInStorageBagAndP1();
+		}
+
+		[Fact]
+		public void ExtendedHandWindowSendsStorageCardsToTheBagAndACharacterByMiddleClick()
+		{
+			this.pm.inn.CreateParty(this.pm.inn.Characters.GetRange(0, 1));
+			this.Run<ExtHandWindow>("btnExtend2", w =>
+			{
+				foreach (int to in new[] { 1, 2 })
+				{
+					Get<ComboBox>(w, "cmbSend").SelectedIndex = to;
+					TestInn.Call(w, "Pnl_MouseDown", Get<Panel>(w, "pnlYadoCard"), new MouseEventArgs(MouseButtons.Middle, 1, 5, 5, 0));
+				}
+			});
+			this.AssertOneCardEachInStorageBagAndP1();
+		}
+
+		private void AssertOneCardEachInStorageBagAndP1()
+		{
+			this.pm.inn.Save();
+			InnData saved = Saved("宿A");
 			Assert.Single(saved.BankBoxCards);
 			Assert.Single(saved.CurrentParty.BagCards);
 			CharacterData p1 = saved.CurrentParty.Characters[0];
@@ -156,12 +193,11 @@ namespace EVNEVIO.Tests
 		[Fact]
 		public void CardMovesToTheOtherInnAndBothAreSaved()
 		{
-			List<string> seen = this.Run<MoveCardDlg>("btnCard_Click", d =>
+			this.Run<MoveCardDlg>("btnCard", d =>
 			{
 				TestInn.Call(d, "PnlYadoCard_MouseDown", d, new MouseEventArgs(MouseButtons.Middle, 1, 5, 5, 0));
 			});
-			Assert.Empty(seen);
-			InnData a = this.Saved("宿A"), b = this.Saved("宿B");
+			InnData a = Saved("宿A"), b = Saved("宿B");
 			Assert.Equal(2, a.BankBoxCards.Count);
 			Assert.Equal(2, b.BankBoxCards.Count);
 			Assert.Equal("火球,聖水,薬草,妖精".Split(',').OrderBy(s => s), (Names(a, a.BankBoxCards) + "," + Names(b, b.BankBoxCards)).Split(',').OrderBy(s => s));
@@ -172,7 +208,7 @@ namespace EVNEVIO.Tests
 		{
 			Panel pnlPc = Get<Panel>(this.pm, "pnlPc");
 			string moved = this.pm.inn.Characters[0].CardName;
-			this.Run<MovePCDlg>("btnMove_Click", d =>
+			this.Run<MovePCDlg>("btnMove", d =>
 			{
 				Panel other = Get<Panel>(d, "pnlOtherInn");
 				TestInn.Call(d, "PnlYadoPC_MouseDown", d, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
@@ -180,17 +216,17 @@ namespace EVNEVIO.Tests
 				TestInn.Call(d, "PnlOtherInn_DragDrop", other, new DragEventArgs(new DataObject(Get<Panel>(d, "pnlYadoPC").Controls[0]), 0, drop.X, drop.Y, DragDropEffects.Copy, DragDropEffects.Copy));
 			});
 			Assert.Equal(2, pnlPc.Controls.Count);
-			Assert.DoesNotContain(moved, this.Saved("宿A").Characters.Select(c => c.CardName));
-			Assert.Equal(new[] { "Q1", moved }.OrderBy(s => s), this.Saved("宿B").Characters.Select(c => c.CardName).OrderBy(s => s));
+			Assert.DoesNotContain(moved, Saved("宿A").Characters.Select(c => c.CardName));
+			Assert.Equal(new[] { "Q1", moved }.OrderBy(s => s), Saved("宿B").Characters.Select(c => c.CardName).OrderBy(s => s));
 		}
 
 		[Fact]
 		public void PartyMovesToTheOtherInn()
 		{
 			this.pm.inn.CreateParty(this.pm.inn.Characters.GetRange(0, 2));
-			Assert.Empty(this.Run<Form>("btnPartyMove_Click", null));
+			this.Run<Form>("btnPartyMove", null);
 			Assert.Null(this.pm.inn.CurrentParty);
-			InnData a = this.Saved("宿A"), b = this.Saved("宿B");
+			InnData a = Saved("宿A"), b = Saved("宿B");
 			Assert.Single(a.Characters);
 			Assert.Empty(a.Parties);
 			Assert.Equal(2, b.CurrentParty.Characters.Count);
@@ -200,12 +236,13 @@ namespace EVNEVIO.Tests
 		public void ShelfAndBackLeaveTheStorageAsItWas()
 		{
 			string before = Names(this.pm.inn, this.pm.inn.BankBoxCards);
-			TestInn.Click(this.pm, "btnMakeShelf_Click");
+			this.Press("btnMakeShelf");
 			Assert.Empty(this.pm.inn.BankBoxCards);
 			Assert.Equal("棚", this.pm.inn.Parties.Single().PartyName);
-			TestInn.Click(this.pm, "btnItemFromShelf_Click");
+			this.Press("btnItemFromShelf");
 			Assert.Empty(this.pm.inn.Parties);
-			InnData saved = this.Saved("宿A");
+			this.pm.inn.Save();
+			InnData saved = Saved("宿A");
 			Assert.Equal(before, Names(saved, saved.BankBoxCards));
 			Assert.Equal(3, saved.Characters.Count);
 		}
@@ -213,14 +250,13 @@ namespace EVNEVIO.Tests
 		[Fact]
 		public void SettingsDialogCreatesAnInnThatYadoSelectDlgFindsButNotOneWithAForbiddenName()
 		{
-			List<string> seen = this.Run<YadoExtendDlg>("btnExtend_Click", d =>
+			this.Run<YadoExtendDlg>("btnExtend", d =>
 			{
 				Get<TextBox>(d, "txtYadoName").Text = "宿?";
 				TestInn.Click(d, "btnNewYado_Click");
 				Get<TextBox>(d, "txtYadoName").Text = "宿C";
 				TestInn.Click(d, "btnNewYado_Click");
-			});
-			Assert.Equal(new[] { "禁則文字が含まれています。", "宿を作成しました。" }, seen);
+			}, "禁則文字が含まれています。", "宿を作成しました。");
 			using (YadoSelectDlg dlg = new YadoSelectDlg(this.pm, this.pm.inn.Name))
 			{
 				Assert.Equal(new[] { "宿B", "宿C" }, Get<ListBox>(dlg, "lstYado").Items.Cast<string>());
@@ -230,7 +266,7 @@ namespace EVNEVIO.Tests
 		[Fact]
 		public void InnTextSearchFindsACoupon()
 		{
-			this.Run<TextSearchDlg>("btnInnString_Click", d =>
+			this.Run<TextSearchDlg>("btnInnString", d =>
 			{
 				Get<TextBox>(d, "txtSearch1").Text = "勇者";
 				TestInn.Click(d, "btnSearch_Click");
