@@ -92,6 +92,7 @@ namespace EVNEVIO
 			progress = new ProgressDlg(this);
 			this.SetExtendItems();
 			this.cmbPartyMake.Items.AddRange(Enum.GetNames(typeof(PCソート種類)));
+			this.btnInnString.Click += new EventHandler(this.btnInnString_Click);
 		}
 
 		/// <summary>
