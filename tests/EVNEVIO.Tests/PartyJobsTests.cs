@@ -74,14 +74,15 @@ namespace EVNEVIO.Tests
 			Panel src = this.Pnl(from), dst = this.Pnl(to);
 			Point p = (Point)TestInn.Call(this.pm, "CardLocation", src, i);
 			TestInn.Call(this.pm, from + "_MouseDown", src, new MouseEventArgs(MouseButtons.Left, 1, p.X + 5, p.Y + 5, 0));
-			Point q = dst.PointToScreen((Point)TestInn.Call(this.pm, "CardLocation", dst, at < 0 ? dst.Controls.Count : at) + new Size(5, 5));
+			Point q = dst.PointToScreen((to == "pnlRemove") ? new Point(5, 5) : (Point)TestInn.Call(this.pm, "CardLocation", dst, at < 0 ? dst.Controls.Count : at) + new Size(5, 5));
 			TestInn.Call(this.pm, to + "_DragDrop", dst, new DragEventArgs(new DataObject(src.Controls[i]), 0, q.X, q.Y, DragDropEffects.Move, DragDropEffects.Move));
 		}
 
 		[Fact]
 		public void NewPartyFromTwoPcs()
 		{
-			new Bitmap(1, 1).Save(FilePath.GetBookFile());
+			Directory.CreateDirectory(Path.Combine(FilePath.ApplicationFolder, "Data", "Table"));
+			new Bitmap(1, 1).Save(Path.Combine(FilePath.ApplicationFolder, "Data", "Table", "Book.bmp"));
 			Timer t = new Timer { Interval = 30 };
 			t.Tick += delegate
 			{
