@@ -90,6 +90,7 @@ namespace EVNEVIO
 		{
 			InitializeComponent();
 			progress = new ProgressDlg(this);
+			this.SetExtendItems();
 			this.cmbPartyMake.Items.AddRange(Enum.GetNames(typeof(PCソート種類)));
 		}
 
@@ -178,6 +179,7 @@ namespace EVNEVIO
 			{
 				XmlWriterSettings settings = new XmlWriterSettings();
 				settings.Indent = true;
+				settings.CloseOutput = true;
 				using (XmlWriter w = XmlWriter.Create(File.Create(InitXmlFile), settings))
 				{
 					w.WriteStartElement("PartyMaker");
