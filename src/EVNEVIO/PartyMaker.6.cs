@@ -3,6 +3,7 @@ namespace EVNEVIO
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;
+	using System.Linq;
 	using System.Windows.Forms;
 	using CWIDatas;
 	using EVNEVIO.Dialog;
@@ -215,18 +216,20 @@ namespace EVNEVIO
 
 		/// <summary>
 		/// 左ボタンでドラッグの用意、右ボタンでそのPCの PcDialog（待機PCなら編成もできる）。
+		/// The place is taken from the cursor: under Mono a press on a (disabled) card reports the card's own coordinates.
 		/// </summary>
 		private void CardMouseDown(Panel pnl, MouseEventArgs e)
 		{
+			Point pnt = pnl.PointToClient(Control.MousePosition);
 			this.mouseDownPanel = pnl;
-			this.mouseDownIndex = this.CardIndexAt(pnl, e.Location);
+			this.mouseDownIndex = this.CardIndexAt(pnl, pnt);
 			if (this.mouseDownIndex < 0)
 			{
 				return;
 			}
 			if (e.Button == MouseButtons.Left)
 			{
-				this.mouseDownPoint = e.Location;
+				this.mouseDownPoint = pnt;
 			}
 			else if (e.Button == MouseButtons.Right)
 			{
@@ -249,10 +252,31 @@ namespace EVNEVIO
 			{
 				Size size = SystemInformation.DragSize;
 				Rectangle rect = new Rectangle(this.mouseDownPoint.X - size.Width / 2, this.mouseDownPoint.Y - size.Height / 2, size.Width, size.Height);
-				if (!rect.Contains(e.Location))
+				if (!rect.Contains(pnl.PointToClient(Control.MousePosition)))
 				{
 					this.mouseDownPoint = Point.Empty;
+					this.CardsTakeDrops(this.pnlPc, this.pnlPc_DragDrop);
+					this.CardsTakeDrops(this.pnlParty, this.pnlParty_DragDrop);
 					pnl.DoDragDrop(pnl.Controls[this.mouseDownIndex], DragDropEffects.Move);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Under Mono a drop reaches only the control under the cursor, so the cards and their parts take drops for their panel.
+		/// </summary>
+		private void CardsTakeDrops(Panel pnl, DragEventHandler drop)
+		{
+			foreach (Control card in pnl.Controls)
+			{
+				foreach (Control c in new Control[] { card }.Concat(card.Controls.Cast<Control>()))
+				{
+					if (!c.AllowDrop)
+					{
+						c.AllowDrop = true;
+						c.DragEnter += this.pnlPc_DragEnter;
+						c.DragDrop += drop;
+					}
 				}
 			}
 		}
