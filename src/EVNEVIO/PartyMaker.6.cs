@@ -216,11 +216,10 @@ namespace EVNEVIO
 
 		/// <summary>
 		/// 左ボタンでドラッグの用意、右ボタンでそのPCの PcDialog（待機PCなら編成もできる）。
-		/// The place is taken from the cursor: under Mono a press on a (disabled) card reports the card's own coordinates.
 		/// </summary>
 		private void CardMouseDown(Panel pnl, MouseEventArgs e)
 		{
-			Point pnt = pnl.PointToClient(Control.MousePosition);
+			Point pnt = e.Location;
 			this.mouseDownPanel = pnl;
 			this.mouseDownIndex = this.CardIndexAt(pnl, pnt);
 			if (this.mouseDownIndex < 0)
@@ -252,7 +251,7 @@ namespace EVNEVIO
 			{
 				Size size = SystemInformation.DragSize;
 				Rectangle rect = new Rectangle(this.mouseDownPoint.X - size.Width / 2, this.mouseDownPoint.Y - size.Height / 2, size.Width, size.Height);
-				if (!rect.Contains(pnl.PointToClient(Control.MousePosition)))
+				if (!rect.Contains(e.Location))
 				{
 					this.mouseDownPoint = Point.Empty;
 					this.CardsTakeDrops(this.pnlPc, this.pnlPc_DragDrop);

@@ -73,8 +73,7 @@ namespace EVNEVIO.Tests
 		{
 			Panel src = this.Pnl(from), dst = this.Pnl(to);
 			Point p = (Point)TestInn.Call(this.pm, "CardLocation", src, i);
-			Cursor.Position = src.PointToScreen(p + new Size(5, 5));
-			TestInn.Call(this.pm, from + "_MouseDown", src, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			TestInn.Call(this.pm, from + "_MouseDown", src, new MouseEventArgs(MouseButtons.Left, 1, p.X + 5, p.Y + 5, 0));
 			Point q = dst.PointToScreen((to == "pnlRemove") ? new Point(5, 5) : (Point)TestInn.Call(this.pm, "CardLocation", dst, at < 0 ? dst.Controls.Count : at) + new Size(5, 5));
 			TestInn.Call(this.pm, to + "_DragDrop", dst, new DragEventArgs(new DataObject(src.Controls[i]), 0, q.X, q.Y, DragDropEffects.Move, DragDropEffects.Move));
 		}
