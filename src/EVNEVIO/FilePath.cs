@@ -124,10 +124,11 @@ namespace EVNEVIO
 		/// <summary>
 		/// This is a plain, case-sensitive string comparison. It is true only for a direct child of
 		/// the scenario folder written in the same form. Trailing separators or different casing
-		/// make it false.
+		/// make it false. Both sides go through GetDirectoryName, which under Mono's path mapping
+		/// turns backslashes into slashes.
 		/// </summary>
 		public static bool CheckScenaFolder(string folderPath) {
-			return (GetSystemScenarioFolder() == System.IO.Path.GetDirectoryName(folderPath));
+			return (System.IO.Path.GetDirectoryName(GetSystemScenarioFolder() + "\\") == System.IO.Path.GetDirectoryName(folderPath));
 		}
 
 		public static string GetSystemDataFolder() {
@@ -339,11 +340,12 @@ namespace EVNEVIO
 		}
 
 		/// <summary>
-		/// With no backslash, LastIndexOf gives -1, so the whole string is returned. A path ending
-		/// in a backslash gives an empty string.
+		/// With no backslash (or slash, which Mono's Directory.GetFiles puts before the name),
+		/// LastIndexOfAny gives -1, so the whole string is returned. A path ending in a separator
+		/// gives an empty string.
 		/// </summary>
 		public static string FileNameFromPath(string fullpath) {
-			return fullpath.Substring(fullpath.LastIndexOf('\\') + 1);
+			return fullpath.Substring(fullpath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 		}
 
 		public static string GetNameWithWid(string folder, string cardname) {
