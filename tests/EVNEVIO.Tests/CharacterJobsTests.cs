@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CWIDatas;
 using EVNEVIO.Dialog;
@@ -213,14 +212,7 @@ namespace EVNEVIO.Tests
 
 		private static T F<T>(object target, string field)
 		{
-			for (Type t = target.GetType(); ; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-				if (f != null)
-				{
-					return (T)f.GetValue(target);
-				}
-			}
+			return (T)TestInn.Field(target, field);
 		}
 
 		/// <summary>
