@@ -305,8 +305,24 @@ namespace EVNEVIO
 		/// </summary>
 		private Point CardLocation(Panel pnl, int i)
 		{
-			int num_x = (pnl == this.pnlPc) ? this.disp_num_x : pnl.Width / CWData.DispCard_Width;
+			int num_x = this.Columns(pnl);
 			return new Point(CWData.DispCard_Width * (i % num_x), CWData.DispCard_Height * (i / num_x));
+		}
+
+		/// <summary>
+		/// パネルの列数。待機PCは枠の幅に合わせ、パーティーは一列。
+		/// </summary>
+		private int Columns(Panel pnl)
+		{
+			return (pnl == this.pnlPc) ? this.disp_num_x : pnl.Width / CWData.DispCard_Width;
+		}
+
+		/// <summary>
+		/// 待機PCの全行の高さ。
+		/// </summary>
+		private int PnlPcRowsHeight()
+		{
+			return CWData.DispCard_Height * ((this.pnlPc.Controls.Count - 1) / this.disp_num_x + 1);
 		}
 
 		/// <summary>
@@ -374,7 +390,6 @@ namespace EVNEVIO
 		/// </summary>
 		private void PartyMaker_KeyDown(object sender, KeyEventArgs e)
 		{
-			int rows = CWData.DispCard_Height * ((this.pnlPc.Controls.Count - 1) / this.disp_num_x + 1);
 			if (((e.Modifiers & Keys.Control) == Keys.Control && e.KeyCode == Keys.Up) || e.KeyCode == Keys.PageUp)
 			{
 				this.ScrollPnlPc(-100);
@@ -385,11 +400,11 @@ namespace EVNEVIO
 			}
 			else if (e.KeyCode == Keys.Home)
 			{
-				this.ScrollPnlPc(-rows);
+				this.ScrollPnlPc(-this.PnlPcRowsHeight());
 			}
 			else if (e.KeyCode == Keys.End)
 			{
-				this.ScrollPnlPc(rows);
+				this.ScrollPnlPc(this.PnlPcRowsHeight());
 			}
 			else
 			{
@@ -401,8 +416,7 @@ namespace EVNEVIO
 		private void ScrollPnlPc(int delta)
 		{
 			Point pnt = this.pnlPc.AutoScrollPosition;
-			int max = CWData.DispCard_Height * ((this.pnlPc.Controls.Count - 1) / this.disp_num_x + 1);
-			this.pnlPc.AutoScrollPosition = new Point(-pnt.X, Math.Max(0, Math.Min(-pnt.Y + delta, max)));
+			this.pnlPc.AutoScrollPosition = new Point(-pnt.X, Math.Max(0, Math.Min(-pnt.Y + delta, this.PnlPcRowsHeight())));
 		}
 
 		private void PartyMaker_FormClosing(object sender, FormClosingEventArgs e)

@@ -208,7 +208,7 @@ namespace EVNEVIO
 		/// </summary>
 		private int CardIndexAt(Panel pnl, Point pnt)
 		{
-			int num_x = (pnl == this.pnlPc) ? this.disp_num_x : pnl.Width / CWData.DispCard_Width;
+			int num_x = this.Columns(pnl);
 			int x = (pnt.X - pnl.AutoScrollPosition.X) / CWData.DispCard_Width;
 			int index = (pnt.Y - pnl.AutoScrollPosition.Y) / CWData.DispCard_Height * num_x + x;
 			return (x < num_x && index < pnl.Controls.Count) ? index : -1;
