@@ -148,6 +148,12 @@ namespace EVNEVIO.Tests
 		[Fact]
 		public void ItemWindowMovesStorageCardsToTheBagAndACharacterAndNothingWithoutASelection()
 		{
+			// With no party the window shows the storage alone and moves nothing.
+			this.Run<SimpleHandWindow>("btnItem", w =>
+			{
+				Assert.Equal(3, Get<DataGridView>(w, "dgvCard1").Rows.Count);
+				Assert.False(Get<System.Windows.Forms.Button>(w, "btn1to2").Enabled);
+			});
 			this.pm.inn.CreateParty(this.pm.inn.Characters.GetRange(0, 1));
 			this.Run<SimpleHandWindow>("btnItem", w =>
 			{

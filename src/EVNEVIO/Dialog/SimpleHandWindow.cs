@@ -124,6 +124,8 @@ namespace EVNEVIO.Dialog
                 maxCount = inn.BankBoxCards.Count;
                 dgvCard2.Enabled = false;
                 cmbSend.Enabled = false;
+                btn1to2.Enabled = false;
+                btnAllToYado.Enabled = false;
                 btn2to1.Enabled = false;
                 btnPartyUp.Enabled = false;
                 btnPartyDown.Enabled = false;
@@ -889,8 +891,13 @@ namespace EVNEVIO.Dialog
 
         private void SetPartyCount()
         {
-            // Index 0 shows the bag count. Otherwise the label shows the counts as
-            // skills/items/beasts, for example "3/2/1".
+            // Index -1 occurs when there is no party, and there is no count to show. Index 0 shows
+            // the bag count. Otherwise the label shows the counts as skills/items/beasts, for
+            // example "3/2/1".
+            if (cmbSend.SelectedIndex < 0)
+            {
+                return;
+            }
             if (cmbSend.SelectedIndex == 0)
             {
                 this.lblPartyCount.Text = this.inn.CurrentParty.BagCards.Count.ToString();
