@@ -254,8 +254,8 @@ namespace EVNEVIO
 				if (!rect.Contains(e.Location))
 				{
 					this.mouseDownPoint = Point.Empty;
-					this.CardsTakeDrops(this.pnlPc, this.pnlPc_DragDrop);
-					this.CardsTakeDrops(this.pnlParty, this.pnlParty_DragDrop);
+					CardsTakeDrops(this.pnlPc, this.pnlPc_DragEnter, this.pnlPc_DragDrop);
+					CardsTakeDrops(this.pnlParty, this.pnlPc_DragEnter, this.pnlParty_DragDrop);
 					pnl.DoDragDrop(pnl.Controls[this.mouseDownIndex], DragDropEffects.Move);
 				}
 			}
@@ -264,7 +264,7 @@ namespace EVNEVIO
 		/// <summary>
 		/// Under Mono a drop reaches only the control under the cursor, so the cards and their parts take drops for their panel.
 		/// </summary>
-		private void CardsTakeDrops(Panel pnl, DragEventHandler drop)
+		internal static void CardsTakeDrops(Panel pnl, DragEventHandler enter, DragEventHandler drop)
 		{
 			foreach (Control card in pnl.Controls)
 			{
@@ -273,7 +273,7 @@ namespace EVNEVIO
 					if (!c.AllowDrop)
 					{
 						c.AllowDrop = true;
-						c.DragEnter += this.pnlPc_DragEnter;
+						c.DragEnter += enter;
 						c.DragDrop += drop;
 					}
 				}

@@ -557,10 +557,13 @@ namespace EVNEVIO.Dialog {
 
 				// The drag starts only after the pointer leaves the system drag rectangle centred
 				// on the press point, so a plain click never starts a drag.
+				// mouseDownPoint is cleared first: under Mono DoDragDrop pumps the mouse moves
+				// that would start the drag again.
 				if (!rect.Contains(e.X, e.Y)) {
+					this.mouseDownPoint = Point.Empty;
+					this.CardsTakeDrops();
 					DispCard card = (DispCard)pnlYadoPC.Controls[this.mouseDownIndex];
 					card.DoDragDrop(card, DragDropEffects.All);
-					this.mouseDownPoint = Point.Empty;
 				}
 			}
 		}
@@ -574,10 +577,26 @@ namespace EVNEVIO.Dialog {
 						 SystemInformation.DragSize.Height);
 
 				if (!rect.Contains(e.X, e.Y)) {
+					this.mouseDownPoint = Point.Empty;
+					this.CardsTakeDrops();
 					DispCard card = (DispCard)pnlOtherInn.Controls[this.mouseDownIndex];
 					card.DoDragDrop(card, DragDropEffects.All);
-					this.mouseDownPoint = Point.Empty;
 				}
+			}
+		}
+
+		// Under Mono a drop reaches only the control under the cursor, so the cards take drops for
+		// the panel that holds them at the time of the drop (the move-all buttons hand cards over).
+		private void CardsTakeDrops() {
+			PartyMaker.CardsTakeDrops(pnlYadoPC, PnlYadoPC_DragEnter, Card_DragDrop);
+			PartyMaker.CardsTakeDrops(pnlOtherInn, PnlYadoPC_DragEnter, Card_DragDrop);
+		}
+
+		private void Card_DragDrop(object sender, DragEventArgs e) {
+			if (pnlOtherInn.Contains((Control)sender)) {
+				PnlOtherInn_DragDrop(sender, e);
+			} else {
+				PnlYadoPC_DragDrop(sender, e);
 			}
 		}
 
