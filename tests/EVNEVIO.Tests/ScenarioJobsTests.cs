@@ -103,6 +103,11 @@ namespace EVNEVIO.Tests
 				Assert.Equal(new[] { "推奨レベル範囲外" }, Found(dlg, "CanPlay"));
 				TestInn.Click(dlg, "btnCSV_Click");
 			}
+			// Name and level together: 竜の山 is in the levels but not of the name.
+			using (ScenarioSearchDlg dlg = this.Search("洞窟", "5", "9"))
+			{
+				Assert.Empty(Found(dlg));
+			}
 			string csv = File.ReadAllText(Path.Combine(FilePath.ApplicationFolder, "pm.csv"), Encoding.GetEncoding("Shift_JIS"));
 			Assert.StartsWith("竜の山,作者,5,8,4,推奨レベル範囲外,竜の山の解説,", csv);
 		}
@@ -138,6 +143,13 @@ namespace EVNEVIO.Tests
 			{
 				Assert.Equal(new[] { "交易都市リューン" }, Found(dlg));
 				Assert.Equal("\"" + cab + "\"" + Path.DirectorySeparatorChar + "packed", Found(dlg, "Folder")[0]);
+				// Its card search only says that it can't be read.
+				using (DialogAnswerer answerer = new DialogAnswerer())
+				{
+					Get<DataGridView>(dlg, "dgv1").Rows[0].Selected = true;
+					TestInn.Click(dlg, "btnCard_Click");
+					Assert.Contains("CABファイルは現在直接扱えません。", answerer.Seen.Last());
+				}
 			}
 			Assert.False(Directory.Exists(FilePath.GetSystemTempFolder()));
 			// The shortcut refuses a compressed scenario.

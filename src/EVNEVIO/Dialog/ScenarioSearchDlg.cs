@@ -579,10 +579,11 @@ namespace EVNEVIO.Dialog
 					{
 						// Keeps scenarios whose range overlaps [low, high]: Low inside, High
 						// inside, or the range covering it. With 3-5, a 1-4 scenario matches by
-						// High and a 1-9 one by the third clause.
+						// High and a 1-9 one by the third clause. The whole is bracketed so that
+						// the AND joining it to the name filters binds to all three clauses.
 						text8 = string.Concat(new string[]
 						{
-							"( Low >= ",
+							"(( Low >= ",
 							num5.ToString(),
 							" AND Low <= ",
 							num6.ToString(),
@@ -594,7 +595,7 @@ namespace EVNEVIO.Dialog
 							num5.ToString(),
 							" AND High > ",
 							num6.ToString(),
-							")"
+							"))"
 						});
 					}
 				}

@@ -759,6 +759,7 @@ namespace EVNEVIO.Dialog
 				EndProgress();
 
 				this.Close();
+				return;
 			}
 			else
 			{
