@@ -49,9 +49,12 @@ namespace EVNEVIO.Dialog
             set { this.OnDialogThread(delegate { this.progressBar1.Value = value; }); }
         }
 
+        /// <summary>
+        /// Ends the modal loop by its result: Mono ignores Close() while another modal form is the active one.
+        /// </summary>
         public void CloseDialog()
         {
-            this.OnDialogThread(delegate { this.Close(); });
+            this.OnDialogThread(delegate { this.DialogResult = DialogResult.OK; });
         }
 
         private void OnDialogThread(MethodInvoker job)
