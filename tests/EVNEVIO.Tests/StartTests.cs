@@ -63,7 +63,7 @@ namespace EVNEVIO.Tests
 			pm.inn.YadoMoney = 1234;
 			TestInn.Click(pm, "btnCWExec_Click");
 			string log = Path.Combine(dir, "engine-started.log");
-			Assert.True(TestInn.PumpUntil(() => File.Exists(log)));
+			Assert.True(TestInn.PumpUntil(() => File.Exists(log) && File.ReadAllText(log).Length > 0));
 			Assert.StartsWith("started " + dir, File.ReadAllText(log));
 			// The window let the inn go without asking, and the inn was saved first.
 			Assert.True(pm.IsDisposed);
