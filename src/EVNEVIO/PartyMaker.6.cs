@@ -254,23 +254,28 @@ namespace EVNEVIO
 				if (!rect.Contains(e.Location))
 				{
 					this.mouseDownPoint = Point.Empty;
-					CardsTakeDrops(this.pnlPc, this.pnlPc_DragEnter, this.pnlPc_DragDrop);
-					CardsTakeDrops(this.pnlParty, this.pnlPc_DragEnter, this.pnlParty_DragDrop);
+					CardsTakeDrops(this.pnlPc, this.pnlPc_DragEnter, this.pnlPc_DragDrop, true);
+					CardsTakeDrops(this.pnlParty, this.pnlPc_DragEnter, this.pnlParty_DragDrop, true);
 					pnl.DoDragDrop(pnl.Controls[this.mouseDownIndex], DragDropEffects.Move);
+					CardsTakeDrops(this.pnlPc, this.pnlPc_DragEnter, this.pnlPc_DragDrop, false);
+					CardsTakeDrops(this.pnlParty, this.pnlPc_DragEnter, this.pnlParty_DragDrop, false);
 				}
 			}
 		}
 
 		/// <summary>
-		/// Under Mono a drop reaches only the control under the cursor, so the cards and their parts take drops for their panel.
+		/// Under Mono a drop reaches only the control under the cursor, so for the time of a drag (take) the cards and their parts take drops for their panel,
+		/// and after it they are let go, because the cards pass between windows.
 		/// </summary>
-		internal static void CardsTakeDrops(Panel pnl, DragEventHandler enter, DragEventHandler drop)
+		internal static void CardsTakeDrops(Panel pnl, DragEventHandler enter, DragEventHandler drop, bool take)
 		{
 			foreach (Control card in pnl.Controls)
 			{
 				foreach (Control c in new Control[] { card }.Concat(card.Controls.Cast<Control>()))
 				{
-					if (!c.AllowDrop)
+					c.DragEnter -= enter;
+					c.DragDrop -= drop;
+					if (take)
 					{
 						c.AllowDrop = true;
 						c.DragEnter += enter;

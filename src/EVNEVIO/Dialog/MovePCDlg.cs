@@ -561,9 +561,10 @@ namespace EVNEVIO.Dialog {
 				// that would start the drag again.
 				if (!rect.Contains(e.X, e.Y)) {
 					this.mouseDownPoint = Point.Empty;
-					this.CardsTakeDrops();
+					this.CardsTakeDrops(true);
 					DispCard card = (DispCard)pnlYadoPC.Controls[this.mouseDownIndex];
 					card.DoDragDrop(card, DragDropEffects.All);
+					this.CardsTakeDrops(false);
 				}
 			}
 		}
@@ -578,18 +579,20 @@ namespace EVNEVIO.Dialog {
 
 				if (!rect.Contains(e.X, e.Y)) {
 					this.mouseDownPoint = Point.Empty;
-					this.CardsTakeDrops();
+					this.CardsTakeDrops(true);
 					DispCard card = (DispCard)pnlOtherInn.Controls[this.mouseDownIndex];
 					card.DoDragDrop(card, DragDropEffects.All);
+					this.CardsTakeDrops(false);
 				}
 			}
 		}
 
-		// Under Mono a drop reaches only the control under the cursor, so the cards take drops for
-		// the panel that holds them at the time of the drop (the move-all buttons hand cards over).
-		private void CardsTakeDrops() {
-			PartyMaker.CardsTakeDrops(pnlYadoPC, PnlYadoPC_DragEnter, Card_DragDrop);
-			PartyMaker.CardsTakeDrops(pnlOtherInn, PnlYadoPC_DragEnter, Card_DragDrop);
+		// Under Mono a drop reaches only the control under the cursor, so for the time of a drag the
+		// cards take drops for the panel that holds them at the time of the drop (the move-all
+		// buttons hand cards over), and are let go after it.
+		private void CardsTakeDrops(bool take) {
+			PartyMaker.CardsTakeDrops(pnlYadoPC, PnlYadoPC_DragEnter, Card_DragDrop, take);
+			PartyMaker.CardsTakeDrops(pnlOtherInn, PnlYadoPC_DragEnter, Card_DragDrop, take);
 		}
 
 		private void Card_DragDrop(object sender, DragEventArgs e) {
