@@ -677,10 +677,11 @@ namespace CWIDatas
 		/// <param name="src">コピー元の情報</param>
 		public WidCard(WidCard src)
 		{
-			// Image, effect list, key code array and event list are shared with the source, not
-			// duplicated, so edits through either card show in both. cardType and fixCardType are
-			// not taken over.
+			// Image and the effect and event entries are shared with the source, not duplicated;
+			// the effect list, key code array and event list themselves are new.
 			widid = src.widid;
+			cardType = src.cardType;
+			fixCardType = src.fixCardType;
 			image = src.image;
 			name = src.name;
 			numberANDversion = src.numberANDversion;
@@ -694,17 +695,17 @@ namespace CWIDatas
 			resist = src.resist;
 			success = src.success;
 			visual = src.visual;
-			effectList = src.effectList;
+			effectList = new List<EffectData>(src.effectList);
 			add_avoid = src.add_avoid;
 			add_resist = src.add_resist;
 			add_armor = src.add_armor;
 			wav1 = src.wav1;
 			wav2 = src.wav2;
-			keyCode = src.keyCode;
+			keyCode = (string[])src.keyCode.Clone();
 			rarityANDfix = src.rarityANDfix;
 			scenarioName = src.scenarioName;
 			author = src.author;
-			eventList = src.eventList;
+			eventList = new List<EventData>(src.eventList);
 			hold = src.hold;
 			makeVersion = src.makeVersion;
 			levelORcount = src.levelORcount;
