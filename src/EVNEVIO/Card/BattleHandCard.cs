@@ -25,12 +25,12 @@ namespace EVNEVIO.Card {
         /// アイコンと、ホールドと、ペナルティと、使用回数の装飾を更新
         /// </summary>
         public void UpdateImage(int green) {
-            // green is the suitability level: negative draws no icon, and values above
-            // colorLevelGreen are clamped so the index stays inside IconGreen_Bmp.
+            // green is the suitability level: negative draws no icon, and values from
+            // colorLevelGreen up are clamped so the index stays inside IconGreen_Bmp.
             using (Graphics g = Graphics.FromImage(cardDecoImage)) {
                 if (green >= 0) {
-                    if (green > HandCard.colorLevelGreen) {
-                        green = HandCard.colorLevelGreen;
+                    if (green >= HandCard.colorLevelGreen) {
+                        green = HandCard.colorLevelGreen - 1;
                     }
                     g.DrawImage(HandCard.IconGreen_Bmp[green],
                         HandCard.IconGreenX,

@@ -22,11 +22,11 @@ namespace EVNEVIO.Card {
         public virtual void UpdateImage(int green) {
             // Drawing adds to the existing decoration bitmap rather than replacing it.
             using (Graphics g = Graphics.FromImage(cardDecoImage)) {
-                // Negative green skips the icon; larger values are clamped to colorLevelGreen so
-                // the bitmap index stays valid.
+                // Negative green skips the icon; larger values are clamped below colorLevelGreen
+                // so the bitmap index stays valid.
                 if (green >= 0) {
-                    if (green > HandCard.colorLevelGreen) {
-                        green = HandCard.colorLevelGreen;
+                    if (green >= HandCard.colorLevelGreen) {
+                        green = HandCard.colorLevelGreen - 1;
                     }
                     g.DrawImage(HandCard.IconGreen_Bmp[green], 
                         HandCard.IconGreenX, 

@@ -18,15 +18,15 @@ namespace EVNEVIO.Card
 		/// <param name="green"></param>
 		public void UpdateImage(int green)
 		{
-			// green is clamped to 0 to colorLevelGreen so it can index IconGreen_Bmp without going
-			// out of range.
+			// green is clamped to 0 to colorLevelGreen - 1 so it can index IconGreen_Bmp without
+			// going out of range.
 			if (green < 0)
 			{
 				green = 0;
 			}
-			else if (green > colorLevelGreen)
+			else if (green >= colorLevelGreen)
 			{
-				green = colorLevelGreen;
+				green = colorLevelGreen - 1;
 			}
 
 			// Marks are drawn in order onto cardDecoImage: usage icon, then the hold mark, then

@@ -23,18 +23,18 @@ namespace EVNEVIO.Card
 			{
 				green = 0;
 			}
-			else if (green > colorLevelGreen)
+			else if (green >= colorLevelGreen)
 			{
-				green = colorLevelGreen;
+				green = colorLevelGreen - 1;
 			}
 
 			if (red < 0)
 			{
 				red = 0;
 			}
-			else if (red > colorLevelRed)
+			else if (red >= colorLevelRed)
 			{
-				red = colorLevelRed;
+				red = colorLevelRed - 1;
 			}
 
 			// The marks are drawn in order: green icon, red icon, hold mark, then penalty mark.
