@@ -344,9 +344,9 @@ namespace EVNEVIO.Dialog
 		/// </summary>
 		private void btnExpression_Click(object sender, EventArgs e)
 		{
-			// This dereferences _pm. It is null when the dialog was built with the one-argument
+			// _pm is null when the dialog was built with the one-argument
 			// constructor or with an owner that is not a PartyMaker.
-			using(ExpressionDlg ed = new ExpressionDlg(this, this._pm.paramOption))
+			using(ExpressionDlg ed = new ExpressionDlg(this, (this._pm != null) && this._pm.paramOption))
 			{
 				ed.ShowDialog();
 			}
@@ -420,6 +420,11 @@ namespace EVNEVIO.Dialog
 		/// </summary>
 		private void picCharacter_Click(object sender, EventArgs e)
 		{
+			if (this.modaless != null)
+			{
+				this.modaless.Activate();
+				return;
+			}
 			this.modaless = new BmpSelectDlg(this.FeatureBmpList);
 			this.modaless.FormClosed += new FormClosedEventHandler(this.modaless_FormClosed);
 			this.modaless.Show();
