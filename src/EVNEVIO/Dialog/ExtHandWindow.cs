@@ -2071,7 +2071,12 @@ namespace EVNEVIO.Dialog
 		private void MoveProcessByIndex(int indexOfX)
 		{
 			// Tab 0 is storage, tab 1 is the bag, and each tab after that is a character (index -
-			// 2). The same numbers are used by the cmbSend order.
+			// 2). The same numbers are used by the cmbSend order. While the party is in a scenario,
+			// storage is neither source nor destination.
+			if (inn.CurrentParty != null && inn.CurrentParty.InScenario && (indexOfX == 0 || mouseDownPanel == pnlYadoCard))
+			{
+				return;
+			}
 			if (indexOfX == 0)
 			{
                 if (mouseDownPanel == pnlYadoCard)
@@ -2155,7 +2160,11 @@ namespace EVNEVIO.Dialog
 					if (newPanelType.CharaNo == droppedCharIndex)
 						return;
 
-					inn.SwapCharacterCard(newPanelType.CharaNo, droppedCharIndex, newPanelType.Tefuda, mouseDownIndex, -1);
+					if(!inn.SwapCharacterCard(newPanelType.CharaNo, droppedCharIndex, newPanelType.Tefuda, mouseDownIndex, -1))
+					{
+						MessageDlg.ShowInfoDialog("最大枚数を超えて所持できません。");
+						return;
+					}
 				}
 
 				Panel targetPanel = FindPanelFromTypeIndex(droppedCharIndex, newPanelType.Tefuda);
