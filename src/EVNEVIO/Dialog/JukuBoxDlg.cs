@@ -105,33 +105,39 @@ namespace EVNEVIO.Dialog
 			progress.Minimum = 0;
 			progress.Value = 0;
 
-            DirectoryInfo di = new DirectoryInfo(FilePath.GetDataMidiFolder());
-            FileInfo[] fis = di.GetFiles("*.mid*", System.IO.SearchOption.AllDirectories);
-            int k = 0;
-			foreach (FileInfo fi in fis)
-            {
-                DataRow adr = dt.NewRow();
-                adr[0] = fi.Name;
-                adr[1] = fi.FullName;
-                dt.Rows.Add(adr);
-				// Pre-increment keeps the bar at 90 * k / n, e.g. 45 of 90 files gives 45; the
-				// save step fills 90 to 100. An empty folder skips the loop, so the division by
-				// zero never runs.
-				progress.Value= 90 * ++k / fis.Length;
+			try
+			{
+                DirectoryInfo di = new DirectoryInfo(FilePath.GetDataMidiFolder());
+                FileInfo[] fis = di.GetFiles("*.mid*", System.IO.SearchOption.AllDirectories);
+                int k = 0;
+				foreach (FileInfo fi in fis)
+                {
+                    DataRow adr = dt.NewRow();
+                    adr[0] = fi.Name;
+                    adr[1] = fi.FullName;
+                    dt.Rows.Add(adr);
+					// Pre-increment keeps the bar at 90 * k / n, e.g. 45 of 90 files gives 45; the
+					// save step fills 90 to 100. An empty folder skips the loop, so the division by
+					// zero never runs.
+					progress.Value= 90 * ++k / fis.Length;
+				}
+
+				progress.Value=90;
+				progress.Message = "Music.cacheファイルに保存します。";
+
+                DataSet ds = new DataSet();
+                ds.Tables.Add(this.dt);
+                FileStream fs = new FileStream(FilePath.ApplicationFolder + "\\Music.cache", FileMode.Create, FileAccess.Write);
+                ds.WriteXml(fs, XmlWriteMode.WriteSchema);
+                fs.Close();
+                fs.Dispose();
+
+				progress.Value = 100;
 			}
-
-			progress.Value=90;
-			progress.Message = "Music.cacheファイルに保存します。";
-
-            DataSet ds = new DataSet();
-            ds.Tables.Add(this.dt);
-            FileStream fs = new FileStream(FilePath.ApplicationFolder + "\\Music.cache", FileMode.Create, FileAccess.Write);
-            ds.WriteXml(fs, XmlWriteMode.WriteSchema);
-            fs.Close();
-            fs.Dispose();
-
-			progress.Value = 100;
-			EndProgress();
+			finally
+			{
+				EndProgress();
+			}
 		}
 
         private void MakeCache()
@@ -145,67 +151,73 @@ namespace EVNEVIO.Dialog
 			progress.Minimum= 0;
 			progress.Value = 0;
 
-			DirectoryInfo di = new DirectoryInfo(FilePath.GetSystemScenarioFolder());
-
-			FileInfo[] fis = di.GetFiles("*.mid*", System.IO.SearchOption.AllDirectories);
-            int k = 0;
-			foreach (FileInfo fi in fis)
-            {
-                DataRow adr = dt.NewRow();
-                adr[0] = fi.Name;
-                adr[1] = fi.FullName;
-                dt.Rows.Add(adr);
-				k = k + 1;
-				// The scenario MIDI scan fills 0 to 60, e.g. 30 of 120 files gives 15; MP3 takes
-				// 60 to 80, Data\Midi 80 to 90 and the save 90 to 100.
-				progress.Value = 60 * k / fis.Length;
-			}
-			progress.Value = 60;
-			progress.Message = "シナリオフォルダ(mp3)\r\nを読み込み中です。";
-
-			// The same scenario folder is scanned a second time for MP3 files; Data\Midi below is
-			// searched only for MIDI.
-			fis = di.GetFiles("*.mp3", System.IO.SearchOption.AllDirectories);
-            k = 0;
-			foreach (FileInfo fi in fis)
+			try
 			{
-                DataRow adr = dt.NewRow();
-                adr[0] = fi.Name;
-                adr[1] = fi.FullName;
-                dt.Rows.Add(adr);
-				k = k + 1;
-				progress.Value = 60+20 * k / fis.Length;
+				DirectoryInfo di = new DirectoryInfo(FilePath.GetSystemScenarioFolder());
+
+				FileInfo[] fis = di.GetFiles("*.mid*", System.IO.SearchOption.AllDirectories);
+                int k = 0;
+				foreach (FileInfo fi in fis)
+                {
+                    DataRow adr = dt.NewRow();
+                    adr[0] = fi.Name;
+                    adr[1] = fi.FullName;
+                    dt.Rows.Add(adr);
+					k = k + 1;
+					// The scenario MIDI scan fills 0 to 60, e.g. 30 of 120 files gives 15; MP3 takes
+					// 60 to 80, Data\Midi 80 to 90 and the save 90 to 100.
+					progress.Value = 60 * k / fis.Length;
+				}
+				progress.Value = 60;
+				progress.Message = "シナリオフォルダ(mp3)\r\nを読み込み中です。";
+
+				// The same scenario folder is scanned a second time for MP3 files; Data\Midi below is
+				// searched only for MIDI.
+				fis = di.GetFiles("*.mp3", System.IO.SearchOption.AllDirectories);
+                k = 0;
+				foreach (FileInfo fi in fis)
+				{
+                    DataRow adr = dt.NewRow();
+                    adr[0] = fi.Name;
+                    adr[1] = fi.FullName;
+                    dt.Rows.Add(adr);
+					k = k + 1;
+					progress.Value = 60+20 * k / fis.Length;
+				}
+
+				progress.Value = 80;
+				progress.Message = "Data\\Midiを読み込み中です。";
+
+				di = new DirectoryInfo(FilePath.GetDataMidiFolder());
+
+				fis = di.GetFiles("*.mid*", System.IO.SearchOption.AllDirectories);
+                k = 0;
+				foreach (FileInfo fi in fis)
+                {
+                    DataRow adr = dt.NewRow();
+                    adr[0] = fi.Name;
+                    adr[1] = fi.FullName;
+                    dt.Rows.Add(adr);
+					k = k + 1;
+					progress.Value = 80+10 * k / fis.Length;
+				}
+
+				progress.Value = 90;
+				progress.Message = "Music.cacheファイルに保存します。";
+
+                DataSet ds = new DataSet();
+                ds.Tables.Add(this.dt);
+                FileStream fs = new FileStream(FilePath.ApplicationFolder + "\\Music.cache", FileMode.Create, FileAccess.Write);
+                ds.WriteXml(fs, XmlWriteMode.WriteSchema);
+                fs.Close();
+                fs.Dispose();
+
+				progress.Value = 100;
 			}
-
-			progress.Value = 80;
-			progress.Message = "Data\\Midiを読み込み中です。";
-
-			di = new DirectoryInfo(FilePath.GetDataMidiFolder());
-
-			fis = di.GetFiles("*.mid*", System.IO.SearchOption.AllDirectories);
-            k = 0;
-			foreach (FileInfo fi in fis)
-            {
-                DataRow adr = dt.NewRow();
-                adr[0] = fi.Name;
-                adr[1] = fi.FullName;
-                dt.Rows.Add(adr);
-				k = k + 1;
-				progress.Value = 80+10 * k / fis.Length;
+			finally
+			{
+				EndProgress();
 			}
-
-			progress.Value = 90;
-			progress.Message = "Music.cacheファイルに保存します。";
-
-            DataSet ds = new DataSet();
-            ds.Tables.Add(this.dt);
-            FileStream fs = new FileStream(FilePath.ApplicationFolder + "\\Music.cache", FileMode.Create, FileAccess.Write);
-            ds.WriteXml(fs, XmlWriteMode.WriteSchema);
-            fs.Close();
-            fs.Dispose();
-
-			progress.Value = 100;
-			EndProgress();
 		}
 
         private void PrepareNewDt()
