@@ -24,10 +24,9 @@ namespace EVNEVIO.Dialog
             {
                 this.hSBMoney.Maximum = (int)(inn.CurrentParty.Money + inn.YadoMoney);
             }
-            // The party purse takes whatever the inn's savings leave of the slider maximum, so the
-            // two always sum to Maximum. For example, a party with 300 and an inn with 200 give a
+            // The slider starts at the party's current purse, and the inn takes the rest of the
+            // slider maximum. For example, a party with 300 and an inn with 200 give a
             // maximum of 500, and the party keeps 300.
-            this.inn.CurrentParty.Money = (uint)this.hSBMoney.Maximum - this.inn.YadoMoney;
             this.hSBMoney.Value = (int)this.inn.CurrentParty.Money;
             return;
         }
