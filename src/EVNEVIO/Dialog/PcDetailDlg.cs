@@ -301,7 +301,7 @@ namespace EVNEVIO.Dialog
                 Bitmap bmp = objImage as Bitmap;
                 bmp.MakeTransparent(bmp.GetPixel(0, 0));
                 this.DetailPanel.BackgroundImage = objImage;
-                this.DetailPanel.Controls.Clear();
+                this.ClearDetailControls();
 
                 Bitmap bmp3 = Resources.Bitmap_198;
                 bmp3.MakeTransparent(bmp3.GetPixel(0, 0));
@@ -504,6 +504,20 @@ namespace EVNEVIO.Dialog
             }
             this.ViewPanel.Invalidate();
             this.DetailPanel.Invalidate();
+        }
+
+        private void ClearDetailControls()
+        {
+            Control[] old = new Control[this.DetailPanel.Controls.Count];
+            this.DetailPanel.Controls.CopyTo(old, 0);
+            this.DetailPanel.Controls.Clear();
+            foreach (Control c in old)
+            {
+                Font font = c.Font;
+                c.Dispose();
+                if (c is Label && !ReferenceEquals(font, this.DetailPanel.Font))
+                    font.Dispose();
+            }
         }
 
         private void label_MouseDown(object sender, MouseEventArgs e)
