@@ -108,6 +108,11 @@ namespace EVNEVIO.Tests
 			{
 				Assert.Empty(Found(dlg));
 			}
+			// Wildcard and bracket characters are searched for as text.
+			using (ScenarioSearchDlg dlg = this.Search("洞*窟["))
+			{
+				Assert.Empty(Found(dlg));
+			}
 			string csv = File.ReadAllText(Path.Combine(FilePath.ApplicationFolder, "pm.csv"), Encoding.GetEncoding("Shift_JIS"));
 			Assert.StartsWith("竜の山,作者,5,8,4,推奨レベル範囲外,竜の山の解説,", csv);
 		}

@@ -301,10 +301,9 @@ namespace EVNEVIO.Dialog
 							else
 							{
 								directoryInfo2.Refresh();
-								// All archives extract into the same temp folder and it is cleared
-								// only after the loop, so each later archive's scan also re-reads
-								// summaries left by earlier archives and can add the same scenario
-								// again.
+								// All archives extract into the same temp folder, which CreateFolder
+								// clears before each extraction, so each scan reads only the
+								// summaries of the current archive.
 								foreach (FileInfo fileInfo3 in directoryInfo2.GetFiles("*.wsm", SearchOption.AllDirectories))
 								{
 									try
@@ -536,7 +535,7 @@ namespace EVNEVIO.Dialog
 				return;
 			}
 			// LIKE '%text%' is a substring match; with CaseSensitive set it respects case.
-			string text5 = text4.Equals(string.Empty) ? string.Empty : (text3 + " LIKE '%" + text4 + "%'");
+			string text5 = text4.Equals(string.Empty) ? string.Empty : (text3 + " LIKE '%" + TextSearchDlg.EscapeLikeValue(text4) + "%'");
 			string text6 = string.Empty;
 			switch (this.cmbSearch2.SelectedIndex)
 			{
@@ -560,7 +559,7 @@ namespace EVNEVIO.Dialog
 				this.cmbSearch2.Focus();
 				return;
 			}
-			string text7 = text4.Equals(string.Empty) ? string.Empty : (text6 + " LIKE '%" + text4 + "%'");
+			string text7 = text4.Equals(string.Empty) ? string.Empty : (text6 + " LIKE '%" + TextSearchDlg.EscapeLikeValue(text4) + "%'");
 			string text8 = string.Empty;
 			int num5 = 0;
 			int num6 = 0;
@@ -1223,6 +1222,10 @@ namespace EVNEVIO.Dialog
 			}
 			catch (Exception ex)
 			{
+				if (this.backgroundWorker1.IsBusy)
+				{
+					this.EndProgress();
+				}
 				PartyMaker.CWIErrorMessage("カード置換の呼出でエラー\r\n（シナリオ簡易検索）" + ex.Message);
 			}
 		}

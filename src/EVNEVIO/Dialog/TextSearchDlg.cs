@@ -695,7 +695,7 @@ namespace EVNEVIO.Dialog
 		/// LIKE条件に入れる文字列の特殊文字をエスケープ
 		/// </summary>
 		/// <param name="value">検索文字列</param>
-		private static string EscapeLikeValue(string value)
+		internal static string EscapeLikeValue(string value)
 		{
 			StringBuilder sb = new StringBuilder();
 			foreach (char c in value)
