@@ -58,8 +58,7 @@ namespace EVNEVIO.Dialog
         /// </summary>
         protected override void ShowPage()
         {
-            // Also covers a sub-folder with no children, where count is set to 0 by the navigation
-            // handlers.
+            // Also covers an empty page list, where count is 0.
             if (count == 0) return;
             if (!System.IO.Directory.Exists(datas[index].folder))
             {
@@ -155,7 +154,7 @@ namespace EVNEVIO.Dialog
 
         /// <summary>
         /// Choosing a scenario closes the dialog with OK and hands its entry to selectedData.
-        /// Choosing a plain folder replaces the page list with that folder's sub-folders and starts
+        /// Choosing a plain folder that has sub-folders replaces the page list with them and starts
         /// again at the first page.
         /// </summary>
         protected override void doSelectPage()
@@ -178,6 +177,7 @@ namespace EVNEVIO.Dialog
                     data.folder = d.FullName;
                     datalist.Add(data);
                 }
+                if (datalist.Count == 0) return;
                 datas = datalist.ToArray();
                 count = datas.Length;
                 index = 0;
@@ -188,7 +188,7 @@ namespace EVNEVIO.Dialog
 
         /// <summary>
         /// At the top scenario level this falls back to the base cancel. Otherwise the list is
-        /// rebuilt from the parent of the current folder, which lists the current folder and its
+        /// rebuilt from the parent of the folder being browsed, which lists that folder and its
         /// siblings.
         /// </summary>
         protected override void doCancel()
@@ -198,7 +198,7 @@ namespace EVNEVIO.Dialog
                 base.doCancel();
                 return;
             }
-            string path = Path.GetDirectoryName(datas[this.index].folder);
+            string path = Path.GetDirectoryName(Path.GetDirectoryName(datas[this.index].folder));
             System.IO.DirectoryInfo dirInfo = new System.IO.DirectoryInfo(path);
             List<ScenarioSelectData> datalist = new List<ScenarioSelectData>();
             foreach (System.IO.DirectoryInfo d in dirInfo.GetDirectories())
