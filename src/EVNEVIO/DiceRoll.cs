@@ -107,7 +107,7 @@ namespace EVNEVIO
 				ret += Dice10();
 				--p;
 			}
-			p = dicenum % 5;
+			p = Math.Max(0, dicenum % 5);
 			ret += RandomInt(p);
 			return ret;
 		}
