@@ -515,7 +515,7 @@ namespace EVNEVIO
 						catch
 						{
 							PartyMaker.EVNEVIOErrorMessage("手札カードの読み込みに失敗：" + cardData.RenamedName + " " + cardData.CardKind);
-							return null;
+							this.widCards.Add(card);
 						}
 					}
 
@@ -770,17 +770,20 @@ namespace EVNEVIO
 				((SjisCBinaryWriter)w).Write80(this.ProgressScenarios);
 				((SjisCBinaryWriter)w).Write80(this.Gossips);
 			}
-			else if (this.versionString != DATAVERSION_08)
+			else
 			{
 				((SjisCBinaryWriter)w).Write(this.FinishScenarios);
 				((SjisCBinaryWriter)w).Write(this.ProgressScenarios);
 				((SjisCBinaryWriter)w).Write(this.Gossips);
 			}
 
-			w.Write(this.BankBoxCards.Count);
-			foreach (RenamedCardData rCard in this.BankBoxCards)
+			if (this.versionString != DATAVERSION_08)
 			{
-				rCard.Write(w);
+				w.Write(this.BankBoxCards.Count);
+				foreach (RenamedCardData rCard in this.BankBoxCards)
+				{
+					rCard.Write(w);
+				}
 			}
 
 			if (this.versionString == DATAVERSION_12)
@@ -794,7 +797,7 @@ namespace EVNEVIO
 				w.Write(this.yadoMoney);
 				((SjisCBinaryWriter)w).WriteByteString(this.loadPartyName);
 			}
-			else
+			else if (this.versionString != DATAVERSION_08)
 			{
 				w.Write(this.CardIndexDatas.Count);
 				foreach (CardIndexData iCard in this.CardIndexDatas)
@@ -1419,6 +1422,8 @@ namespace EVNEVIO
 			if (currentSetting == StarDustState.Coupon)
 			{
 				lotus = FindLotus();
+				if (lotus == null)
+					return;
 			}
 
 			for (int i = 1; i <= starDustEnd; i++)
@@ -1473,7 +1478,7 @@ namespace EVNEVIO
 				if (starDustCount < starDustMax)
 				{
 					// 足りなかったら...
-					uint useCount = GetCardCount(name, expressStr);
+					uint useCount = GetCurrentBagCardCount(name, expressStr);
 					if (useCount > 0)
 					{
 						if (starDustCount + useCount <= starDustMax)
@@ -1521,6 +1526,23 @@ namespace EVNEVIO
 			}
 		}
 
+		private uint GetCurrentBagCardCount(string name, string exp)
+		{
+			uint returnNum = 0;
+			int cardIndex = GetCardIndex(name, exp);
+			if (cardIndex == -1 || this.CurrentParty == null)
+				return returnNum;
+
+			string renamed = this.CardIndexDatas[cardIndex].RenamedName;
+			foreach (RenamedCardData rc in this.CurrentParty.BagCards)
+			{
+				if (rc.RenamedName == renamed)
+					returnNum++;
+			}
+
+			return returnNum;
+		}
+
 		public void StarDustToItem()
 		{
 			StarDustState currentSetting = CheckStarDust();
@@ -1528,6 +1550,8 @@ namespace EVNEVIO
 			if (currentSetting == StarDustState.Coupon)
 			{
 				lotus = FindLotus();
+				if (lotus == null)
+					return;
 			}
 
 			for (int i = 1; i <= starDustEnd; i++)
@@ -4202,9 +4226,23 @@ namespace EVNEVIO
 				{
 					// 移動用に取り出した分を削除しておく。
 					IndexCardData iicd = this.FindIndexedCardData(item.RenamedName);
+					WidCard tempWidCard = new WidCard(iicd.WidData);
+					switch (iicd.CardData.CardKind)
+					{
+						case CardIndexData.Kind.skill:
+							tempWidCard.SetCardType(WidIDtype.スキル);
+							break;
+						case CardIndexData.Kind.item:
+							tempWidCard.SetCardType(WidIDtype.アイテム);
+							tempWidCard.ItemRemainUseCount = item.UseCount;
+							break;
+						case CardIndexData.Kind.beast:
+							tempWidCard.SetCardType(WidIDtype.召喚獣);
+							break;
+					}
 					this.DeleteRenamedCardData(this.CurrentParty.BagCards, item);
 
-					widCardList.Add(iicd.WidData);
+					widCardList.Add(tempWidCard);
 				}
 				this.CurrentParty.BagCards.Clear();
 

@@ -230,12 +230,20 @@ namespace EVNEVIO.Tests
 		public void PartyMovesToTheOtherInn()
 		{
 			this.pm.inn.CreateParty(this.pm.inn.Characters.GetRange(0, 2));
+			// Two of one item with different uses left travel in the bag, each with its own count.
+			foreach (uint uses in new uint[] { 2, 5 })
+			{
+				WidCard item = Card(WidIDtype.アイテム, "薬草");
+				item.ItemRemainUseCount = uses;
+				this.pm.inn.AddRenamedCardData(this.pm.inn.CurrentParty.BagCards, item, 1);
+			}
 			this.Run<Form>("btnPartyMove", null);
 			Assert.Null(this.pm.inn.CurrentParty);
 			InnData a = Saved("宿A"), b = Saved("宿B");
 			Assert.Single(a.Characters);
 			Assert.Empty(a.Parties);
 			Assert.Equal(2, b.CurrentParty.Characters.Count);
+			Assert.Equal(new uint[] { 2, 5 }, b.CurrentParty.BagCards.Select(c => c.UseCount).OrderBy(u => u));
 		}
 
 		[Fact]

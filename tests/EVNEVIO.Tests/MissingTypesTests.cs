@@ -108,6 +108,20 @@ namespace EVNEVIO.Tests
 		}
 
 		[Fact]
+		public void InnOfTheOldestFormatReadsBackWhatItWrote()
+		{
+			InnData inn = NewInn();
+			inn.Version = InnData.DATAVERSION_08;
+			inn.Gossips.Add("噂");
+			string file = Path.Combine(appFolder, "Environment.wyd");
+			inn.Write(file);
+
+			InnData read = NewInn();
+			read.Read(file);
+			Assert.Equal(new[] { "噂" }, read.Gossips.Cast<string>());
+		}
+
+		[Fact]
 		public void SearchKeepsOneResultPerIndexedCard()
 		{
 			InnData inn = NewInn();
