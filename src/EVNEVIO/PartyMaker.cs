@@ -2844,7 +2844,7 @@ namespace EVNEVIO
 						Util3.SetInitScenarioData(scenarioData, summaryData);
 						Util3.SetAreaInitCell(scenarioData, text, 1U);
 						scenarioData.BGMFile = "「ジャズ」おいらはみなしご.mid";
-						if (!this.inn.Gossips.Contains("夕日の鉄撃来店"))
+						if (!this.inn.Gossips.Contains("夕日の鉄撃"))
 						{
 							this.inn.Gossips.Add("夕日の鉄撃");
 						}
@@ -4021,6 +4021,7 @@ namespace EVNEVIO
 										if (couponData3.Name == "＿デオタトの依頼")
 										{
 											list.Remove(couponData3);
+											Util1.RemoveCouponAll(currentParty, "＿デオタトの依頼");
 										}
 									}
 								}
