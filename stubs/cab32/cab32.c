@@ -1,5 +1,5 @@
 /* Stand-in for the archiver library cab32.dll (CabGetVersion, CabGetRunning, CabCheckArchive, Cab) and for
- * kernel32's SearchPath, as src/EVNEVIO/PartyMaker.9.cs imports them for the compressed scenarios of
+ * kernel32's SearchPath, as src/EVNEVIO/PartyMaker.Scenarios.cs imports them for the compressed scenarios of
  * ScenarioSearchDlg (ANSI strings; the StringBuilder output of Cab is a char buffer of the given size).
  * The work is handed on to Debian's cabextract. Cab knows the command the editor gives,
  * -x -i "archive" "folder\" pattern: extract keeping the archive's folders, no progress window. Names

@@ -158,7 +158,7 @@ namespace EVNEVIO.Tests
 		}
 
 		/// <summary>
-		/// Puts a party of two into scenario "S" as PartyMaker.2.cs starts one, with 100 at the start and 300 now.
+		/// Puts a party of two into scenario "S" as PartyMaker.Tools.cs starts one, with 100 at the start and 300 now.
 		/// </summary>
 		private PartyData PartyInScenario()
 		{
