@@ -192,23 +192,23 @@ namespace EVNEVIO.Dialog
 			ScenarioSearchDlg.progress.Maximum = 100;
 			ScenarioSearchDlg.progress.Minimum = 0;
 			ScenarioSearchDlg.progress.Value = 0;
-			DirectoryInfo directoryInfo = new DirectoryInfo(FilePath.GetSystemScenarioFolder());
-			FileInfo[] files = directoryInfo.GetFiles("*.wsm", SearchOption.AllDirectories);
-			FileInfo[] array = new FileInfo[0];
-			bool flag = true;
+			DirectoryInfo scenarioFolder = new DirectoryInfo(FilePath.GetSystemScenarioFolder());
+			FileInfo[] files = scenarioFolder.GetFiles("*.wsm", SearchOption.AllDirectories);
+			FileInfo[] cabFiles = new FileInfo[0];
+			bool useCab = true;
 			if (!((PartyMaker)this._owner).isIncludedCAB)
 			{
-				flag = false;
+				useCab = false;
 			}
 			else
 			{
-				IntPtr intPtr;
+				IntPtr filePart;
 				// SearchPath returns 0 when the DLL isn't found on the search path; CabGetVersion
 				// then checks that it actually loads.
-				if (PartyMaker.SearchPath(null, "cab32.dll", null, 0U, null, out intPtr) == 0U)
+				if (PartyMaker.SearchPath(null, "cab32.dll", null, 0U, null, out filePart) == 0U)
 				{
 					MessageDlg.ShowInfoDialog("CAB32.DLLが見つかりませんので、\r\n圧縮ファイルはカウントしません。");
-					flag = false;
+					useCab = false;
 				}
 				else
 				{
@@ -219,29 +219,29 @@ namespace EVNEVIO.Dialog
 					catch
 					{
 						MessageDlg.ShowInfoDialog("CAB32.DLLがインストールされていませんので、\r\n圧縮ファイルはカウントしません。");
-						flag = false;
+						useCab = false;
 					}
 				}
 			}
 			ScenarioSearchDlg.progress.Value = 20;
 			ScenarioSearchDlg.progress.Message = "CAB圧縮シナリオ配置を読み込み中です。";
-			if (flag)
+			if (useCab)
 			{
-				array = directoryInfo.GetFiles("*.cab", SearchOption.AllDirectories);
+				cabFiles = scenarioFolder.GetFiles("*.cab", SearchOption.AllDirectories);
 			}
 			// With no scenarios at all, no cache file is written and the previous Summary.cache is
 			// left as it was.
-			int num = files.Length + array.Length;
-			if (num != 0)
+			int total = files.Length + cabFiles.Length;
+			if (total != 0)
 			{
-				int num2 = 0;
+				int done = 0;
 				CWIDatas.SummaryData simpleSummaryData = null;
 				ScenarioSearchDlg.progress.Message = "シナリオサマリを読み込み中です。";
 				ScenarioSearchDlg.progress.Value = 30;
 				foreach (FileInfo fileInfo in files)
 				{
 					// Integer arithmetic; with 50 files after 25 done: 30 + 60*25/50 = 60.
-					ScenarioSearchDlg.progress.Value = 30 + 60 * num2 / num;
+					ScenarioSearchDlg.progress.Value = 30 + 60 * done / total;
 					try
 					{
 						simpleSummaryData = new CWIDatas.SummaryData();
@@ -270,46 +270,46 @@ namespace EVNEVIO.Dialog
 					catch (Exception)
 					{
 					}
-					num2++;
+					done++;
 				}
-				if (flag)
+				if (useCab)
 				{
-					DirectoryInfo directoryInfo2 = new DirectoryInfo(FilePath.GetSystemTempFolder());
-					foreach (FileInfo fileInfo2 in array)
+					DirectoryInfo tempFolder = new DirectoryInfo(FilePath.GetSystemTempFolder());
+					foreach (FileInfo cabFile in cabFiles)
 					{
-						ScenarioSearchDlg.progress.Value = 30 + 60 * num2 / num;
+						ScenarioSearchDlg.progress.Value = 30 + 60 * done / total;
 						if (PartyMaker.CabGetRunning())
 						{
 							PartyMaker.CWIErrorMessage("CAB32.DLLが現在動作中です。");
 						}
-						if (!PartyMaker.CabCheckArchive(fileInfo2.FullName, 0))
+						if (!PartyMaker.CabCheckArchive(cabFile.FullName, 0))
 						{
-							num2++;
+							done++;
 						}
 						else
 						{
-							string text = "\"" + fileInfo2.FullName + "\"";
+							string archive = "\"" + cabFile.FullName + "\"";
 							// The trailing backslash inside the quotes marks the extraction target
 							// as a directory for the CAB32 command line.
-							string text2 = "\"" + FilePath.GetSystemTempFolder() + "\\\"";
+							string extractTo = "\"" + FilePath.GetSystemTempFolder() + "\\\"";
 							StringBuilder stringBuilder = new StringBuilder(65536);
 							FilePath.CreateFolder(FilePath.GetSystemTempFolder());
-							if (PartyMaker.Cab(IntPtr.Zero, string.Format("-x -i {0} {1} *", text, text2), stringBuilder, (uint)stringBuilder.Capacity) != 0)
+							if (PartyMaker.Cab(IntPtr.Zero, string.Format("-x -i {0} {1} *", archive, extractTo), stringBuilder, (uint)stringBuilder.Capacity) != 0)
 							{
-								num2++;
+								done++;
 							}
 							else
 							{
-								directoryInfo2.Refresh();
+								tempFolder.Refresh();
 								// All archives extract into the same temp folder, which CreateFolder
 								// clears before each extraction, so each scan reads only the
 								// summaries of the current archive.
-								foreach (FileInfo fileInfo3 in directoryInfo2.GetFiles("*.wsm", SearchOption.AllDirectories))
+								foreach (FileInfo extractedSummary in tempFolder.GetFiles("*.wsm", SearchOption.AllDirectories))
 								{
 									try
 									{
 										simpleSummaryData = new CWIDatas.SummaryData();
-										simpleSummaryData.Read(fileInfo3.FullName);
+										simpleSummaryData.Read(extractedSummary.FullName);
 										DataRow dataRow = this.ScenarioCacheDt.NewRow();
 										dataRow[this.ColumnNames[0]] = simpleSummaryData.ScenarioName;
 										dataRow[this.ColumnNames[1]] = simpleSummaryData.Author;
@@ -322,8 +322,8 @@ namespace EVNEVIO.Dialog
 										// relies on a leading quote to recognise a compressed
 										// scenario and splits on quotes to recover the archive
 										// path.
-										dataRow[this.ColumnNames[7]] = text + Path.GetDirectoryName(fileInfo3.FullName.Replace(directoryInfo2.FullName, ""));
-										dataRow[this.ColumnNames[8]] = fileInfo3.LastWriteTime.ToString();
+										dataRow[this.ColumnNames[7]] = archive + Path.GetDirectoryName(extractedSummary.FullName.Replace(tempFolder.FullName, ""));
+										dataRow[this.ColumnNames[8]] = extractedSummary.LastWriteTime.ToString();
 										for (int k = 0; k < simpleSummaryData.NeedCoupons.Count; k++)
 										{
 											if (k >= 5)
@@ -337,7 +337,7 @@ namespace EVNEVIO.Dialog
 									catch (Exception)
 									{
 									}
-									num2++;
+									done++;
 								}
 							}
 						}
@@ -411,55 +411,54 @@ namespace EVNEVIO.Dialog
 			int count = dataTable.Rows.Count;
 			if (this.inn != null && this.inn.CurrentParty != null)
 			{
-				uint num = 0U;
-				List<string> list = new List<string>();
+				uint levelSum = 0U;
+				List<string> coupons = new List<string>();
 				foreach (CharacterData characterData in this.inn.CurrentParty.Characters)
 				{
-					num += characterData.Level;
+					levelSum += characterData.Level;
 					foreach (CWIDatas.CouponData couponData in characterData.Coupons)
 					{
-						list.Add(couponData.Name);
+						coupons.Add(couponData.Name);
 					}
 				}
 				// An empty party gives 0/0 = NaN, so the label shows no number and every level
 				// comparison is false.
-				double num2 = (double)num / (double)((float)this.inn.CurrentParty.Characters.Count);
+				double averageLevel = (double)levelSum / this.inn.CurrentParty.Characters.Count;
 				// "#.##" prints e.g. 7.5 for levels 6 and 9, and an empty string for an average of
 				// 0.
-				this.lblAverage.Text = "平均レベル：" + num2.ToString("#.##");
-				bool flag = false;
-				bool flag2 = false;
-				bool flag3 = true;
-				foreach (object obj in dataTable.Rows)
+				this.lblAverage.Text = "平均レベル：" + averageLevel.ToString("#.##");
+				bool finished = false;
+				bool inProgress = false;
+				bool hasCoupons = true;
+				foreach (DataRow dataRow in dataTable.Rows)
 				{
-					DataRow dataRow = (DataRow)obj;
 					// Precedence of statuses: finished, then in progress, then missing coupons,
 					// then out of level range; rows passing all keep an empty CanPlay.
-					flag = false;
-					foreach (string text in this.inn.FinishScenarios)
+					finished = false;
+					foreach (string finishedName in this.inn.FinishScenarios)
 					{
-						if (text.Equals(dataRow[this.ColumnNames[0]]))
+						if (finishedName.Equals(dataRow[this.ColumnNames[0]]))
 						{
-							flag = true;
+							finished = true;
 							break;
 						}
 					}
-					if (flag)
+					if (finished)
 					{
 						dataRow[this.ColumnNames[5]] = "シナリオ終了済";
 					}
 					else
 					{
-						flag2 = false;
-						foreach (string text2 in this.inn.ProgressScenarios)
+						inProgress = false;
+						foreach (string progressName in this.inn.ProgressScenarios)
 						{
-							if (text2.Equals(dataRow[this.ColumnNames[0]]))
+							if (progressName.Equals(dataRow[this.ColumnNames[0]]))
 							{
-								flag2 = true;
+								inProgress = true;
 								break;
 							}
 						}
-						if (flag2)
+						if (inProgress)
 						{
 							dataRow[this.ColumnNames[5]] = "シナリオ進行中";
 						}
@@ -475,27 +474,27 @@ namespace EVNEVIO.Dialog
 									break;
 								}
 							}
-							flag3 = true;
+							hasCoupons = true;
 							for (int j = 0; j < i; j++)
 							{
 								// A coupon counts if any party member holds it.
-								if (!list.Contains(dataRow["Coupon" + (j + 1).ToString()].ToString()))
+								if (!coupons.Contains(dataRow["Coupon" + (j + 1).ToString()].ToString()))
 								{
-									flag3 = false;
+									hasCoupons = false;
 									break;
 								}
 							}
-							if (!flag3)
+							if (!hasCoupons)
 							{
 								dataRow[this.ColumnNames[5]] = "クーポン不足";
 							}
 							else if (!dataRow[this.ColumnNames[2]].Equals(0) || !dataRow[this.ColumnNames[3]].Equals(0))
 							{
-								int num3 = int.Parse(dataRow[this.ColumnNames[2]].ToString());
-								int num4 = int.Parse(dataRow[this.ColumnNames[3]].ToString());
+								int low = int.Parse(dataRow[this.ColumnNames[2]].ToString());
+								int high = int.Parse(dataRow[this.ColumnNames[3]].ToString());
 								// Out of range when the average is outside Low..High; with Low 3,
 								// High 5 an average of 5.5 is out.
-								if ((double)num4 < num2 || (double)num3 > num2)
+								if (high < averageLevel || low > averageLevel)
 								{
 									dataRow[this.ColumnNames[5]] = "推奨レベル範囲外";
 								}
@@ -509,70 +508,70 @@ namespace EVNEVIO.Dialog
 				this.lblAverage.Text = "平均レベル：";
 			}
 			DataView defaultView = new DataView(dataTable);
-			string text3 = string.Empty;
+			string column1 = string.Empty;
 			switch (this.cmbSearch1.SelectedIndex)
 			{
 			case 0:
-				text3 = this.ColumnNames[0];
+				column1 = this.ColumnNames[0];
 				break;
 			case 1:
-				text3 = this.ColumnNames[1];
+				column1 = this.ColumnNames[1];
 				break;
 			case 2:
-				text3 = this.ColumnNames[6];
+				column1 = this.ColumnNames[6];
 				break;
 			default:
-				text3 = this.ColumnNames[7];
+				column1 = this.ColumnNames[7];
 				break;
 			}
-			string text4 = this.txtSearch1.Text;
+			string searchText = this.txtSearch1.Text;
 			// A quote would end the RowFilter string literal, so searches containing one are
 			// refused instead of escaped.
-			if (text4.IndexOf("'") > -1)
+			if (searchText.IndexOf("'") > -1)
 			{
 				MessageDlg.ShowInfoDialog("'抜きで検索してください。");
 				this.txtSearch1.Focus();
 				return;
 			}
 			// LIKE '%text%' is a substring match; with CaseSensitive set it respects case.
-			string text5 = text4.Equals(string.Empty) ? string.Empty : (text3 + " LIKE '%" + TextSearchDlg.EscapeLikeValue(text4) + "%'");
-			string text6 = string.Empty;
+			string filter1 = searchText.Equals(string.Empty) ? string.Empty : (column1 + " LIKE '%" + TextSearchDlg.EscapeLikeValue(searchText) + "%'");
+			string column2 = string.Empty;
 			switch (this.cmbSearch2.SelectedIndex)
 			{
 			case 0:
-				text6 = this.ColumnNames[0];
+				column2 = this.ColumnNames[0];
 				break;
 			case 1:
-				text6 = this.ColumnNames[1];
+				column2 = this.ColumnNames[1];
 				break;
 			case 2:
-				text6 = this.ColumnNames[6];
+				column2 = this.ColumnNames[6];
 				break;
 			default:
-				text6 = this.ColumnNames[7];
+				column2 = this.ColumnNames[7];
 				break;
 			}
-			text4 = this.txtSearch2.Text;
-			if (text4.IndexOf("'") > -1)
+			searchText = this.txtSearch2.Text;
+			if (searchText.IndexOf("'") > -1)
 			{
 				MessageDlg.ShowInfoDialog("'抜きで検索してください。");
 				this.cmbSearch2.Focus();
 				return;
 			}
-			string text7 = text4.Equals(string.Empty) ? string.Empty : (text6 + " LIKE '%" + TextSearchDlg.EscapeLikeValue(text4) + "%'");
-			string text8 = string.Empty;
-			int num5 = 0;
-			int num6 = 0;
-			bool flag4 = int.TryParse(this.txtLevelLow.Text, out num5);
-			bool flag5 = int.TryParse(this.txtLevelHigh.Text, out num6);
-			if (flag4)
+			string filter2 = searchText.Equals(string.Empty) ? string.Empty : (column2 + " LIKE '%" + TextSearchDlg.EscapeLikeValue(searchText) + "%'");
+			string levelFilter = string.Empty;
+			int levelLow = 0;
+			int levelHigh = 0;
+			bool hasLow = int.TryParse(this.txtLevelLow.Text, out levelLow);
+			bool hasHigh = int.TryParse(this.txtLevelHigh.Text, out levelHigh);
+			if (hasLow)
 			{
-				if (flag5)
+				if (hasHigh)
 				{
-					if (num5 > num6)
+					if (levelLow > levelHigh)
 					{
 						// An always-false filter: low above high shows nothing.
-						text8 = "1 = 2";
+						levelFilter = "1 = 2";
 					}
 					else
 					{
@@ -580,20 +579,20 @@ namespace EVNEVIO.Dialog
 						// inside, or the range covering it. With 3-5, a 1-4 scenario matches by
 						// High and a 1-9 one by the third clause. The whole is bracketed so that
 						// the AND joining it to the name filters binds to all three clauses.
-						text8 = string.Concat(new string[]
+						levelFilter = string.Concat(new string[]
 						{
 							"(( Low >= ",
-							num5.ToString(),
+							levelLow.ToString(),
 							" AND Low <= ",
-							num6.ToString(),
+							levelHigh.ToString(),
 							") OR ( High >= ",
-							num5.ToString(),
+							levelLow.ToString(),
 							" AND High <= ",
-							num6.ToString(),
+							levelHigh.ToString(),
 							") OR ( Low < ",
-							num5.ToString(),
+							levelLow.ToString(),
 							" AND High > ",
-							num6.ToString(),
+							levelHigh.ToString(),
 							"))"
 						});
 					}
@@ -601,21 +600,21 @@ namespace EVNEVIO.Dialog
 				else
 				{
 					// Only a lower bound: keep scenarios reachable at that level or above.
-					text8 = "High >= " + num5.ToString();
+					levelFilter = "High >= " + levelLow.ToString();
 				}
 			}
-			else if (flag5)
+			else if (hasHigh)
 			{
-				text8 = "Low <= " + num6.ToString();
+				levelFilter = "Low <= " + levelHigh.ToString();
 			}
 			defaultView.RowFilter = string.Empty;
-			defaultView.RowFilter = this.StringConcateAnd(defaultView.RowFilter, text5);
-			defaultView.RowFilter = this.StringConcateAnd(defaultView.RowFilter, text7);
-			defaultView.RowFilter = this.StringConcateAnd(defaultView.RowFilter, text8);
-			int count2 = defaultView.Count;
+			defaultView.RowFilter = this.StringConcateAnd(defaultView.RowFilter, filter1);
+			defaultView.RowFilter = this.StringConcateAnd(defaultView.RowFilter, filter2);
+			defaultView.RowFilter = this.StringConcateAnd(defaultView.RowFilter, levelFilter);
+			int shown = defaultView.Count;
 			this.dgv1.DataSource = defaultView;
 			// Shown as visible/total, e.g. 12/340.
-			this.lblCount.Text = count2.ToString() + "/" + count.ToString();
+			this.lblCount.Text = shown.ToString() + "/" + count.ToString();
 			// Default widths are set only on the first display so later searches keep user
 			// resizing.
 			if (!this.widthFirst)
@@ -701,7 +700,7 @@ namespace EVNEVIO.Dialog
 		/// </summary>
 		private DataSet PrepareNewDt2()
 		{
-			int num = 0;
+			int scanned = 0;
 			DataSet dataSet = new DataSet();
 			DataTable dataTable = null;
 			this.StartProgress();
@@ -709,66 +708,64 @@ namespace EVNEVIO.Dialog
 			ScenarioSearchDlg.progress.Maximum = 100;
 			ScenarioSearchDlg.progress.Minimum = 0;
 			ScenarioSearchDlg.progress.Value = 0;
-			DataSet dataSet2 = null;
+			DataSet cachedSet = null;
 			if (File.Exists(FilePath.ApplicationFolder + "\\Replace.cache") && MessageDlg.ShowYesNoDialog("すでにReplace.cacheがあります。\r\nこれを使いますか？") == DialogResult.Yes)
 			{
 				FileStream fileStream = new FileStream(FilePath.ApplicationFolder + "\\Replace.cache", FileMode.Open, FileAccess.Read);
 				try
 				{
-					dataSet2 = new DataSet();
-					dataSet2.ReadXml(ScenarioSearchDlg.CreateCacheReader(fileStream), XmlReadMode.ReadSchema);
+					cachedSet = new DataSet();
+					cachedSet.ReadXml(ScenarioSearchDlg.CreateCacheReader(fileStream), XmlReadMode.ReadSchema);
 					fileStream.Dispose();
 					fileStream = new FileStream(FilePath.ApplicationFolder + "\\Replace2.cache", FileMode.Open, FileAccess.Read);
 					XmlSerializer xmlSerializer = new XmlSerializer(typeof(List<List<string>>));
-					List<List<string>> list = (List<List<string>>)xmlSerializer.Deserialize(ScenarioSearchDlg.CreateCacheReader(fileStream));
-					dataTable = dataSet2.Tables["CardData"];
+					List<List<string>> cachedMatches = (List<List<string>>)xmlSerializer.Deserialize(ScenarioSearchDlg.CreateCacheReader(fileStream));
+					dataTable = cachedSet.Tables["CardData"];
 					// A cache without a CardData table is treated as unusable and rebuilt.
 					if (dataTable == null)
 					{
-						dataSet2 = null;
+						cachedSet = null;
 					}
 					else
 					{
-						this.matchList = list;
+						this.matchList = cachedMatches;
 					}
 				}
 				catch (Exception)
 				{
-					dataSet2 = null;
+					cachedSet = null;
 				}
 				fileStream.Dispose();
 			}
-			if (dataSet2 != null)
+			if (cachedSet != null)
 			{
 				ScenarioSearchDlg.progress.Value = 10;
-				string text = "*.wid";
-				DirectoryInfo directoryInfo = new DirectoryInfo(this.inn.TempFolder);
-				FileInfo[] files = directoryInfo.GetFiles(text);
-				foreach (object obj in dataTable.Rows)
+				string widPattern = "*.wid";
+				DirectoryInfo innTemp = new DirectoryInfo(this.inn.TempFolder);
+				FileInfo[] files = innTemp.GetFiles(widPattern);
+				foreach (DataRow dataRow in dataTable.Rows)
 				{
-					DataRow dataRow = (DataRow)obj;
 					// The held flags are reset before re-matching so cards no longer in the inn
 					// clear.
 					dataRow[2] = false;
 					dataRow[5] = "";
 				}
-				foreach (FileInfo fileInfo in files)
+				foreach (FileInfo innCard in files)
 				{
-					CWIDatas.WidInfo compareWidCard = new CWIDatas.WidInfo(fileInfo.FullName);
-					foreach (object obj2 in dataTable.Rows)
+					CWIDatas.WidInfo compareWidCard = new CWIDatas.WidInfo(innCard.FullName);
+					foreach (DataRow row in dataTable.Rows)
 					{
-						DataRow dataRow2 = (DataRow)obj2;
-						if (compareWidCard.CardName.Equals(dataRow2[0]) && compareWidCard.Expression.Equals(dataRow2[3]))
+						if (compareWidCard.CardName.Equals(row[0]) && compareWidCard.Expression.Equals(row[3]))
 						{
-							dataRow2[2] = true;
-							dataRow2[5] = fileInfo.Name;
+							row[2] = true;
+							row[5] = innCard.Name;
 							break;
 						}
 					}
 				}
 				ScenarioSearchDlg.progress.Value = 100;
 				this.EndProgress();
-				return dataSet2;
+				return cachedSet;
 			}
 			ScenarioSearchDlg.progress.Message = "データテーブルを用意しています。";
 			dataTable = new DataTable("CardData");
@@ -798,181 +795,181 @@ namespace EVNEVIO.Dialog
 			dataSet.Tables.Add(dataTable);
 			ScenarioSearchDlg.progress.Value = 5;
 			ScenarioSearchDlg.progress.Message = "交易都市リューンなど\r\n対象のシナリオをチェックします。";
-			bool flag = false;
-			bool flag2 = false;
-			int num2 = -1;
-			int num3 = -1;
+			bool hasTradeCity = false;
+			bool hasSmithy = false;
+			int tradeCityRow = -1;
+			int smithyRow = -1;
 			for (int j = 0; j < this.ScenarioCacheDt.Rows.Count; j++)
 			{
-				if (flag && flag2)
+				if (hasTradeCity && hasSmithy)
 				{
 					break;
 				}
-				if (!flag && this.ScenarioCacheDt.Rows[j][0].Equals("交易都市リューン"))
+				if (!hasTradeCity && this.ScenarioCacheDt.Rows[j][0].Equals("交易都市リューン"))
 				{
-					flag = true;
-					num2 = j;
+					hasTradeCity = true;
+					tradeCityRow = j;
 				}
-				if (!flag2 && this.ScenarioCacheDt.Rows[j][0].Equals("リューンの鍛冶屋"))
+				if (!hasSmithy && this.ScenarioCacheDt.Rows[j][0].Equals("リューンの鍛冶屋"))
 				{
-					flag2 = true;
-					num3 = j;
+					hasSmithy = true;
+					smithyRow = j;
 				}
 			}
 			// Both source scenarios must be in the scenario cache; otherwise an empty table is
 			// returned and no Replace cache is written.
-			if (!flag || !flag2)
+			if (!hasTradeCity || !hasSmithy)
 			{
 				MessageDlg.ShowInfoDialog("シナリオキャッシュの中に\r\n置換対象のシナリオがありません。");
 				ScenarioSearchDlg.progress.Value = 100;
 				this.EndProgress();
 				return dataSet;
 			}
-			DataRow dataRow3 = null;
+			DataRow cardRow = null;
 			ScenarioSearchDlg.progress.Value = 10;
 			ScenarioSearchDlg.progress.Message = "宿にリューンカードを持っているかチェックしています。";
-			string text2 = "*.wid";
+			string cardPattern = "*.wid";
 			// Column 7 is the folder; for a compressed scenario it holds the quoted archive path,
 			// which isn't a directory.
-			DirectoryInfo directoryInfo2 = new DirectoryInfo(this.ScenarioCacheDt.Rows[num2][7].ToString());
-			DirectoryInfo directoryInfo3 = new DirectoryInfo(this.inn.TempFolder);
-			FileInfo[] files2 = directoryInfo3.GetFiles(text2);
-			CWIDatas.WidInfo compareWidCard2 = null;
-			CWIDatas.WidInfo compareWidCard3 = null;
-			foreach (FileInfo fileInfo2 in directoryInfo2.GetFiles(text2))
+			DirectoryInfo tradeCityFolder = new DirectoryInfo(this.ScenarioCacheDt.Rows[tradeCityRow][7].ToString());
+			DirectoryInfo innFolder = new DirectoryInfo(this.inn.TempFolder);
+			FileInfo[] innCards = innFolder.GetFiles(cardPattern);
+			CWIDatas.WidInfo sourceCard = null;
+			CWIDatas.WidInfo otherCard = null;
+			foreach (FileInfo sourceFile in tradeCityFolder.GetFiles(cardPattern))
 			{
 				// Substring(0,5) throws for names shorter than five characters.
-				if (fileInfo2.Name.Substring(0, 5).StartsWith("Skill") || fileInfo2.Name.Substring(0, 5).StartsWith("Beast") || fileInfo2.Name.Substring(0, 4).StartsWith("Item"))
+				if (sourceFile.Name.Substring(0, 5).StartsWith("Skill") || sourceFile.Name.Substring(0, 5).StartsWith("Beast") || sourceFile.Name.Substring(0, 4).StartsWith("Item"))
 				{
-					dataRow3 = dataTable.NewRow();
-					compareWidCard2 = new CWIDatas.WidInfo(fileInfo2.FullName);
-					dataRow3[0] = compareWidCard2.CardName;
-					dataRow3[1] = 0;
-					dataRow3[3] = compareWidCard2.Expression;
-					dataRow3[4] = fileInfo2.FullName;
-					foreach (FileInfo fileInfo3 in files2)
+					cardRow = dataTable.NewRow();
+					sourceCard = new CWIDatas.WidInfo(sourceFile.FullName);
+					cardRow[0] = sourceCard.CardName;
+					cardRow[1] = 0;
+					cardRow[3] = sourceCard.Expression;
+					cardRow[4] = sourceFile.FullName;
+					foreach (FileInfo innCardFile in innCards)
 					{
-						compareWidCard3 = new CWIDatas.WidInfo(fileInfo3.FullName);
-						if (compareWidCard2.CardName == compareWidCard3.CardName && compareWidCard2.Expression == compareWidCard3.Expression)
+						otherCard = new CWIDatas.WidInfo(innCardFile.FullName);
+						if (sourceCard.CardName == otherCard.CardName && sourceCard.Expression == otherCard.Expression)
 						{
-							dataRow3[2] = true;
-							dataRow3[5] = fileInfo3.Name;
+							cardRow[2] = true;
+							cardRow[5] = innCardFile.Name;
 							break;
 						}
 					}
-					dataTable.Rows.Add(dataRow3);
+					dataTable.Rows.Add(cardRow);
 				}
 			}
 			ScenarioSearchDlg.progress.Value = 15;
 			ScenarioSearchDlg.progress.Message = "宿に鉱石を持っているかチェックしています。";
-			DirectoryInfo directoryInfo4 = new DirectoryInfo(this.ScenarioCacheDt.Rows[num3][7].ToString());
-			List<string> list2 = new List<string>();
-			list2.Add("Item98.wid");
-			list2.Add("Item99.wid");
-			list2.Add("Item100.wid");
-			list2.Add("Item101.wid");
-			list2.Add("Item102.wid");
-			foreach (FileInfo fileInfo4 in directoryInfo4.GetFiles("Item*.wid"))
+			DirectoryInfo smithyFolder = new DirectoryInfo(this.ScenarioCacheDt.Rows[smithyRow][7].ToString());
+			List<string> oreFiles = new List<string>();
+			oreFiles.Add("Item98.wid");
+			oreFiles.Add("Item99.wid");
+			oreFiles.Add("Item100.wid");
+			oreFiles.Add("Item101.wid");
+			oreFiles.Add("Item102.wid");
+			foreach (FileInfo oreFile in smithyFolder.GetFiles("Item*.wid"))
 			{
-				if (list2.Contains(fileInfo4.Name))
+				if (oreFiles.Contains(oreFile.Name))
 				{
-					dataRow3 = dataTable.NewRow();
-					compareWidCard2 = new CWIDatas.WidInfo(fileInfo4.FullName);
-					dataRow3[0] = compareWidCard2.CardName;
-					dataRow3[1] = 0;
-					dataRow3[3] = compareWidCard2.Expression;
-					dataRow3[4] = fileInfo4.FullName;
-					foreach (FileInfo fileInfo5 in files2)
+					cardRow = dataTable.NewRow();
+					sourceCard = new CWIDatas.WidInfo(oreFile.FullName);
+					cardRow[0] = sourceCard.CardName;
+					cardRow[1] = 0;
+					cardRow[3] = sourceCard.Expression;
+					cardRow[4] = oreFile.FullName;
+					foreach (FileInfo innCardFile in innCards)
 					{
-						compareWidCard3 = new CWIDatas.WidInfo(fileInfo5.FullName);
-						if (compareWidCard2.CardName == compareWidCard3.CardName && compareWidCard2.Expression == compareWidCard3.Expression)
+						otherCard = new CWIDatas.WidInfo(innCardFile.FullName);
+						if (sourceCard.CardName == otherCard.CardName && sourceCard.Expression == otherCard.Expression)
 						{
-							dataRow3[2] = true;
-							dataRow3[5] = fileInfo5.Name;
+							cardRow[2] = true;
+							cardRow[5] = innCardFile.Name;
 							break;
 						}
 					}
-					dataTable.Rows.Add(dataRow3);
+					dataTable.Rows.Add(cardRow);
 				}
 			}
 			// matchList index must stay aligned with dataTable row order, since match paths are
 			// added by row index.
 			this.matchList = new List<List<string>>();
-			foreach (object obj3 in dataTable.Rows)
+			foreach (object row in dataTable.Rows)
 			{
 				this.matchList.Add(new List<string>());
 			}
 			ScenarioSearchDlg.progress.Value = 20;
 			ScenarioSearchDlg.progress.Message = "シナリオ内に同カード名・\r\n同解説のカードがあるかチェックします。";
-			DirectoryInfo directoryInfo5 = new DirectoryInfo(FilePath.GetSystemScenarioFolder());
-			FileInfo[] files3 = directoryInfo5.GetFiles(text2, SearchOption.AllDirectories);
+			DirectoryInfo scenarioFolder = new DirectoryInfo(FilePath.GetSystemScenarioFolder());
+			FileInfo[] scenarioCards = scenarioFolder.GetFiles(cardPattern, SearchOption.AllDirectories);
 			ScenarioSearchDlg.progress.Value = 25;
 			ScenarioSearchDlg.progress.Message = "シナリオ内に同カード名・\r\n同解説のカードがあるかチェックします。\r\nかなり時間が掛かります。";
-			int num4 = files3.Length;
-			if (num4 > 0)
+			int cardCount = scenarioCards.Length;
+			if (cardCount > 0)
 			{
-				int num5 = 0;
-				num = 0;
-				foreach (FileInfo fileInfo6 in files3)
+				int rowIndex = 0;
+				scanned = 0;
+				foreach (FileInfo scenarioCardFile in scenarioCards)
 				{
-					if (fileInfo6.Name.Substring(0, 5).StartsWith("Skill") || fileInfo6.Name.Substring(0, 5).StartsWith("Beast") || fileInfo6.Name.Substring(0, 4).StartsWith("Item"))
+					if (scenarioCardFile.Name.Substring(0, 5).StartsWith("Skill") || scenarioCardFile.Name.Substring(0, 5).StartsWith("Beast") || scenarioCardFile.Name.Substring(0, 4).StartsWith("Item"))
 					{
 						try
 						{
-							compareWidCard3 = new CWIDatas.WidInfo(fileInfo6.FullName);
+							otherCard = new CWIDatas.WidInfo(scenarioCardFile.FullName);
 						}
 						catch (Exception)
 						{
-							num++;
-							// Unreadable files still advance progress; 25 + 65*num/num4 runs from
-							// 25 to 90.
-							ScenarioSearchDlg.progress.Value = 25 + 65 * num / num4;
+							scanned++;
+							// Unreadable files still advance progress; 25 + 65*scanned/cardCount runs
+							// from 25 to 90.
+							ScenarioSearchDlg.progress.Value = 25 + 65 * scanned / cardCount;
 							continue;
 						}
 						// Cards with neither a name nor a description are skipped so they never
 						// match empty rows.
-						if (compareWidCard3.CardName == "" && compareWidCard3.Expression == "")
+						if (otherCard.CardName == "" && otherCard.Expression == "")
 						{
-							num++;
-							ScenarioSearchDlg.progress.Value = 25 + 65 * num / num4;
+							scanned++;
+							ScenarioSearchDlg.progress.Value = 25 + 65 * scanned / cardCount;
 							continue;
 						}
-						num5 = 0;
-						foreach (object obj4 in dataTable.Rows)
+						rowIndex = 0;
+						foreach (object rowObject in dataTable.Rows)
 						{
-							dataRow3 = (DataRow)obj4;
-							if (compareWidCard3.CardName.Equals(dataRow3[0]) && compareWidCard3.Expression.Equals(dataRow3[3]))
+							cardRow = (DataRow)rowObject;
+							if (otherCard.CardName.Equals(cardRow[0]) && otherCard.Expression.Equals(cardRow[3]))
 							{
 								// Only the first row with the same name and description gets the
 								// match.
-								this.matchList[num5].Add(fileInfo6.FullName);
-								int num6 = (int)dataRow3[1];
-								num6++;
-								dataRow3[1] = num6;
+								this.matchList[rowIndex].Add(scenarioCardFile.FullName);
+								int matchCount = (int)cardRow[1];
+								matchCount++;
+								cardRow[1] = matchCount;
 								break;
 							}
-							num5++;
+							rowIndex++;
 						}
 					}
-					num++;
-					ScenarioSearchDlg.progress.Value = 25 + 65 * num / num4;
+					scanned++;
+					ScenarioSearchDlg.progress.Value = 25 + 65 * scanned / cardCount;
 				}
 			}
 			ScenarioSearchDlg.progress.Value = 90;
 			ScenarioSearchDlg.progress.Message = "Replace.cacheファイルに保存します。";
-			FileStream fileStream2 = new FileStream(FilePath.ApplicationFolder + "\\Replace.cache", FileMode.Create, FileAccess.Write);
-			XmlWriter xmlWriter = ScenarioSearchDlg.CreateCacheWriter(fileStream2);
+			FileStream cacheFile = new FileStream(FilePath.ApplicationFolder + "\\Replace.cache", FileMode.Create, FileAccess.Write);
+			XmlWriter xmlWriter = ScenarioSearchDlg.CreateCacheWriter(cacheFile);
 			dataSet.WriteXml(xmlWriter, XmlWriteMode.WriteSchema);
 			xmlWriter.Close();
-			fileStream2.Close();
-			fileStream2.Dispose();
-			fileStream2 = new FileStream(FilePath.ApplicationFolder + "\\Replace2.cache", FileMode.Create, FileAccess.Write);
-			XmlWriter xmlWriter2 = ScenarioSearchDlg.CreateCacheWriter(fileStream2);
-			XmlSerializer xmlSerializer2 = new XmlSerializer(typeof(List<List<string>>));
-			xmlSerializer2.Serialize(xmlWriter2, this.matchList);
-			xmlWriter2.Close();
-			fileStream2.Close();
-			fileStream2.Dispose();
+			cacheFile.Close();
+			cacheFile.Dispose();
+			cacheFile = new FileStream(FilePath.ApplicationFolder + "\\Replace2.cache", FileMode.Create, FileAccess.Write);
+			XmlWriter matchListWriter = ScenarioSearchDlg.CreateCacheWriter(cacheFile);
+			XmlSerializer matchListSerializer = new XmlSerializer(typeof(List<List<string>>));
+			matchListSerializer.Serialize(matchListWriter, this.matchList);
+			matchListWriter.Close();
+			cacheFile.Close();
+			cacheFile.Dispose();
 			ScenarioSearchDlg.progress.Value = 100;
 			this.EndProgress();
 			return dataSet;
@@ -1044,29 +1041,28 @@ namespace EVNEVIO.Dialog
 		private void btnCSV_Click(object sender, EventArgs e)
 		{
 			// Writes the visible rows, in filter order, over pm.csv in Shift_JIS.
-			string text = FilePath.ApplicationFolder + "\\pm.csv";
+			string csvPath = FilePath.ApplicationFolder + "\\pm.csv";
 			Encoding encoding = Encoding.GetEncoding("Shift_JIS");
-			StreamWriter streamWriter = new StreamWriter(text, false, encoding);
+			StreamWriter streamWriter = new StreamWriter(csvPath, false, encoding);
 			int count = this.ScenarioCacheDt.Columns.Count;
-			int num = count - 1;
-			foreach (object obj in ((DataView)this.dgv1.DataSource).ToTable().Rows)
+			int lastColumn = count - 1;
+			foreach (DataRow dataRow in ((DataView)this.dgv1.DataSource).ToTable().Rows)
 			{
-				DataRow dataRow = (DataRow)obj;
 				for (int i = 0; i < count; i++)
 				{
-					string text2 = dataRow[i].ToString();
+					string field = dataRow[i].ToString();
 					// Fields with quotes, commas, line breaks or edge whitespace are quoted, inner
 					// quotes doubled: a"b becomes "a""b".
-					if (text2.IndexOf('"') > -1 || text2.IndexOf(',') > -1 || text2.IndexOf('\r') > -1 || text2.IndexOf('\n') > -1 || text2.StartsWith(" ") || text2.StartsWith("\t") || text2.EndsWith(" ") || text2.EndsWith("\t"))
+					if (field.IndexOf('"') > -1 || field.IndexOf(',') > -1 || field.IndexOf('\r') > -1 || field.IndexOf('\n') > -1 || field.StartsWith(" ") || field.StartsWith("\t") || field.EndsWith(" ") || field.EndsWith("\t"))
 					{
-						if (text2.IndexOf('"') > -1)
+						if (field.IndexOf('"') > -1)
 						{
-							text2 = text2.Replace("\"", "\"\"");
+							field = field.Replace("\"", "\"\"");
 						}
-						text2 = "\"" + text2 + "\"";
+						field = "\"" + field + "\"";
 					}
-					streamWriter.Write(text2);
-					if (num > i)
+					streamWriter.Write(field);
+					if (lastColumn > i)
 					{
 						streamWriter.Write(',');
 					}
@@ -1086,18 +1082,18 @@ namespace EVNEVIO.Dialog
 			DataGridViewCellCollection cells = this.dgv1.Rows[e.RowIndex].Cells;
 			if (this.ScenarioSelect)
 			{
-				string text = cells[5].Value.ToString();
-				if ("シナリオ終了済".Equals(text))
+				string status = cells[5].Value.ToString();
+				if ("シナリオ終了済".Equals(status))
 				{
 					MessageBox.Show("このシナリオは終了済です。");
 					return;
 				}
-				if ("シナリオ進行中".Equals(text))
+				if ("シナリオ進行中".Equals(status))
 				{
 					MessageBox.Show("このシナリオは他のパーティーが進行中です。");
 					return;
 				}
-				if ("クーポン不足".Equals(text))
+				if ("クーポン不足".Equals(status))
 				{
 					MessageBox.Show("このシナリオはクーポン不足のためいきなり起動できません。");
 					return;
@@ -1108,19 +1104,19 @@ namespace EVNEVIO.Dialog
 					MessageBox.Show("すみませんがこの機能は現在Version４限定となっております。");
 					return;
 				}
-				string text2 = cells[7].Value.ToString();
+				string folder = cells[7].Value.ToString();
 				// A leading quote marks a scenario inside an archive.
-				if (text2.StartsWith("\""))
+				if (folder.StartsWith("\""))
 				{
 					MessageDlg.ShowInfoDialog("この機能は圧縮シナリオは対象外です。");
 					return;
 				}
-				if (!Directory.Exists(text2))
+				if (!Directory.Exists(folder))
 				{
-					MessageDlg.ShowInfoDialog(text2 + " は移動しています。");
+					MessageDlg.ShowInfoDialog(folder + " は移動しています。");
 					return;
 				}
-				this.SelectedFolder = text2;
+				this.SelectedFolder = folder;
 				this.DialogResult = DialogResult.OK;
 				base.Close();
 				return;
@@ -1141,31 +1137,31 @@ namespace EVNEVIO.Dialog
 			{
 				if (this.dgv1.SelectedRows.Count > 0)
 				{
-					string text = FilePath.ApplicationFolder + "\\cwxeditor.exe";
-					string text2 = FilePath.ApplicationFolder + "\\WirthBuilder.exe";
-					string text3 = this.dgv1.SelectedRows[0].Cells[7].Value.ToString();
-					bool flag = false;
-					if (text3.StartsWith("\""))
+					string cwxEditor = FilePath.ApplicationFolder + "\\cwxeditor.exe";
+					string wirthBuilder = FilePath.ApplicationFolder + "\\WirthBuilder.exe";
+					string folder = this.dgv1.SelectedRows[0].Cells[7].Value.ToString();
+					bool compressed = false;
+					if (folder.StartsWith("\""))
 					{
 						// Takes the archive path between the first pair of quotes.
-						text3 = text3.Split(new char[] { '"' })[1];
-						flag = true;
+						folder = folder.Split(new char[] { '"' })[1];
+						compressed = true;
 					}
-					string text4 = "";
-					if (!string.IsNullOrEmpty(text3) && File.Exists(text))
+					string arguments = "";
+					if (!string.IsNullOrEmpty(folder) && File.Exists(cwxEditor))
 					{
-						text4 = "\"" + text3 + "\"";
-						System.Diagnostics.Process.Start(text, text4);
+						arguments = "\"" + folder + "\"";
+						System.Diagnostics.Process.Start(cwxEditor, arguments);
 					}
-					else if (!string.IsNullOrEmpty(text3) && File.Exists(text2))
+					else if (!string.IsNullOrEmpty(folder) && File.Exists(wirthBuilder))
 					{
-						if (flag)
+						if (compressed)
 						{
 							MessageDlg.ShowInfoDialog("WirthBuilderは\r\nCab圧縮ファイルを開けません。");
 							return;
 						}
-						text4 = text3 + "\\Summary.wsm";
-						System.Diagnostics.Process.Start(text2, text4);
+						arguments = folder + "\\Summary.wsm";
+						System.Diagnostics.Process.Start(wirthBuilder, arguments);
 					}
 					else
 					{
@@ -1186,16 +1182,16 @@ namespace EVNEVIO.Dialog
 				// New mates are detected by how many characters GetMates appended; that count is
 				// passed on so only those are adjusted.
 				int count = this.inn.Characters.Count;
-				string text = this.dgv1.SelectedRows[0].Cells[0].Value.ToString();
+				string scenarioName = this.dgv1.SelectedRows[0].Cells[0].Value.ToString();
 				this.inn.GetMates(this.dgv1.SelectedRows[0].Cells[7].Value.ToString());
-				int count2 = this.inn.Characters.Count;
-				if (count2 - count > 0)
+				int countAfter = this.inn.Characters.Count;
+				if (countAfter - count > 0)
 				{
-					this._pm.ModifyLastSomePC(count2 - count);
-					MessageDlg.ShowInfoDialog(text + "のMatePCを待機PCに追加しました。");
+					this._pm.ModifyLastSomePC(countAfter - count);
+					MessageDlg.ShowInfoDialog(scenarioName + "のMatePCを待機PCに追加しました。");
 					return;
 				}
-				MessageDlg.ShowInfoDialog(text + "にはMatePCはいません。");
+				MessageDlg.ShowInfoDialog(scenarioName + "にはMatePCはいません。");
 			}
 		}
 
