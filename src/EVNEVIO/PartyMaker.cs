@@ -77,20 +77,20 @@ namespace EVNEVIO
 				scenarioSearchDlg.ReadCache();
 				scenarioCacheDt = scenarioSearchDlg.ScenarioCacheDt;
 			}
-			bool flag = false;
-			int num = -1;
+			bool found = false;
+			int cacheRow = -1;
 			// This is a linear search on column 0, and the first exact match wins. Equals is
 			// called on the cell value, so only a cell holding an equal string matches.
 			for (int i = 0; i < scenarioCacheDt.Rows.Count; i++)
 			{
 				if (scenarioCacheDt.Rows[i][0].Equals(ikinari))
 				{
-					flag = true;
-					num = i;
+					found = true;
+					cacheRow = i;
 					break;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
 				MessageDlg.ShowInfoDialog("シナリオキャッシュに " + ikinari + " がありません。");
 			}
@@ -98,12 +98,12 @@ namespace EVNEVIO
 			{
 				// Column 7 is used as the scenario folder path. A leading double quote marks a
 				// CAB-packed scenario, which this feature refuses.
-				string text = scenarioCacheDt.Rows[num][7].ToString();
-				if (text.StartsWith("\""))
+				string scenarioFolder = scenarioCacheDt.Rows[cacheRow][7].ToString();
+				if (scenarioFolder.StartsWith("\""))
 				{
 					MessageDlg.ShowInfoDialog("この機能はCAB圧縮シナリオは対象外です。");
 				}
-				else if (!Directory.Exists(text))
+				else if (!Directory.Exists(scenarioFolder))
 				{
 					MessageDlg.ShowInfoDialog(ikinari + " は移動しています。");
 				}
@@ -114,7 +114,7 @@ namespace EVNEVIO
 					try
 					{
 						summaryData = new SummaryData();
-						summaryData.Read(FilePath.GetSummaryFile(text));
+						summaryData.Read(FilePath.GetSummaryFile(scenarioFolder));
 					}
 					catch (Exception)
 					{
@@ -128,15 +128,15 @@ namespace EVNEVIO
 					this.inn.CurrentParty.MoneyAtStart = this.inn.CurrentParty.Money;
 					ScenarioData scenarioData = new ScenarioData
 					{
-						ScenarioFolder = text,
+						ScenarioFolder = scenarioFolder,
 						StepValues = new StringCollection(),
 						FlagValues = new StringCollection(),
 						PossessInfoCards = new StringCollection(),
 						PossessNpcCards = new StringCollection()
 					};
-					// flag2 is true for parties of two or more, and several cases below use it to
+					// plural is true for parties of two or more, and several cases below use it to
 					// choose plural text.
-					bool flag2 = currentParty.Characters.Count > 1;
+					bool plural = currentParty.Characters.Count > 1;
 					CellData cellData;
 					switch (this.selectedMoveTo)
 					{
@@ -262,7 +262,7 @@ namespace EVNEVIO
 						// They then override single values with SetFlag or SetStep, instead of
 						// listing every flag.
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.BGMFile = "gm_m_068_town_005.mid";
 						if (Util1.CheckCoupon(currentParty, "代表者（鉱石集め）"))
 						{
@@ -271,7 +271,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.小さな採掘場にて:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						if (!this.inn.Gossips.Contains("名工のツルハシ購入済み＠Ne"))
 						{
 							scenarioData.SetFlag("初期\\名工のツルハシ", PartyMaker.FLAG_TRUE);
@@ -290,14 +290,14 @@ namespace EVNEVIO
 							return;
 						}
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						if (this.inn.Gossips.Contains("シュレックの最後の望み"))
 						{
-							WidCard widCard = null;
+							WidCard oldScroll = null;
 							try
 							{
-								widCard = new WidCard(WidIDtype.Item);
-								widCard.Read(text + "\\Item2.wid");
+								oldScroll = new WidCard(WidIDtype.Item);
+								oldScroll.Read(scenarioFolder + "\\Item2.wid");
 							}
 							catch
 							{
@@ -307,21 +307,21 @@ namespace EVNEVIO
 							// Both checks search the whole inn. Item3 is read before Item2 is
 							// taken away, so a failed read leaves the inventory unchanged. A
 							// successful read adds the new scroll before deleting one old copy.
-							if (Util1.CheckItemAll(this.inn, widCard.CardName, widCard.Expression))
+							if (Util1.CheckItemAll(this.inn, oldScroll.CardName, oldScroll.Expression))
 							{
-								WidCard widCard2 = null;
+								WidCard newScroll = null;
 								try
 								{
-									widCard2 = new WidCard(WidIDtype.Item);
-									widCard2.Read(text + "\\Item3.wid");
+									newScroll = new WidCard(WidIDtype.Item);
+									newScroll.Read(scenarioFolder + "\\Item3.wid");
 								}
 								catch
 								{
 									MessageDlg.ShowInfoDialog("解読の巻物が読み込めません。");
 									return;
 								}
-								this.inn.AddRenamedCardData(currentParty.BagCards, widCard2, 1);
-								Util1.DeleteCardOne(this.inn, CardIndexData.Kind.item, widCard.CardName, widCard.Expression);
+								this.inn.AddRenamedCardData(currentParty.BagCards, newScroll, 1);
+								Util1.DeleteCardOne(this.inn, CardIndexData.Kind.item, oldScroll.CardName, oldScroll.Expression);
 							}
 							scenarioData.Cells = new List<CellData>();
 							cellData = new CellData();
@@ -416,7 +416,7 @@ namespace EVNEVIO
 					case PartyMaker.Ikinari.悪魔の酒蔵:
 						scenarioData.BGMFile = "iranai.mid";
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.SetFlag("悪魔", PartyMaker.FLAG_TRUE);
 						scenarioData.SetFlag("メニュー", PartyMaker.FLAG_TRUE);
 						break;
@@ -481,8 +481,8 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.兵法指南所ミフネ:
 					{
-						string text2 = "ミフネ来店";
-						string text3 = "ミフネ：追加";
+						string visitGossip = "ミフネ来店";
+						string extraMenuGossip = "ミフネ：追加";
 						scenarioData.AreaNumber = 2U;
 						scenarioData.StepValues.Add("skill\\skill(page)=0");
 						scenarioData.StepValues.Add("sp-100=0");
@@ -501,16 +501,16 @@ namespace EVNEVIO
 						scenarioData.FlagValues.Add("back\\credit：ComLink=0");
 						// A first visit shows the mask and records the visit gossip, and later
 						// visits hide the mask.
-						if (this.inn.Gossips.Contains(text2))
+						if (this.inn.Gossips.Contains(visitGossip))
 						{
 							scenarioData.FlagValues.Add("back\\mask=0");
 						}
 						else
 						{
 							scenarioData.FlagValues.Add("back\\mask=1");
-							this.inn.Gossips.Add(text2);
+							this.inn.Gossips.Add(visitGossip);
 						}
-						if (this.inn.Gossips.Contains(text3))
+						if (this.inn.Gossips.Contains(extraMenuGossip))
 						{
 							scenarioData.FlagValues.Add("menu-plus=1");
 						}
@@ -586,7 +586,7 @@ namespace EVNEVIO
 							}
 						}
 						scenarioData.AreaNumber = 21U;
-						if (flag2)
+						if (plural)
 						{
 							scenarioData.StepValues.Add("複数形=2");
 						}
@@ -645,9 +645,9 @@ namespace EVNEVIO
 						// skills, or when any of the last eight skills exists anywhere in the inn;
 						// the *All calls take the inn. Every skill test passes both the card name
 						// and its full description text.
-						bool flag3 = Util1.CheckCoupon(currentParty, "毒手の使い手") || Util1.CheckCoupon(currentParty, "悪役") || Util1.CheckSkill(currentParty, "暗殺の一撃", "レベル５技能カード（技）。盗賊の技。敵一体の背後に忍び寄り、致命的な一撃を与える。暗殺を生業とする盗賊が好んで使用する技である。実体を持たない敵には効果がない。") || Util1.CheckSkill(currentParty, "盗賊の手", "レベル３技能カード（技）。盗賊の熟練の技。宝箱や扉に仕掛けられた鍵や罠を安全に解除する。") || Util1.CheckSkill(currentParty, "闇に隠れる", "レベル１技能カード（技）。盗賊の技。暗闇に同化して姿を消し、敵の攻撃を避ける。このカードを使用しているラウンドは武器による攻撃を無力化できる。") || Util1.CheckSkill(currentParty, "盗賊の眼", "レベル１技能カード（技）。盗賊の技の一つ。箱や扉などの物体を注意深く観察し、罠や常人では気付き得ない特徴を発見する技術。") || Util1.CheckSkillAll(this.inn, "烈掌破", "レベル３技能カード（技）。怒りの感情で練った気弾を掌より発し、敵一体を打ち据える。この紅蓮の気弾は高熱を放ち、触れた敵の身を焦がす。術者には、烈火の気性が要求される。しかし、同時に冷静さを持ち合わせていない場合、怒りを制御できず激昂状態となる。") || Util1.CheckSkillAll(this.inn, "陰掌破", "レベル３技能カード（技）。憎悪の感情で練った気弾を掌より発し、敵一体を打ち据える。この高密度の邪気は、攻撃と同時にその精神を蝕み、混乱状態に陥れる。術者には、邪悪な精神が要求される。しかし、同時に冷静さを持ち合わせてない場合、己の心をも蝕む事となる。") || Util1.CheckSkillAll(this.inn, "蝕心瘴", "レベル３技能カード（技）。負の感情を込めた気を全身より放つ。放たれた瘴気は、敵意ある魔術より己の身を護ると同時に、周囲の者の精神を衰弱させ、抵抗力を減少させる。しかし、味方にも同様の効果を及ぼしてしまう。この術の使い手には、邪な魂が要求される。") || Util1.CheckSkillAll(this.inn, "蛇眼", "レベル３技能カード（技）。憎悪の念を込めた瞳で、相手の瞳を凝視する。これを受けた者は極度の恐怖を感じ、まるで蛇に睨まれた蛙の如く、暫くその身を硬直させてしまう。しかし、視線を一点に集中させる為、使用時には大きな隙ができてしまう。邪な精神が求められる。") || Util1.CheckSkillAll(this.inn, "吸精陰手", "レベル５技能カード（技）。敵の肉体に手をかざし、その気を吸収して己の体力を回復させる。この術は、気血を持たない対象には効果がない。使用には、邪な精神が求められる。") || Util1.CheckSkillAll(this.inn, "陰気封殺", "レベル５技能カード（技）。極限まで高めた負の感情を凝縮した気の球で対象を包み込み、その精神を凍てつかせて特殊技能を封じる。但し、術者の純真な気質が強いと負の気を制御しきれず自らの精神を凍てつかせてしまう危険がある。使い手には邪悪な精神が要求される。") || Util1.CheckSkillAll(this.inn, "殺気滅心", "レベル７技能カード（技）。殺意を凝縮した気の球で対象を包み込む。この殺意に耐え切れぬ者は、心が死を選択し、擬似的な死亡状態に陥る。但し術者の甘い気質が強いと、殺意を制御しきれず自らの精神を蝕んでしまう危険がある。使い手には、残虐な精神が求められる。") || Util1.CheckSkillAll(this.inn, "怒髪咆", "レベル７技能カード（技）。特殊な呼吸法で肺に大量の気を溜め、爆音と共に吐き出す。敵陣を襲う強烈な衝撃波がその平衡感覚を狂わせ、召喚獣を消し去る。しかし爆音は味方にも悪影響を及ぼし、更には術者自身の咽をも破壊する。使用には荒ぶる魂が求められる。");
+						bool villain = Util1.CheckCoupon(currentParty, "毒手の使い手") || Util1.CheckCoupon(currentParty, "悪役") || Util1.CheckSkill(currentParty, "暗殺の一撃", "レベル５技能カード（技）。盗賊の技。敵一体の背後に忍び寄り、致命的な一撃を与える。暗殺を生業とする盗賊が好んで使用する技である。実体を持たない敵には効果がない。") || Util1.CheckSkill(currentParty, "盗賊の手", "レベル３技能カード（技）。盗賊の熟練の技。宝箱や扉に仕掛けられた鍵や罠を安全に解除する。") || Util1.CheckSkill(currentParty, "闇に隠れる", "レベル１技能カード（技）。盗賊の技。暗闇に同化して姿を消し、敵の攻撃を避ける。このカードを使用しているラウンドは武器による攻撃を無力化できる。") || Util1.CheckSkill(currentParty, "盗賊の眼", "レベル１技能カード（技）。盗賊の技の一つ。箱や扉などの物体を注意深く観察し、罠や常人では気付き得ない特徴を発見する技術。") || Util1.CheckSkillAll(this.inn, "烈掌破", "レベル３技能カード（技）。怒りの感情で練った気弾を掌より発し、敵一体を打ち据える。この紅蓮の気弾は高熱を放ち、触れた敵の身を焦がす。術者には、烈火の気性が要求される。しかし、同時に冷静さを持ち合わせていない場合、怒りを制御できず激昂状態となる。") || Util1.CheckSkillAll(this.inn, "陰掌破", "レベル３技能カード（技）。憎悪の感情で練った気弾を掌より発し、敵一体を打ち据える。この高密度の邪気は、攻撃と同時にその精神を蝕み、混乱状態に陥れる。術者には、邪悪な精神が要求される。しかし、同時に冷静さを持ち合わせてない場合、己の心をも蝕む事となる。") || Util1.CheckSkillAll(this.inn, "蝕心瘴", "レベル３技能カード（技）。負の感情を込めた気を全身より放つ。放たれた瘴気は、敵意ある魔術より己の身を護ると同時に、周囲の者の精神を衰弱させ、抵抗力を減少させる。しかし、味方にも同様の効果を及ぼしてしまう。この術の使い手には、邪な魂が要求される。") || Util1.CheckSkillAll(this.inn, "蛇眼", "レベル３技能カード（技）。憎悪の念を込めた瞳で、相手の瞳を凝視する。これを受けた者は極度の恐怖を感じ、まるで蛇に睨まれた蛙の如く、暫くその身を硬直させてしまう。しかし、視線を一点に集中させる為、使用時には大きな隙ができてしまう。邪な精神が求められる。") || Util1.CheckSkillAll(this.inn, "吸精陰手", "レベル５技能カード（技）。敵の肉体に手をかざし、その気を吸収して己の体力を回復させる。この術は、気血を持たない対象には効果がない。使用には、邪な精神が求められる。") || Util1.CheckSkillAll(this.inn, "陰気封殺", "レベル５技能カード（技）。極限まで高めた負の感情を凝縮した気の球で対象を包み込み、その精神を凍てつかせて特殊技能を封じる。但し、術者の純真な気質が強いと負の気を制御しきれず自らの精神を凍てつかせてしまう危険がある。使い手には邪悪な精神が要求される。") || Util1.CheckSkillAll(this.inn, "殺気滅心", "レベル７技能カード（技）。殺意を凝縮した気の球で対象を包み込む。この殺意に耐え切れぬ者は、心が死を選択し、擬似的な死亡状態に陥る。但し術者の甘い気質が強いと、殺意を制御しきれず自らの精神を蝕んでしまう危険がある。使い手には、残虐な精神が求められる。") || Util1.CheckSkillAll(this.inn, "怒髪咆", "レベル７技能カード（技）。特殊な呼吸法で肺に大量の気を溜め、爆音と共に吐き出す。敵陣を襲う強烈な衝撃波がその平衡感覚を狂わせ、召喚獣を消し去る。しかし爆音は味方にも悪影響を及ぼし、更には術者自身の咽をも破壊する。使用には荒ぶる魂が求められる。");
 						// @建物A and @建物B come from the same test with opposite values.
-						if (flag3)
+						if (villain)
 						{
 							scenarioData.FlagValues.Add("@建物A=0");
 						}
@@ -700,7 +700,7 @@ namespace EVNEVIO
 						scenarioData.FlagValues.Add("*棍師口上=0");
 						scenarioData.FlagValues.Add("*入寺=0");
 						scenarioData.FlagValues.Add("*入邪拳処=0");
-						if (flag3)
+						if (villain)
 						{
 							scenarioData.FlagValues.Add("@建物B=1");
 						}
@@ -821,12 +821,12 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.酒と露店の街デューン:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "ivysoshitebokuha.mid";
 						break;
 					case PartyMaker.Ikinari.落日の村オランジェル:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						if (this.inn.Gossips.Contains("落日の丘の情報済"))
 						{
 							scenarioData.SetFlag("丘へ", PartyMaker.FLAG_TRUE);
@@ -959,8 +959,8 @@ namespace EVNEVIO
 						scenarioData.StepValues.Add("＊レインボー　Ｙｏｕ=0");
 						// Either coupon counts as a finished negotiation: 状況ステップ starts at 3 and
 						// ＠キース is switched on further down.
-						bool flag4 = Util1.CheckCoupon(currentParty, "椎名リオとの交渉終了") || Util1.CheckCoupon(currentParty, "椎名リオ怒る");
-						if (flag4)
+						bool rioMet = Util1.CheckCoupon(currentParty, "椎名リオとの交渉終了") || Util1.CheckCoupon(currentParty, "椎名リオ怒る");
+						if (rioMet)
 						{
 							scenarioData.StepValues.Add("状況ステップ=3");
 						}
@@ -1006,8 +1006,8 @@ namespace EVNEVIO
 						{
 							scenarioData.FlagValues.Add("会話=1");
 						}
-						// ら and 達 both follow flag2, so both are 1 for parties of two or more.
-						if (flag2)
+						// ら and 達 both follow plural, so both are 1 for parties of two or more.
+						if (plural)
 						{
 							scenarioData.FlagValues.Add("ら=1");
 						}
@@ -1016,7 +1016,7 @@ namespace EVNEVIO
 							scenarioData.FlagValues.Add("ら=0");
 						}
 						scenarioData.FlagValues.Add("＠椎名リオ=0");
-						if (flag2)
+						if (plural)
 						{
 							scenarioData.FlagValues.Add("達=1");
 						}
@@ -1035,24 +1035,24 @@ namespace EVNEVIO
 						// The value 0, 1 or 2 comes from gossip, and 数値完全隠蔽 wins over メモリ型表示; with
 						// neither, the value is 2. Value 0 leaves both display flags off and sets
 						// 画像封印. Value 1 sets メモリ型 and value 2 sets 数値型, and both 1 and 2 set 画像解除.
-						int num2 = 0;
+						int statusDisplay = 0;
 						if (this.inn.Gossips.Contains("数値完全隠蔽"))
 						{
-							num2 = 0;
+							statusDisplay = 0;
 						}
 						else if (this.inn.Gossips.Contains("メモリ型表示"))
 						{
-							num2 = 1;
+							statusDisplay = 1;
 						}
 						else
 						{
-							num2 = 2;
+							statusDisplay = 2;
 						}
-						if (num2 != 0)
+						if (statusDisplay != 0)
 						{
-							if (num2 != 1)
+							if (statusDisplay != 1)
 							{
-								if (num2 == 2)
+								if (statusDisplay == 2)
 								{
 									scenarioData.FlagValues.Add("＠数値型=1");
 									scenarioData.FlagValues.Add("＠メモリ型=0");
@@ -1079,7 +1079,7 @@ namespace EVNEVIO
 						scenarioData.FlagValues.Add("ホミッチ=1");
 						scenarioData.FlagValues.Add("ラウンド無効=0");
 						scenarioData.FlagValues.Add("＠うさグリーン=0");
-						if (flag4)
+						if (rioMet)
 						{
 							scenarioData.FlagValues.Add("＠キース=1");
 						}
@@ -1088,7 +1088,7 @@ namespace EVNEVIO
 							scenarioData.FlagValues.Add("＠キース=0");
 						}
 						scenarioData.FlagValues.Add("＠ヘルプ用=0");
-						switch (num2)
+						switch (statusDisplay)
 						{
 						case 0:
 							scenarioData.FlagValues.Add("画像封印=1");
@@ -1112,11 +1112,11 @@ namespace EVNEVIO
 						scenarioData.FlagValues.Add("デバグモード=0");
 						scenarioData.FlagValues.Add("＠ウィウィ=0");
 						scenarioData.FlagValues.Add("ウィウィ(2)=0");
-						WidCard widCard3 = null;
+						WidCard behemoth = null;
 						try
 						{
-							widCard3 = new WidCard(WidIDtype.Item);
-							widCard3.Read(text + "\\Item79.wid");
+							behemoth = new WidCard(WidIDtype.Item);
+							behemoth.Read(scenarioFolder + "\\Item79.wid");
 						}
 						catch
 						{
@@ -1131,7 +1131,7 @@ namespace EVNEVIO
 						// exits before any card is removed.
 						while (Util1.DeleteCardOne(this.inn, CardIndexData.Kind.item, "べヒーモス", "モンスターカード(普通・獣)\r\nレベル：7\r\n体力：140\r\nアライメント：Neutral\r\n出現場所：サイファーの館\r\n使用時の効果：敵全体にダメージ(？)\r\n肉体属性\r\n\r\n\r\n"))
 						{
-							this.inn.AddRenamedCardData(currentParty.BagCards, widCard3, 1);
+							this.inn.AddRenamedCardData(currentParty.BagCards, behemoth, 1);
 						}
 						scenarioData.BGMFile = "forgoten.mid";
 						scenarioData.Cells = new List<CellData>();
@@ -1160,7 +1160,7 @@ namespace EVNEVIO
 					}
 					case PartyMaker.Ikinari.スティープルチェイサー:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						// Before the 1st-play gossip exists, story mode needs four or more members
 						// and a smaller party is refused. After that, a smaller party is forced
 						// into race mode, and a party of four or more chooses by the dialog, where
@@ -1208,15 +1208,15 @@ namespace EVNEVIO
 							return;
 						}
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						break;
 					case PartyMaker.Ikinari.悪魔の書:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						break;
 					case PartyMaker.Ikinari.冒険者支援センター:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						// The cells left by SetAreaInitCell are dropped and replaced with a single
 						// room background.
 						scenarioData.Cells.Clear();
@@ -1235,18 +1235,18 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.天使養成所第1課程第１話:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 18U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 18U);
 						// This clears any BGM left by SetInitScenarioData.
 						scenarioData.BGMFile = null;
 						break;
 					case PartyMaker.Ikinari.ジョブの街:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 5U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 5U);
 						// The time step is set to 3 on every entry.
 						scenarioData.SetStep("town\\時間", 3);
 						if (this.inn.Gossips.Contains("ジョブの街"))
 						{
-							string text4 = string.Empty;
+							string jobName = string.Empty;
 							CouponData couponData = null;
 							for (int i = 0; i < currentParty.Characters.Count; i++)
 							{
@@ -1261,11 +1261,11 @@ namespace EVNEVIO
 									for (int j = 0; j <= 14; j++)
 									{
 										Job job = (Job)j;
-										text4 = job.ToString();
-										if ((couponData = characterData.GetCouponData(text4)) != null)
+										jobName = job.ToString();
+										if ((couponData = characterData.GetCouponData(jobName)) != null)
 										{
 											characterData.Coupons.Remove(couponData);
-											characterData.SetCoupon("[" + text4 + "]", 0);
+											characterData.SetCoupon("[" + jobName + "]", 0);
 										}
 									}
 								}
@@ -1277,11 +1277,11 @@ namespace EVNEVIO
 								for (int k = 0; k <= 14; k++)
 								{
 									Job job = (Job)k;
-									text4 = job.ToString();
-									if ((couponData = characterData.GetCouponData("[" + text4 + "]")) != null && !text4.Equals("格闘家") && !text4.Equals("召喚師") && !text4.Equals("剣神"))
+									jobName = job.ToString();
+									if ((couponData = characterData.GetCouponData("[" + jobName + "]")) != null && !jobName.Equals("格闘家") && !jobName.Equals("召喚師") && !jobName.Equals("剣神"))
 									{
 										scenarioData.SetFlag("job\\job non(" + (i + 1).ToString() + ")", PartyMaker.FLAG_FALSE);
-										scenarioData.SetFlag("job\\job " + text4 + "(" + (i + 1).ToString() + ")", PartyMaker.FLAG_TRUE);
+										scenarioData.SetFlag("job\\job " + jobName + "(" + (i + 1).ToString() + ")", PartyMaker.FLAG_TRUE);
 										break;
 									}
 								}
@@ -1295,7 +1295,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.RP5出張所:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "Festival.mid";
 						// On a first visit, every member gets the coupon and リオ always shows. On
 						// later visits, リオ shows on 70 of 100 rolls, and メモ otherwise.
@@ -1315,7 +1315,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.ジュークボックス:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm1.mid";
 						scenarioData.SetFlag("f1", PartyMaker.FLAG_TRUE);
 						// letter is set only between dropping the letter and picking it up.
@@ -1330,7 +1330,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.チュートリアル:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm1.mid";
 						scenarioData.SetFlag("f1", PartyMaker.FLAG_TRUE);
 						if (this.inn.Gossips.Contains("メレンダ値引き配布済"))
@@ -1340,12 +1340,12 @@ namespace EVNEVIO
 						else
 						{
 							scenarioData.SetFlag("f3", PartyMaker.FLAG_TRUE);
-							WidCard widCard4 = null;
+							WidCard skillCard = null;
 							try
 							{
-								widCard4 = new WidCard(WidIDtype.Skill);
-								widCard4.Read(text + "\\Skill1.wid");
-								this.inn.AddRenamedCardData(currentParty.BagCards, widCard4, 1);
+								skillCard = new WidCard(WidIDtype.Skill);
+								skillCard.Read(scenarioFolder + "\\Skill1.wid");
+								this.inn.AddRenamedCardData(currentParty.BagCards, skillCard, 1);
 							}
 							catch
 							{
@@ -1359,7 +1359,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.ペルラの市:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm1.mid";
 						scenarioData.SetFlag("normal", PartyMaker.FLAG_TRUE);
 						// These are three independent rolls at 80, 50 and 20 out of 100. Each hit
@@ -1384,7 +1384,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.アロマ_A_ハーブの店:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "sn.mid";
 						scenarioData.SetFlag("来店", PartyMaker.FLAG_TRUE);
 						if (Util1.CheckCouponAll(currentParty, "＿メレンダ数え歌"))
@@ -1399,7 +1399,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.おべんと屋_B_のばら_B_:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm1.mid";
 						scenarioData.SetFlag("f1", PartyMaker.FLAG_TRUE);
 						scenarioData.SetFlag("f2", PartyMaker.FLAG_TRUE);
@@ -1411,21 +1411,21 @@ namespace EVNEVIO
 					case PartyMaker.Ikinari.雑貨店ナナメナ:
 					{
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.BGMFile = "funny.mid";
 						scenarioData.SetFlag("客？", PartyMaker.FLAG_TRUE);
 						// CheckItem gives the index of the member holding the doll card, or -1 if
 						// nobody holds it. Only that member receives ：アリスと一緒.
-						int num4 = Util1.CheckItem(currentParty, "アリス", "名前　Alice SunFlower\r\n妖精人形である。\r\nなんだかよく分からないけど、今の主に仕えることになった人形。\r\n得意な能力は召喚詩歌で\r\n妖精の力を借りれること。\r\nただし性格は可愛くない。\r\nver02");
-						if (num4 != -1)
+						int aliceHolder = Util1.CheckItem(currentParty, "アリス", "名前　Alice SunFlower\r\n妖精人形である。\r\nなんだかよく分からないけど、今の主に仕えることになった人形。\r\n得意な能力は召喚詩歌で\r\n妖精の力を借りれること。\r\nただし性格は可愛くない。\r\nver02");
+						if (aliceHolder != -1)
 						{
-							currentParty.Characters[num4].SetCoupon("：アリスと一緒", 0);
+							currentParty.Characters[aliceHolder].SetCoupon("：アリスと一緒", 0);
 						}
 						break;
 					}
 					case PartyMaker.Ikinari.枝折屋:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "gauche.mid";
 						scenarioData.SetFlag("来店", PartyMaker.FLAG_TRUE);
 						// Returning customers get the sleeping variant if they hold that coupon;
@@ -1460,13 +1460,13 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.タンスの春木屋:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "up0211.mid";
 						Util1.SetCouponAll(currentParty, "＿春木屋ご来店", 0);
 						break;
 					case PartyMaker.Ikinari.白鍋通りの話:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm1.mid";
 						scenarioData.SetFlag("normal", PartyMaker.FLAG_TRUE);
 						if (Util1.CheckCoupon(currentParty, "＿メレンダ数え歌"))
@@ -1481,7 +1481,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari._C__Y_道端で老婆が_G__G_:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "白鍋.mid";
 						// The 人数 step is set only for solo parties.
 						if (currentParty.Characters.Count == 1)
@@ -1491,7 +1491,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.Millionth_Y_Edition:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "snowfield.mid";
 						scenarioData.SetFlag("normal", PartyMaker.FLAG_TRUE);
 						// dragonbook needs both gossips. Without the ring gossip, the knight
@@ -1511,7 +1511,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.カフェ_H_ニャニャ_H_:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "up0221.mid";
 						scenarioData.SetFlag("店員", PartyMaker.FLAG_TRUE);
 						// The dialog picks dine-in, which turns the menu flags on and 店員 off, or
@@ -1529,19 +1529,19 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.黄金の釜:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "furo_after_doom.mid";
 						scenarioData.SetFlag("f1", PartyMaker.FLAG_TRUE);
 						break;
 					case PartyMaker.Ikinari.銀のトルトル:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm1.mid";
 						scenarioData.SetFlag("normal", PartyMaker.FLAG_TRUE);
 						break;
 					case PartyMaker.Ikinari.色硝子の窓:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "frozen-castle.mid";
 						scenarioData.SetFlag("normal", PartyMaker.FLAG_TRUE);
 						scenarioData.SetFlag("per", PartyMaker.FLAG_TRUE);
@@ -1552,7 +1552,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.青果商グラニュート:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.BGMFile = "sw.mid";
 						// Confectionery customers get ＿グラニュート製菓 set again on everyone and the
 						// front/back switch. Everyone else receives ＿グラニュート青果.
@@ -1575,7 +1575,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari._H_茶々_H_:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						if (currentParty.Characters.Count == 1)
 						{
 							scenarioData.SetFlag("人数", PartyMaker.FLAG_TRUE);
@@ -1587,7 +1587,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.瓶屋:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm.mid";
 						// Checking Contains before Add keeps a single visit gossip. カードマニア and 異端
 						// follow the same pattern.
@@ -1621,13 +1621,13 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.木苺通りの話:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm1.mid";
 						scenarioData.SetFlag("normal", PartyMaker.FLAG_TRUE);
 						break;
 					case PartyMaker.Ikinari.かえる屋:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						// A first visit shows the escaped frogs, and later visits open the shop
 						// with other music.
 						if (this.inn.Gossips.Contains("＿かえる屋来店"))
@@ -1653,13 +1653,13 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.ゲームで一休み:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bs.mid";
 						scenarioData.SetFlag("来店", PartyMaker.FLAG_TRUE);
 						break;
 					case PartyMaker.Ikinari.ゴミの山_Q_宝の山_Q_:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						// Solo parties are refused here, after the scenario data is prepared but
 						// before any party or inn change.
 						if (currentParty.Characters.Count == 1)
@@ -1672,12 +1672,12 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.サンダース農場:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bs.mid";
 						break;
 					case PartyMaker.Ikinari.スキル屋ぎょらん:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						// A first visit opens the shop with the owner alive and records ＿ぎょらん来店.
 						// Later visits choose the living or the 仮死 owner by gossip, each with its
 						// own BGM.
@@ -1707,7 +1707,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.音箱:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "迷いの森.mid";
 						// Both branches set 店主, and returning visitors also get the goods and
 						// extra flags.
@@ -1728,13 +1728,13 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.玉猪竜商店:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm01.mid";
 						scenarioData.SetFlag("表示", PartyMaker.FLAG_TRUE);
 						break;
 					case PartyMaker.Ikinari.A_Y_RAG_Y_MAN:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "黒砂糖路地.mid";
 						scenarioData.SetFlag("背景", PartyMaker.FLAG_FALSE);
 						scenarioData.SetFlag("背景2", PartyMaker.FLAG_TRUE);
@@ -1743,12 +1743,12 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.傷薬屋さん:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bs.mid";
 						break;
 					case PartyMaker.Ikinari.路地裏の隠れ酒屋:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bs.mid";
 						// A first visit only records the coupon. Later visits show basic stock,
 						// and the switch is on only for holders of 隠れ酒屋の裏メニュー.
@@ -1774,7 +1774,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.黒砂糖路地の話:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm1.mid";
 						// レナード appears only while he is not dead, has not been talked to, and the
 						// party has two or more members.
@@ -1797,7 +1797,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.メレンダ祭り準備中:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "白鍋通り.mid";
 						scenarioData.SetFlag("背景", PartyMaker.FLAG_FALSE);
 						scenarioData.SetFlag("背景2", PartyMaker.FLAG_TRUE);
@@ -1805,7 +1805,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.メレンダ祭り開催中:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "白鍋通り.mid";
 						if (currentParty.Characters.Count >= 2)
 						{
@@ -1817,7 +1817,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.メレンダ数え歌会議:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						// The start condition is checked before any coupon is touched.
 						if (!Util1.CheckCoupon(currentParty, "＿メレンダ数え歌"))
 						{
@@ -1861,7 +1861,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.希望の都_Y__L_Ｆ_Z_ベル_N_:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						if (this.inn.CurrentParty.Characters.Count > 1)
 						{
 							scenarioData.SetStep("複数形", 1);
@@ -1935,7 +1935,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.TSUKE_Y_CLICKER:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "bgm_maoudamashii_orchestra08.mp3";
 						// Of the tsuke counter cells below, only the one-digit variant starts with
 						// its flag on.
@@ -2134,7 +2134,7 @@ namespace EVNEVIO
 						// This starts twelve tsuke text cells, for 1 to 12 digits, each bound to
 						// its own 新しいフォルダ (2)\N桁 flag. Left moves from 400 down to 331 as digits
 						// are added. A comma goes before each group of three digits, as in the
-						// 4-digit text "$1\0000$,$1\000$$1\00$$1\0$".
+						// 4-digit scenarioFolder "$1\0000$,$1\000$$1\00$$1\0$".
 						cellData = new CellData();
 						cellData.Version = 6U;
 						cellData.Left = 400;
@@ -2694,7 +2694,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.ある小さなお店:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						if (this.isVariant128())
 						{
 							scenarioData.SetFlag("Ver1.28", PartyMaker.FLAG_TRUE);
@@ -2709,13 +2709,13 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.蚤の市:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.BGMFile = "Tapo.mid";
 						scenarioData.SetFlag("暫定メニュー", PartyMaker.FLAG_TRUE);
 						break;
 					case PartyMaker.Ikinari.交易都市リューン_S_Cecil:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						// Rare stock shows on 10 of 100 rolls. The rare skill and rare item flags
 						// depend on cards held anywhere in the inn, not only in this party.
 						if (DiceRoll.RandomInt(100) < 10)
@@ -2766,7 +2766,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.交易都市リューン_S_C2:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						if (DiceRoll.RandomInt(100) < 10)
 						{
 							scenarioData.SetFlag("sys_\\02Rare在庫", PartyMaker.FLAG_TRUE);
@@ -2811,7 +2811,7 @@ namespace EVNEVIO
 						// start in area 1, in the dark scene.
 						if (this.inn.Gossips.Contains("古城の老兵面識"))
 						{
-							Util3.SetAreaInitCell(scenarioData, text, 1U);
+							Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 							scenarioData.BGMFile = "tamhe07.mid";
 							scenarioData.SetFlag("イベント\\真っ黒", PartyMaker.FLAG_TRUE);
 							if (this.inn.Gossips.Contains("ｓ古城【埋葬の剣】"))
@@ -2821,19 +2821,19 @@ namespace EVNEVIO
 						}
 						else
 						{
-							Util3.SetAreaInitCell(scenarioData, text, 2U);
+							Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 							scenarioData.BGMFile = "tz・wind.MID";
 							scenarioData.SetFlag("イベント\\城遠景", PartyMaker.FLAG_TRUE);
 						}
 						break;
 					case PartyMaker.Ikinari.旧街道:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 8U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 8U);
 						scenarioData.BGMFile = "「馬車に揺られて」Ｖ.mid";
 						break;
 					case PartyMaker.Ikinari.異端なる魔剣の入手法:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "「尖塔の姫君」ラプンツェル.mid";
 						if (!this.inn.Gossips.Contains("異端来店"))
 						{
@@ -2842,7 +2842,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.武具_D__L_夕日の鉄撃_N_:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "「ジャズ」おいらはみなしご.mid";
 						if (!this.inn.Gossips.Contains("夕日の鉄撃"))
 						{
@@ -2851,7 +2851,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.アタノオル:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "「真理探究者」リイ.mid";
 						if (this.inn.Gossips.Contains("錬金術・風の刃"))
 						{
@@ -2864,7 +2864,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.調合屋ケムス:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.SetFlag("ネイ", PartyMaker.FLAG_TRUE);
 						scenarioData.SetFlag("調合屋", PartyMaker.FLAG_TRUE);
 						if (Util1.CheckCoupon(currentParty, "調合屋 － 顧客"))
@@ -2879,7 +2879,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.ｱｲﾃﾑｼｮｯﾌﾟ仔馬の尻尾:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "Coffee.mid";
 						scenarioData.SetFlag("表示", PartyMaker.FLAG_TRUE);
 						break;
@@ -2892,7 +2892,7 @@ namespace EVNEVIO
 							return;
 						}
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "horror04.mid";
 						scenarioData.SetFlag("商品閲覧", PartyMaker.FLAG_FALSE);
 						scenarioData.SetFlag("商品を見る", PartyMaker.FLAG_TRUE);
@@ -2908,7 +2908,7 @@ namespace EVNEVIO
 					case PartyMaker.Ikinari.ゴブリンの収集:
 						MessageDlg.ShowInfoDialog("ペンギン兵を持っていると\r\nLV5以上で低確率で戦闘がありますが、\r\n省略します。");
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.SetFlag("遠征", PartyMaker.FLAG_TRUE);
 						Util1.SetCouponAll(currentParty, "ゴブリンの収集", 0);
 						scenarioData.BGMFile = "CITY03.mid";
@@ -2925,7 +2925,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.新装開店_F_:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 18U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 18U);
 						// The coupon always gives the town scene. Without it, 80 of 100 rolls do,
 						// and the rest open in the emergency scene with battle music.
 						if (Util1.CheckCoupon(currentParty, "赤い爪を撃退") || DiceRoll.RandomInt(100) < 80)
@@ -2947,18 +2947,18 @@ namespace EVNEVIO
 						{
 							if (!Util1.CheckItemAll(this.inn, "釣り竿", "　なぜか洞窟内に落ちていた釣り竿。　　　……よく見ると、いい仕事しているねぇ～な一品。名人甚五郎作「餌いらず」の銘がうってある。　この竿を使って、魚を釣れないわけはないだろう……。　　　　　　釣りの基本は、じっくり我慢できる精神力と、平和な心が必要。") && !Util1.CheckItemAll(this.inn, "ルアーロッド", "　投げ釣りが可能になった釣り竿。しかしレベル４以上の熟練さ必要。主に近場と中くらいの釣り場に最適。遠投も可能だが、狙った所へ飛ばないことが多い。") && !Util1.CheckItemAll(this.inn, "グラスロッド", "　遠投用の釣り竿。遠くへ仕掛けを飛ばすには、熟練した技(レベル６以上が望ましいと、筋力が必要になる。しかし、遠くに仕掛けを飛ばすことは可能だが、近場の釣りには向いていない。"))
 							{
-								WidCard widCard5 = null;
+								WidCard fishingRod = null;
 								try
 								{
-									widCard5 = new WidCard(WidIDtype.Item);
-									widCard5.Read(text + "\\Item1.wid");
+									fishingRod = new WidCard(WidIDtype.Item);
+									fishingRod.Read(scenarioFolder + "\\Item1.wid");
 								}
 								catch
 								{
 									MessageDlg.ShowInfoDialog("釣り竿が読み込めません。");
 									return;
 								}
-								this.inn.AddRenamedCardData(currentParty.BagCards, widCard5, 1);
+								this.inn.AddRenamedCardData(currentParty.BagCards, fishingRod, 1);
 							}
 							Util1.SetCouponAll(currentParty, "釣りの穴場", 0);
 						}
@@ -3029,19 +3029,19 @@ namespace EVNEVIO
 						}
 						// A first visit means the party holds neither coupon. It opens in area 3
 						// and records 「卿のお家」, so later visits open in area 2.
-						bool flag5 = false;
+						bool firstVisit = false;
 						if (!Util1.CheckCoupon(currentParty, "「卿のお家」") && !Util1.CheckCoupon(currentParty, "通な客"))
 						{
-							flag5 = true;
+							firstVisit = true;
 						}
-						if (flag5)
+						if (firstVisit)
 						{
-							Util3.SetAreaInitCell(scenarioData, text, 3U);
+							Util3.SetAreaInitCell(scenarioData, scenarioFolder, 3U);
 							Util1.SetCouponAll(currentParty, "「卿のお家」", 0);
 						}
 						else
 						{
-							Util3.SetAreaInitCell(scenarioData, text, 2U);
+							Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						}
 						scenarioData.BGMFile = "cw2.mid";
 						scenarioData.SetStep("いらっしゃーい♪", 1);
@@ -3049,7 +3049,7 @@ namespace EVNEVIO
 					}
 					case PartyMaker.Ikinari.天空都市タラント:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						if (Util1.CheckCoupon(currentParty, "物資搬入警護依頼終了"))
 						{
 							scenarioData.SetFlag("依頼用\\物資搬入警護依頼", PartyMaker.FLAG_FALSE);
@@ -3063,7 +3063,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.斜陽の魔法店:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						// A first visit only records the gossip. From the second visit on, a party
 						// holding the アルルカ coupon is refused.
 						if (!this.inn.Gossips.Contains("必要な店_来店"))
@@ -3097,7 +3097,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.魔道具バザー:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "give_take.mid";
 						scenarioData.SetFlag("表示（キャスト）", PartyMaker.FLAG_TRUE);
 						// The gossip ＿魔道具バザーに行かなかった withholds the 1000 once and is then removed,
@@ -3114,14 +3114,14 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.ムーランルージュ:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.BGMFile = "展覧会の絵.mid";
 						// ＿桂冠詩人失格 is cleared from every member on arrival.
 						Util1.RemoveCouponAll(currentParty, "＿桂冠詩人失格");
 						break;
 					case PartyMaker.Ikinari.お寿司始めました:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						if (DiceRoll.RandomInt(100) < 40)
 						{
 							scenarioData.SetFlag("謎の商品表示", PartyMaker.FLAG_TRUE);
@@ -3136,7 +3136,7 @@ namespace EVNEVIO
 							MessageDlg.ShowInfoDialog("オマケモードになっているので\r\nいきなりを使わずに起動してください。");
 							return;
 						}
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.SetFlag("めにう", PartyMaker.FLAG_TRUE);
 						scenarioData.SetFlag("少女", PartyMaker.FLAG_FALSE);
 						if (Util1.CheckCoupon(currentParty, "＿くじびきスキップ"))
@@ -3151,7 +3151,7 @@ namespace EVNEVIO
 					case PartyMaker.Ikinari.愚者の楽園:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
 						MessageDlg.ShowInfoDialog("依頼を受けて村についたところから始まります。");
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.SetStep("ストーリー進行度", 1);
 						scenarioData.BGMFile = "みょしだ_村のテーマ.MID";
 						// The cells from SetAreaInitCell are cleared, so only the two cells below
@@ -3184,7 +3184,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.友好都市モンブラン:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.SetFlag("都市概観\\セル(概観)表示4", PartyMaker.FLAG_TRUE);
 						scenarioData.BGMFile = "furo_late_fall.mid";
 						scenarioData.SetFlag("都市概観\\カード(概観)表示", PartyMaker.FLAG_TRUE);
@@ -3192,7 +3192,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.レインの雑貨屋Ｒ:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						if (!Util1.CheckCoupon(currentParty, "レインの雑貨屋の場所を知る。"))
 						{
 							Util1.SetCouponAll(currentParty, "レインの雑貨屋の場所を知る。", 0);
@@ -3313,7 +3313,7 @@ namespace EVNEVIO
 					// This case uses the same setup as the 鉱石集め100 case.
 					case PartyMaker.Ikinari.鉱石集め:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						scenarioData.BGMFile = "gm_m_068_town_005.mid";
 						if (Util1.CheckCoupon(currentParty, "代表者（鉱石集め）"))
 						{
@@ -3322,7 +3322,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.湖の妖美:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "DefInn.mid";
 						scenarioData.SetFlag("汎用メニュー", PartyMaker.FLAG_TRUE);
 						break;
@@ -3369,39 +3369,39 @@ namespace EVNEVIO
 						// visit on.
 						if (currentParty.Characters[0].GetCouponData("伊織庵来店") != null)
 						{
-							string[] array = new string[]
+							string[] monsters = new string[]
 							{
 								"ゴブリンシャーマン", "コボルトリーダー", "ゴブリンロード", "ホブゴブリン", "ミノタウロス", "リザードマン", "ビホルダー", "ゴブリン", "コボルト", "ウィード",
 								"トレント", "トロール", "ウィスプ", "ゾンビー", "バンシー", "ラット", "ウルフ", "エント", "オーガ", "ワイト",
 								"インプ", "オークロード", "グリズリー", "グレムリン", "ゴースト", "オーク", "サラマンダー", "シルフ", "ウンディーネ", "ノーム",
 								"フォウ", "スライム"
 							};
-							string[] array2 = new string[]
+							string[] monsterSteps = new string[]
 							{
 								"カード\\所持\\伏兵_ｺﾞﾌﾞﾘﾝｼｬｰﾏﾝ", "カード\\所持\\防御_ｺﾎﾞﾙﾄﾘｰﾀﾞｰ", "カード\\所持\\攻撃_ｺﾞﾌﾞﾘﾝﾛｰﾄﾞ", "カード\\所持\\攻撃_ホブゴブリン", "カード\\所持\\攻撃_ミノタウロス", "カード\\所持\\補助_リザードマン", "カード\\所持\\伏兵_ビホルダー", "カード\\所持\\攻撃_ゴブリン", "カード\\所持\\防御_コボルト", "カード\\所持\\防御_ウィード",
 								"カード\\所持\\防御_トレント", "カード\\所持\\防御_トロール", "カード\\所持\\補助_ウィスプ", "カード\\所持\\補助_ゾンビー", "カード\\所持\\補助_バンシー", "カード\\所持\\攻撃_ラット", "カード\\所持\\攻撃_ウルフ", "カード\\所持\\防御_エント", "カード\\所持\\補助_オーガ", "カード\\所持\\補助_ワイト",
 								"カード\\所持\\補助_インプ", "カード\\所持\\防御_オークロード", "カード\\所持\\攻撃_グリズリー", "カード\\所持\\攻撃_グレムリン", "カード\\所持\\補助_ゴースト", "カード\\所持\\防御_オーク", "カード\\所持\\伏兵_サラマンダー", "カード\\所持\\伏兵_シルフ", "カード\\所持\\伏兵_ウンディーネ", "カード\\所持\\伏兵_ノーム",
 								"カード\\所持\\伏兵_フォウ", "カード\\所持\\伏兵_スライム"
 							};
-							string[] array3 = new string[]
+							string[] countSuffixes = new string[]
 							{
 								"＊１", "＊２", "＊３", "＊４", "＊５", "＊６", "＊７", "＊８", "＊９"
 							};
-							// array and array2 are parallel. Index i of array names the gossip
-							// prefix, and index i of array2 names the step that receives it. Both
-							// hold 32 entries and must be edited together. Only the first matching
+							// monsters and monsterSteps are parallel. Index i of monsters names the
+							// gossip prefix, and index i of monsterSteps names the step that receives
+							// it. Both hold 32 entries and must be edited together. Only the first matching
 							// suffix counts. For example, gossip "MT_ゴブリン＊３" (i = 7, j = 2) sets
 							// step カード\所持\攻撃_ゴブリン to 3. Because the suffix follows the name,
 							// "MT_ゴブリン＊１" cannot be confused with a ゴブリンシャーマン gossip.
-							for (int i = 0; i < array.Length; i++)
+							for (int i = 0; i < monsters.Length; i++)
 							{
-								// The bound 9 equals array3.Length, so a longer suffix list needs
-								// this bound changed as well.
+								// The bound 9 equals countSuffixes.Length, so a longer suffix list
+								// needs this bound changed as well.
 								for (int j = 0; j < 9; j++)
 								{
-									if (this.inn.Gossips.Contains("MT_" + array[i] + array3[j]))
+									if (this.inn.Gossips.Contains("MT_" + monsters[i] + countSuffixes[j]))
 									{
-										scenarioData.SetStep(array2[i], j + 1);
+										scenarioData.SetStep(monsterSteps[i], j + 1);
 										break;
 									}
 								}
@@ -3448,7 +3448,7 @@ namespace EVNEVIO
 					}
 					case PartyMaker.Ikinari._I_Cards:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "DefInn.mid";
 						scenarioData.Cells = new List<CellData>();
 						cellData = new CellData();
@@ -3548,7 +3548,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.知識と技術の店:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "room-under-moonlight.mid";
 						scenarioData.SetFlag("0001盗賊", PartyMaker.FLAG_TRUE);
 						break;
@@ -3560,7 +3560,7 @@ namespace EVNEVIO
 						// area 3.
 						if (Util1.CheckCoupon(currentParty, "始めてのカードワース"))
 						{
-							Util3.SetAreaInitCell(scenarioData, text, 2U);
+							Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 							cellData = new CellData();
 							cellData.Left = 0;
 							cellData.Top = 0;
@@ -3743,7 +3743,7 @@ namespace EVNEVIO
 								// The fill widths are 5, 10, …, 95, which makes 19 cells. Each is
 								// bound to a flag built from k and the width in two digits. For
 								// example, k = 3 and l = 5 give "適正算出\_3\05", because "D2" writes
-								// 5 as "05". Names built here must match the scenario's flag names
+								// 5 as "05". Names built here must match the scenario's found names
 								// character for character.
 								for (int l = 5; l <= 95; l += 5)
 								{
@@ -3854,7 +3854,7 @@ namespace EVNEVIO
 						}
 						else
 						{
-							Util3.SetAreaInitCell(scenarioData, text, 3U);
+							Util3.SetAreaInitCell(scenarioData, scenarioFolder, 3U);
 							MessageDlg.ShowInfoDialog("ようこそ、CardWirthの世界へ");
 							MessageDlg.ShowInfoDialog("この世界では、あらゆるものが\r\n[カード]によって表されます。");
 							MessageDlg.ShowInfoDialog("キャラクターやコマンドが\r\n全部カードになっています。");
@@ -3898,12 +3898,12 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.ｶｰﾄﾞﾜｰｽｺﾚｸｼｮﾝ:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 3U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 3U);
 						scenarioData.BGMFile = "mp3_002_ユウラボ8bitサウンド工房.mp3";
 						break;
 					case PartyMaker.Ikinari.山稜都市ハルガン:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						// 人数分岐 is 0 for one member and 1 for more. The next two town cases use the
 						// same rule.
 						if (this.inn.CurrentParty.Characters.Count < 2)
@@ -3918,7 +3918,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.宵楽都市サテラバス:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						if (this.inn.CurrentParty.Characters.Count < 2)
 						{
 							scenarioData.SetStep("人数分岐", 0);
@@ -3936,7 +3936,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.蒼天都市アクイラ:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						if (this.inn.CurrentParty.Characters.Count < 2)
 						{
 							scenarioData.SetStep("人数分岐", 0);
@@ -3949,7 +3949,7 @@ namespace EVNEVIO
 						break;
 					case PartyMaker.Ikinari.蔦纏う街アイヴィドーン:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 2U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 2U);
 						if (this.inn.CurrentParty.Characters.Count < 2)
 						{
 							scenarioData.SetStep("人数分岐", 0);
@@ -3967,7 +3967,7 @@ namespace EVNEVIO
 					case PartyMaker.Ikinari.碧海の都アレトゥーザ:
 					{
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "tribal bolero_夢音楽館.mid";
 						scenarioData.SetFlag("エリア*広場", PartyMaker.FLAG_TRUE);
 						List<CouponData> list = new List<CouponData>();
@@ -4016,11 +4016,11 @@ namespace EVNEVIO
 								{
 									scenarioData.SetStep("Step_Inn", 2);
 									list.Reverse();
-									foreach (CouponData couponData3 in list.ToArray())
+									foreach (CouponData coupon in list.ToArray())
 									{
-										if (couponData3.Name == "＿デオタトの依頼")
+										if (coupon.Name == "＿デオタトの依頼")
 										{
-											list.Remove(couponData3);
+											list.Remove(coupon);
 											Util1.RemoveCouponAll(currentParty, "＿デオタトの依頼");
 										}
 									}
@@ -4031,7 +4031,7 @@ namespace EVNEVIO
 					}
 					case PartyMaker.Ikinari.砂港都市グレムリン:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						scenarioData.BGMFile = "田舎町.mp3";
 						break;
 					case PartyMaker.Ikinari.傷薬を作ろう:
@@ -4103,16 +4103,16 @@ namespace EVNEVIO
 						this.inn.Gossips.Add("傷薬を作ろう");
 						// In this case, SetAreaInitCell runs last, after the flags, steps and
 						// gossip are set.
-						Util3.SetAreaInitCell(scenarioData, text, 1U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 1U);
 						break;
 					case PartyMaker.Ikinari.冒険者の自由市２:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 46U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 46U);
 						scenarioData.BGMFile = "yuki+占星術\\Ombra mai fu.MID";
 						break;
 					case PartyMaker.Ikinari.ある日の買い物２:
 						Util3.SetInitScenarioData(scenarioData, summaryData);
-						Util3.SetAreaInitCell(scenarioData, text, 102U);
+						Util3.SetAreaInitCell(scenarioData, scenarioFolder, 102U);
 						// The version check runs after the scenario data is prepared but before
 						// any member gets a speech coupon, so a refusal leaves the party
 						// unchanged.
