@@ -74,24 +74,22 @@ namespace EVNEVIO
             // True only for major version 1 with product minor above 2, or minor 2 with file build
             // above 7. For example, 1.2.8 and 1.3.0 give true, while 1.2.7 and 2.0.0 give false.
             // Minor comes from the product version and build from the file version.
-            bool flag = (versionInfo.ProductMajorPart == 1) && ((versionInfo.ProductMinorPart > 2) || ((versionInfo.ProductMinorPart == 2) && (versionInfo.FileBuildPart > 7)));
-            versionInfo = null;
-            return flag;
+            return (versionInfo.ProductMajorPart == 1) && ((versionInfo.ProductMinorPart > 2) || ((versionInfo.ProductMinorPart == 2) && (versionInfo.FileBuildPart > 7)));
         }
 
         private void IkinariScenario(string scenaFolder)
         {
             string path;
-            SummaryData data = null;
+            SummaryData summary = null;
             try {
-                data = new SummaryData();
-                data.Read(FilePath.GetSummaryFile(scenaFolder));
+                summary = new SummaryData();
+                summary.Read(FilePath.GetSummaryFile(scenaFolder));
             }
             catch (Exception) {
                 MessageDlg.ShowInfoDialog(scenaFolder + " が壊れています。");
                 return;
             }
-            PartyData data2 = this.inn.CurrentParty;
+            PartyData party = this.inn.CurrentParty;
             // The save area is added only when Area9999.wid is missing. If it already exists it is
             // reused as is, with no check of its contents.
             if (!File.Exists(scenaFolder + @"\Area9999.wid")) {
@@ -107,7 +105,7 @@ namespace EVNEVIO
                     // Points the first child of the save area's first start event at the
                     // scenario's starting area. The embedded template must keep that exact event
                     // structure, or this throws and is reported as a write failure.
-                    area.Menus[0].Events[0].Starts[0].Children[0].Data.UInt = data.AreaNumber;
+                    area.Menus[0].Events[0].Starts[0].Children[0].Data.UInt = summary.AreaNumber;
                     area.Write(path);
                 }
                 catch (Exception) {
@@ -119,8 +117,8 @@ namespace EVNEVIO
             }
             // Gives each member the coupon at the same position in CouponEnumerateStr. A party
             // longer than that array throws here.
-            for (int index = 0; index < data2.Characters.Count; index++) {
-                data2.Characters[index].SetCoupon(CWData.CouponEnumerateStr[index], 0);
+            for (int index = 0; index < party.Characters.Count; index++) {
+                party.Characters[index].SetCoupon(CWData.CouponEnumerateStr[index], 0);
             }
             ScenarioData playingScenarioData = new ScenarioData {
                 ScenarioFolder = scenaFolder,
@@ -129,7 +127,7 @@ namespace EVNEVIO
                 PossessInfoCards = new StringCollection(),
                 PossessNpcCards = new StringCollection()
             };
-            Util3.SetInitScenarioData(playingScenarioData, data);
+            Util3.SetInitScenarioData(playingScenarioData, summary);
             // Starts play in area 9999, the save area added above, rather than in the scenario's
             // own first area.
             Util3.SetAreaInitCell(playingScenarioData, scenaFolder, 9999u);
@@ -137,7 +135,7 @@ namespace EVNEVIO
             // The inn is saved only after the scenario is bound and the money is recorded. The
             // engine then starts from this saved state.
             this.inn.CurrentParty.MoneyAtStart = this.inn.CurrentParty.Money;
-            this.inn.ProgressScenarios.Add(data.ScenarioName);
+            this.inn.ProgressScenarios.Add(summary.ScenarioName);
             this.inn.Save();
             MessageDlg.ShowInfoDialog("正常に保存されました。\r\nバリアントエンジンを実行します。");
             this.CWExec();
@@ -256,7 +254,7 @@ namespace EVNEVIO
                         int index = length = readBuffer.Length;
                         // An empty engine file writes nothing and shows no message.
                         if (index != 0) {
-                            int num3 = 0;
+                            int skip = 0;
                             byte[] writeBuffer = new byte[length];
                             for (index = 0; index < length; index++) {
                                 writeBuffer[index] = readBuffer[index];
@@ -264,12 +262,12 @@ namespace EVNEVIO
                                     // writeBuffer[index] has already been copied, so the MP3 patch
                                     // overwrites that copy. The rest of the match is written
                                     // straight into writeBuffer and never copied from readBuffer.
-                                    num3 = this.SetMp3VariantBytes(writeBuffer, readBuffer, index, length);
-                                    if (num3 != 0) {
+                                    skip = this.SetMp3VariantBytes(writeBuffer, readBuffer, index, length);
+                                    if (skip != 0) {
                                         // Skips the patched bytes so the copy step on later
-                                        // iterations cannot undo them. For a 13-byte match (num3 =
+                                        // iterations cannot undo them. For a 13-byte match (skip =
                                         // 12), index moves 12 here and 1 in the loop.
-                                        index += num3;
+                                        index += skip;
                                         continue;
                                     }
                                 }
