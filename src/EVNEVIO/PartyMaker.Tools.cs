@@ -357,62 +357,61 @@ namespace EVNEVIO
         /// </summary>
         private int SetMp3VariantBytes(byte[] writes, byte[] reads, int index, int size)
         {
-            int num = index;
-            if (((num + 9) < size) && (reads[num] == 0x44) && (reads[num + 1] == 0x65) && (reads[num + 2] == 0x66) && (reads[num + 3] == 0x49) && (reads[num + 4] == 110) && (reads[num + 5] == 110) && (reads[num + 6] == 0x2e) && (reads[num + 7] == 0x6d) && (reads[num + 8] == 0x69) && (reads[num + 9] == 100)) {
-                writes[num] = 0x44;
-                writes[num + 1] = 0x65;
-                writes[num + 2] = 0x66;
-                writes[num + 3] = 0x49;
-                writes[num + 4] = 110;
-                writes[num + 5] = 110;
-                writes[num + 6] = 0x2e;
-                writes[num + 7] = 0x6d;
-                writes[num + 8] = 0x70;
-                writes[num + 9] = 0x33;
+            if (((index + 9) < size) && (reads[index] == 0x44) && (reads[index + 1] == 0x65) && (reads[index + 2] == 0x66) && (reads[index + 3] == 0x49) && (reads[index + 4] == 110) && (reads[index + 5] == 110) && (reads[index + 6] == 0x2e) && (reads[index + 7] == 0x6d) && (reads[index + 8] == 0x69) && (reads[index + 9] == 100)) {
+                writes[index] = 0x44;
+                writes[index + 1] = 0x65;
+                writes[index + 2] = 0x66;
+                writes[index + 3] = 0x49;
+                writes[index + 4] = 110;
+                writes[index + 5] = 110;
+                writes[index + 6] = 0x2e;
+                writes[index + 7] = 0x6d;
+                writes[index + 8] = 0x70;
+                writes[index + 9] = 0x33;
                 return 9;
             }
-            if (((num + 10) < size) && (reads[num] == 0x44) && (reads[num + 1] == 0x65) && (reads[num + 2] == 0x66) && (reads[num + 3] == 0x4f) && (reads[num + 4] == 0x70) && (reads[num + 5] == 0x65) && (reads[num + 6] == 110) && (reads[num + 7] == 0x2e) && (reads[num + 8] == 0x6d) && (reads[num + 9] == 0x69) && (reads[num + 10] == 100)) {
-                writes[num] = 0x44;
-                writes[num + 1] = 0x65;
-                writes[num + 2] = 0x66;
-                writes[num + 3] = 0x4f;
-                writes[num + 4] = 0x70;
-                writes[num + 5] = 0x65;
-                writes[num + 6] = 110;
-                writes[num + 7] = 0x2e;
-                writes[num + 8] = 0x6d;
-                writes[num + 9] = 0x70;
-                writes[num + 10] = 0x33;
+            if (((index + 10) < size) && (reads[index] == 0x44) && (reads[index + 1] == 0x65) && (reads[index + 2] == 0x66) && (reads[index + 3] == 0x4f) && (reads[index + 4] == 0x70) && (reads[index + 5] == 0x65) && (reads[index + 6] == 110) && (reads[index + 7] == 0x2e) && (reads[index + 8] == 0x6d) && (reads[index + 9] == 0x69) && (reads[index + 10] == 100)) {
+                writes[index] = 0x44;
+                writes[index + 1] = 0x65;
+                writes[index + 2] = 0x66;
+                writes[index + 3] = 0x4f;
+                writes[index + 4] = 0x70;
+                writes[index + 5] = 0x65;
+                writes[index + 6] = 110;
+                writes[index + 7] = 0x2e;
+                writes[index + 8] = 0x6d;
+                writes[index + 9] = 0x70;
+                writes[index + 10] = 0x33;
                 return 10;
             }
-            if (((num + 10) < size) && (reads[num] == 0x44) && (reads[num + 1] == 0x65) && (reads[num + 2] == 0x66) && (reads[num + 3] == 0x4f) && (reads[num + 4] == 0x76) && (reads[num + 5] == 0x65) && (reads[num + 6] == 0x72) && (reads[num + 7] == 0x2e) && (reads[num + 8] == 0x6d) && (reads[num + 9] == 0x69) && (reads[num + 10] == 100)) {
-                writes[num] = 0x44;
-                writes[num + 1] = 0x65;
-                writes[num + 2] = 0x66;
-                writes[num + 3] = 0x4f;
-                writes[num + 4] = 0x76;
-                writes[num + 5] = 0x65;
-                writes[num + 6] = 0x72;
-                writes[num + 7] = 0x2e;
-                writes[num + 8] = 0x6d;
-                writes[num + 9] = 0x70;
-                writes[num + 10] = 0x33;
+            if (((index + 10) < size) && (reads[index] == 0x44) && (reads[index + 1] == 0x65) && (reads[index + 2] == 0x66) && (reads[index + 3] == 0x4f) && (reads[index + 4] == 0x76) && (reads[index + 5] == 0x65) && (reads[index + 6] == 0x72) && (reads[index + 7] == 0x2e) && (reads[index + 8] == 0x6d) && (reads[index + 9] == 0x69) && (reads[index + 10] == 100)) {
+                writes[index] = 0x44;
+                writes[index + 1] = 0x65;
+                writes[index + 2] = 0x66;
+                writes[index + 3] = 0x4f;
+                writes[index + 4] = 0x76;
+                writes[index + 5] = 0x65;
+                writes[index + 6] = 0x72;
+                writes[index + 7] = 0x2e;
+                writes[index + 8] = 0x6d;
+                writes[index + 9] = 0x70;
+                writes[index + 10] = 0x33;
                 return 10;
             }
-            if (((num + 12) < size) && (reads[num] == 0x44) && (reads[num + 1] == 0x65) && (reads[num + 2] == 0x66) && (reads[num + 3] == 0x42) && (reads[num + 4] == 0x61) && (reads[num + 5] == 0x74) && (reads[num + 6] == 0x74) && (reads[num + 7] == 0x6c) && (reads[num + 8] == 0x65) && (reads[num + 9] == 0x2e) && (reads[num + 10] == 0x6d) && (reads[num + 11] == 0x69) && (reads[num + 12] == 100)) {
-                writes[num] = 0x44;
-                writes[num + 1] = 0x65;
-                writes[num + 2] = 0x66;
-                writes[num + 3] = 0x42;
-                writes[num + 4] = 0x61;
-                writes[num + 5] = 0x74;
-                writes[num + 6] = 0x74;
-                writes[num + 7] = 0x6c;
-                writes[num + 8] = 0x65;
-                writes[num + 9] = 0x2e;
-                writes[num + 10] = 0x6d;
-                writes[num + 11] = 0x70;
-                writes[num + 12] = 0x33;
+            if (((index + 12) < size) && (reads[index] == 0x44) && (reads[index + 1] == 0x65) && (reads[index + 2] == 0x66) && (reads[index + 3] == 0x42) && (reads[index + 4] == 0x61) && (reads[index + 5] == 0x74) && (reads[index + 6] == 0x74) && (reads[index + 7] == 0x6c) && (reads[index + 8] == 0x65) && (reads[index + 9] == 0x2e) && (reads[index + 10] == 0x6d) && (reads[index + 11] == 0x69) && (reads[index + 12] == 100)) {
+                writes[index] = 0x44;
+                writes[index + 1] = 0x65;
+                writes[index + 2] = 0x66;
+                writes[index + 3] = 0x42;
+                writes[index + 4] = 0x61;
+                writes[index + 5] = 0x74;
+                writes[index + 6] = 0x74;
+                writes[index + 7] = 0x6c;
+                writes[index + 8] = 0x65;
+                writes[index + 9] = 0x2e;
+                writes[index + 10] = 0x6d;
+                writes[index + 11] = 0x70;
+                writes[index + 12] = 0x33;
                 return 12;
             }
             // Zero means nothing matched here. The caller then goes on to the font checks for this

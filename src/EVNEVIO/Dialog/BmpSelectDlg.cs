@@ -39,10 +39,10 @@ namespace EVNEVIO.Dialog
 			this.lvBitmaps.Items[this.selectedIndex].Selected = true;
 		}
 
-		public BmpSelectDlg(List<string> paths, bool flag)
+		public BmpSelectDlg(List<string> paths, bool cardFiles)
 		{
 			InitializeComponent();
-			this.cardFiles = flag;
+			this.cardFiles = cardFiles;
 			this.PathList = paths;
 			this.ShowBitmaps();
 		}

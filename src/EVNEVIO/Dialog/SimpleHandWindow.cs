@@ -365,14 +365,14 @@ namespace EVNEVIO.Dialog
                 inn.SwapCard(idx1, idx2);
               
                 //上のカードと入れ替え
-                string text1 = dgvCard1.Rows[idx1].Cells[0].Value.ToString();
-                string text2 = dgvCard1.Rows[idx1].Cells[1].Value.ToString();
+                string cardName = dgvCard1.Rows[idx1].Cells[0].Value.ToString();
+                string cardKind = dgvCard1.Rows[idx1].Cells[1].Value.ToString();
 
                 dgvCard1.Rows[idx1].Cells[0].Value = dgvCard1.Rows[idx2].Cells[0].Value;
                 dgvCard1.Rows[idx1].Cells[1].Value = dgvCard1.Rows[idx2].Cells[1].Value;
 
-                dgvCard1.Rows[idx2].Cells[0].Value = text1;
-                dgvCard1.Rows[idx2].Cells[1].Value = text2;
+                dgvCard1.Rows[idx2].Cells[0].Value = cardName;
+                dgvCard1.Rows[idx2].Cells[1].Value = cardKind;
 
                 // Moves the selection with the card so that repeated clicks keep moving the same
                 // card.
@@ -399,14 +399,14 @@ namespace EVNEVIO.Dialog
                 this.inn.SwapCard(idx1, idx2);
 
                 //下のカードと入れ替え
-                string text1 = dgvCard1.Rows[idx1].Cells[0].Value.ToString();
-                string text2 = dgvCard1.Rows[idx1].Cells[1].Value.ToString();
+                string cardName = dgvCard1.Rows[idx1].Cells[0].Value.ToString();
+                string cardKind = dgvCard1.Rows[idx1].Cells[1].Value.ToString();
 
                 dgvCard1.Rows[idx1].Cells[0].Value = dgvCard1.Rows[idx2].Cells[0].Value;
                 dgvCard1.Rows[idx1].Cells[1].Value = dgvCard1.Rows[idx2].Cells[1].Value;
 
-                dgvCard1.Rows[idx2].Cells[0].Value = text1;
-                dgvCard1.Rows[idx2].Cells[1].Value = text2;
+                dgvCard1.Rows[idx2].Cells[0].Value = cardName;
+                dgvCard1.Rows[idx2].Cells[1].Value = cardKind;
 
                 dgvCard1.Rows[idx2].Selected = true;
 
@@ -433,14 +433,14 @@ namespace EVNEVIO.Dialog
                 this.inn.MoveCard(idx1, idx2);
 
                 //カードを先頭へ移動
-                string text1 = dgvCard1.Rows[idx1].Cells[0].Value.ToString();
-                string text2 = dgvCard1.Rows[idx1].Cells[1].Value.ToString();
+                string cardName = dgvCard1.Rows[idx1].Cells[0].Value.ToString();
+                string cardKind = dgvCard1.Rows[idx1].Cells[1].Value.ToString();
 
                 dtCard1.Rows.RemoveAt(idx1);
 
                 DataRow row = dtCard1.NewRow();
-                row[0] = text1;
-                row[1] = text2;
+                row[0] = cardName;
+                row[1] = cardKind;
                 dtCard1.Rows.InsertAt(row, idx2);
 
                 dgvCard1.Rows[idx2].Selected = true;
@@ -464,14 +464,14 @@ namespace EVNEVIO.Dialog
                 this.inn.MoveCard(idx1, idx2 + 1);
 
                 //カードを末尾へ移動
-                string text1 = dgvCard1.Rows[idx1].Cells[0].Value.ToString();
-                string text2 = dgvCard1.Rows[idx1].Cells[1].Value.ToString();
+                string cardName = dgvCard1.Rows[idx1].Cells[0].Value.ToString();
+                string cardKind = dgvCard1.Rows[idx1].Cells[1].Value.ToString();
 
                 dtCard1.Rows.RemoveAt(idx1);
 
                 DataRow row = dtCard1.NewRow();
-                row[0] = text1;
-                row[1] = text2;
+                row[0] = cardName;
+                row[1] = cardKind;
                 dtCard1.Rows.Add(row);
 
                 // After the remove and add, the moved card is at idx2, the last row.
@@ -495,14 +495,14 @@ namespace EVNEVIO.Dialog
                     this.inn.SwapPartyBagCard(idx1, idx2);
 
                     //上のカードと入れ替え
-                    string text1 = dgvCard2.Rows[idx1].Cells[0].Value.ToString();
-                    string text2 = dgvCard2.Rows[idx1].Cells[1].Value.ToString();
+                    string cardName = dgvCard2.Rows[idx1].Cells[0].Value.ToString();
+                    string cardKind = dgvCard2.Rows[idx1].Cells[1].Value.ToString();
 
                     dgvCard2.Rows[idx1].Cells[0].Value = dgvCard2.Rows[idx2].Cells[0].Value;
                     dgvCard2.Rows[idx1].Cells[1].Value = dgvCard2.Rows[idx2].Cells[1].Value;
 
-                    dgvCard2.Rows[idx2].Cells[0].Value = text1;
-                    dgvCard2.Rows[idx2].Cells[1].Value = text2;
+                    dgvCard2.Rows[idx2].Cells[0].Value = cardName;
+                    dgvCard2.Rows[idx2].Cells[1].Value = cardKind;
 
                     dgvCard2.Rows[idx2].Selected = true;
 
@@ -588,14 +588,14 @@ namespace EVNEVIO.Dialog
                     this.inn.SwapPartyBagCard(idx1, idx2);
 
                     //下のカードと入れ替え
-                    string text1 = dgvCard2.Rows[idx1].Cells[0].Value.ToString();
-                    string text2 = dgvCard2.Rows[idx1].Cells[1].Value.ToString();
+                    string cardName = dgvCard2.Rows[idx1].Cells[0].Value.ToString();
+                    string cardKind = dgvCard2.Rows[idx1].Cells[1].Value.ToString();
 
                     dgvCard2.Rows[idx1].Cells[0].Value = dgvCard2.Rows[idx2].Cells[0].Value;
                     dgvCard2.Rows[idx1].Cells[1].Value = dgvCard2.Rows[idx2].Cells[1].Value;
 
-                    dgvCard2.Rows[idx2].Cells[0].Value = text1;
-                    dgvCard2.Rows[idx2].Cells[1].Value = text2;
+                    dgvCard2.Rows[idx2].Cells[0].Value = cardName;
+                    dgvCard2.Rows[idx2].Cells[1].Value = cardKind;
 
                     dgvCard2.Rows[idx2].Selected = true;
 
@@ -671,14 +671,14 @@ namespace EVNEVIO.Dialog
                 this.inn.MovePartyBagCard(idx1, idx2);
 
                 //カードを先頭へ移動
-                string text1 = dgvCard2.Rows[idx1].Cells[0].Value.ToString();
-                string text2 = dgvCard2.Rows[idx1].Cells[1].Value.ToString();
+                string cardName = dgvCard2.Rows[idx1].Cells[0].Value.ToString();
+                string cardKind = dgvCard2.Rows[idx1].Cells[1].Value.ToString();
 
                 dtCard2.Rows.RemoveAt(idx1);
 
                 DataRow row = dtCard2.NewRow();
-                row[0] = text1;
-                row[1] = text2;
+                row[0] = cardName;
+                row[1] = cardKind;
                 dtCard2.Rows.InsertAt(row, idx2);
 
                 dgvCard2.Rows[idx2].Selected = true;
@@ -699,14 +699,14 @@ namespace EVNEVIO.Dialog
                 this.inn.MovePartyBagCard(idx1, idx2 + 1);
 
                 //カードを末尾へ移動
-                string text1 = dgvCard2.Rows[idx1].Cells[0].Value.ToString();
-                string text2 = dgvCard2.Rows[idx1].Cells[1].Value.ToString();
+                string cardName = dgvCard2.Rows[idx1].Cells[0].Value.ToString();
+                string cardKind = dgvCard2.Rows[idx1].Cells[1].Value.ToString();
 
                 dtCard2.Rows.RemoveAt(idx1);
 
                 DataRow row = dtCard2.NewRow();
-                row[0] = text1;
-                row[1] = text2;
+                row[0] = cardName;
+                row[1] = cardKind;
                 dtCard2.Rows.Add(row);
 
                 dgvCard2.Rows[idx2].Selected = true;
