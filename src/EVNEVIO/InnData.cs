@@ -1806,6 +1806,28 @@ namespace EVNEVIO
 
 		#region 宿のアイテムの操作メソッド
 		/// <summary>
+		/// 運ぶ先に渡すカード：元カードの写しに種類を固定し、アイテムなら使用回数も持たせる（「宿に行き」なので、使用回数だけ先に運ぶ）
+		/// </summary>
+		private static WidCard CardToCarry(IndexCardData originalCard, uint useCount)
+		{
+			WidCard carried = new WidCard(originalCard.WidData);
+			switch (originalCard.CardData.CardKind)
+			{
+				case CardIndexData.Kind.skill:
+					carried.SetCardType(WidIDtype.スキル);
+					break;
+				case CardIndexData.Kind.item:
+					carried.SetCardType(WidIDtype.アイテム);
+					carried.ItemRemainUseCount = useCount;
+					break;
+				case CardIndexData.Kind.beast:
+					carried.SetCardType(WidIDtype.召喚獣);
+					break;
+			}
+			return carried;
+		}
+
+		/// <summary>
 		/// 他宿のBankBoxの内容を全部この宿に輸送する
 		/// </summary>
 		public void MoveAllOtherInnCard()
@@ -1816,22 +1838,7 @@ namespace EVNEVIO
 			foreach (RenamedCardData item in rcList)
 			{
 				IndexCardData originalCard = this.OtherInn.FindIndexedCardData(item.RenamedName);
-				WidCard tempWidCard = new WidCard(originalCard.WidData);
-				switch (originalCard.CardData.CardKind)
-				{
-					case CardIndexData.Kind.skill:
-						tempWidCard.SetCardType(WidIDtype.スキル);
-						break;
-					case CardIndexData.Kind.item:
-						tempWidCard.SetCardType(WidIDtype.アイテム);
-
-						// 「宿に行き」なので、使用回数だけ先に運ぶ
-						tempWidCard.ItemRemainUseCount = item.UseCount;
-						break;
-					case CardIndexData.Kind.beast:
-						tempWidCard.SetCardType(WidIDtype.召喚獣);
-						break;
-				}
+				WidCard tempWidCard = CardToCarry(originalCard, item.UseCount);
 
 				OtherInn.DeleteRenamedCardData(OtherInn.BankBoxCards, item);
 				this.AddRenamedCardData(this.BankBoxCards, tempWidCard, 1);
@@ -1851,22 +1858,7 @@ namespace EVNEVIO
 			foreach (RenamedCardData item in rcList)
 			{
 				IndexCardData originalCard = this.FindIndexedCardData(item.RenamedName);
-				WidCard tempWidCard = new WidCard(originalCard.WidData);
-				switch (originalCard.CardData.CardKind)
-				{
-					case CardIndexData.Kind.skill:
-						tempWidCard.SetCardType(WidIDtype.スキル);
-						break;
-					case CardIndexData.Kind.item:
-						tempWidCard.SetCardType(WidIDtype.アイテム);
-
-						// 「宿に行き」なので、使用回数だけ先に運ぶ
-						tempWidCard.ItemRemainUseCount = item.UseCount;
-						break;
-					case CardIndexData.Kind.beast:
-						tempWidCard.SetCardType(WidIDtype.召喚獣);
-						break;
-				}
+				WidCard tempWidCard = CardToCarry(originalCard, item.UseCount);
 
 				this.DeleteRenamedCardData(this.BankBoxCards, item);
 				OtherInn.AddRenamedCardData(OtherInn.BankBoxCards, tempWidCard, 1);
@@ -1885,22 +1877,7 @@ namespace EVNEVIO
 			foreach (RenamedCardData item in rcList)
 			{
 				IndexCardData originalCard = this.FindIndexedCardData(item.RenamedName);
-				WidCard tempWidCard = new WidCard(originalCard.WidData);
-				switch (originalCard.CardData.CardKind)
-				{
-					case CardIndexData.Kind.skill:
-						tempWidCard.SetCardType(WidIDtype.スキル);
-						break;
-					case CardIndexData.Kind.item:
-						tempWidCard.SetCardType(WidIDtype.アイテム);
-
-						// 「宿に行き」なので、使用回数だけ先に運ぶ
-						tempWidCard.ItemRemainUseCount = item.UseCount;
-						break;
-					case CardIndexData.Kind.beast:
-						tempWidCard.SetCardType(WidIDtype.召喚獣);
-						break;
-				}
+				WidCard tempWidCard = CardToCarry(originalCard, item.UseCount);
 
 				this.DeleteRenamedCardData(this.CurrentParty.BagCards, item);
 				this.AddRenamedCardData(this.BankBoxCards, tempWidCard, 1);
@@ -1920,22 +1897,7 @@ namespace EVNEVIO
 			foreach (RenamedCardData item in rcList)
 			{
 				IndexCardData originalCard = this.FindIndexedCardData(item.RenamedName);
-				WidCard tempWidCard = new WidCard(originalCard.WidData);
-				switch (originalCard.CardData.CardKind)
-				{
-					case CardIndexData.Kind.skill:
-						tempWidCard.SetCardType(WidIDtype.スキル);
-						break;
-					case CardIndexData.Kind.item:
-						tempWidCard.SetCardType(WidIDtype.アイテム);
-
-						// 「宿に行き」なので、使用回数だけ先に運ぶ
-						tempWidCard.ItemRemainUseCount = item.UseCount;
-						break;
-					case CardIndexData.Kind.beast:
-						tempWidCard.SetCardType(WidIDtype.召喚獣);
-						break;
-				}
+				WidCard tempWidCard = CardToCarry(originalCard, item.UseCount);
 
 				this.DeleteRenamedCardData(this.BankBoxCards, item);
 				this.AddRenamedCardData(this.CurrentParty.BagCards, tempWidCard, 1);
@@ -2808,20 +2770,7 @@ namespace EVNEVIO
 				// 以下の方法で入れ替えを行う。
 				RenamedCardData targetCard = this.BankBoxCards[cIndex];
 				IndexCardData originalCard = this.FindIndexedCardData(targetCard);
-				WidCard tempWidCard = new WidCard(originalCard.WidData);
-				switch (originalCard.CardData.CardKind)
-				{
-					case CardIndexData.Kind.skill:
-						tempWidCard.SetCardType(WidIDtype.スキル);
-						break;
-					case CardIndexData.Kind.item:
-						tempWidCard.SetCardType(WidIDtype.アイテム);
-						tempWidCard.ItemRemainUseCount = originalCard.ItemData.UseCount;	// 使用回数のせっていも
-						break;
-					case CardIndexData.Kind.beast:
-						tempWidCard.SetCardType(WidIDtype.召喚獣);
-						break;
-				}
+				WidCard tempWidCard = CardToCarry(originalCard, originalCard.ItemData.UseCount);
 
 				this.DeleteRenamedCardData(this.BankBoxCards, this.BankBoxCards[cIndex]);
 				this.OtherInn.AddRenamedCardData(this.OtherInn.BankBoxCards, tempWidCard, 1);
@@ -2832,20 +2781,7 @@ namespace EVNEVIO
 				{
 					RenamedCardData targetCard = this.OtherInn.BankBoxCards[oIndex];
 					IndexCardData originalCard = this.OtherInn.FindIndexedCardData(targetCard);
-					WidCard tempWidCard = new WidCard(originalCard.WidData);
-					switch (originalCard.CardData.CardKind)
-					{
-						case CardIndexData.Kind.skill:
-							tempWidCard.SetCardType(WidIDtype.スキル);
-							break;
-						case CardIndexData.Kind.item:
-							tempWidCard.SetCardType(WidIDtype.アイテム);
-							tempWidCard.ItemRemainUseCount = originalCard.ItemData.UseCount;	// 使用回数のせっていも
-							break;
-						case CardIndexData.Kind.beast:
-							tempWidCard.SetCardType(WidIDtype.召喚獣);
-							break;
-					}
+					WidCard tempWidCard = CardToCarry(originalCard, originalCard.ItemData.UseCount);
 
 					this.OtherInn.DeleteRenamedCardData(this.OtherInn.BankBoxCards, this.OtherInn.BankBoxCards[oIndex]);
 					this.AddRenamedCardData(this.BankBoxCards, tempWidCard, 1);
@@ -2854,39 +2790,13 @@ namespace EVNEVIO
 				{
 					RenamedCardData otherCard = this.OtherInn.BankBoxCards[oIndex];
 					IndexCardData otherOriginalCard = this.OtherInn.FindIndexedCardData(otherCard);
-					WidCard otherWidCard = new WidCard(otherOriginalCard.WidData);
-					switch (otherOriginalCard.CardData.CardKind)
-					{
-						case CardIndexData.Kind.skill:
-							otherWidCard.SetCardType(WidIDtype.スキル);
-							break;
-						case CardIndexData.Kind.item:
-							otherWidCard.SetCardType(WidIDtype.アイテム);
-							otherWidCard.ItemRemainUseCount = otherOriginalCard.ItemData.UseCount;	// 使用回数のせっていも
-							break;
-						case CardIndexData.Kind.beast:
-							otherWidCard.SetCardType(WidIDtype.召喚獣);
-							break;
-					}
+					WidCard otherWidCard = CardToCarry(otherOriginalCard, otherOriginalCard.ItemData.UseCount);
 
 					this.OtherInn.DeleteRenamedCardData(this.OtherInn.BankBoxCards, this.OtherInn.BankBoxCards[oIndex]);
 
 					RenamedCardData targetCard = this.BankBoxCards[cIndex];
 					IndexCardData originalCard = this.FindIndexedCardData(targetCard);
-					WidCard tempWidCard = new WidCard(originalCard.WidData);
-					switch (originalCard.CardData.CardKind)
-					{
-						case CardIndexData.Kind.skill:
-							tempWidCard.SetCardType(WidIDtype.スキル);
-							break;
-						case CardIndexData.Kind.item:
-							tempWidCard.SetCardType(WidIDtype.アイテム);
-							tempWidCard.ItemRemainUseCount = originalCard.ItemData.UseCount;	// 使用回数の設定
-							break;
-						case CardIndexData.Kind.beast:
-							tempWidCard.SetCardType(WidIDtype.召喚獣);
-							break;
-					}
+					WidCard tempWidCard = CardToCarry(originalCard, originalCard.ItemData.UseCount);
 
 					this.DeleteRenamedCardData(this.BankBoxCards, this.BankBoxCards[cIndex]);
 					this.OtherInn.AddRenamedCardData(this.OtherInn.BankBoxCards, tempWidCard, 1);
@@ -2926,20 +2836,7 @@ namespace EVNEVIO
 				// 以下の方法で入れ替えを行う。
 				RenamedCardData targetCard = this.BankBoxCards[cIndex];
 				IndexCardData originalCard = this.FindIndexedCardData(targetCard);
-				WidCard tempWidCard = new WidCard(originalCard.WidData);
-				switch (originalCard.CardData.CardKind)
-				{
-					case CardIndexData.Kind.skill:
-						tempWidCard.SetCardType(WidIDtype.スキル);
-						break;
-					case CardIndexData.Kind.item:
-						tempWidCard.SetCardType(WidIDtype.アイテム);
-						tempWidCard.ItemRemainUseCount = originalCard.ItemData.UseCount;	// 使用回数のせっていも
-						break;
-					case CardIndexData.Kind.beast:
-						tempWidCard.SetCardType(WidIDtype.召喚獣);
-						break;
-				}
+				WidCard tempWidCard = CardToCarry(originalCard, originalCard.ItemData.UseCount);
 
 				this.DeleteRenamedCardData(this.BankBoxCards, this.BankBoxCards[cIndex]);
 				this.AddRenamedCardData(this.CurrentParty.BagCards, tempWidCard, 1);
@@ -2950,20 +2847,7 @@ namespace EVNEVIO
 				{
 					RenamedCardData targetCard = this.CurrentParty.BagCards[oIndex];
 					IndexCardData originalCard = this.FindIndexedCardData(targetCard);
-					WidCard tempWidCard = new WidCard(originalCard.WidData);
-					switch (originalCard.CardData.CardKind)
-					{
-						case CardIndexData.Kind.skill:
-							tempWidCard.SetCardType(WidIDtype.スキル);
-							break;
-						case CardIndexData.Kind.item:
-							tempWidCard.SetCardType(WidIDtype.アイテム);
-							tempWidCard.ItemRemainUseCount = originalCard.ItemData.UseCount;	// 使用回数のせっていも
-							break;
-						case CardIndexData.Kind.beast:
-							tempWidCard.SetCardType(WidIDtype.召喚獣);
-							break;
-					}
+					WidCard tempWidCard = CardToCarry(originalCard, originalCard.ItemData.UseCount);
 
 					this.DeleteRenamedCardData(this.CurrentParty.BagCards, this.CurrentParty.BagCards[oIndex]);
 					this.AddRenamedCardData(this.BankBoxCards, tempWidCard, 1);
@@ -2972,39 +2856,13 @@ namespace EVNEVIO
 				{
 					RenamedCardData bagCard = this.CurrentParty.BagCards[oIndex];
 					IndexCardData bagOriginalCard = this.FindIndexedCardData(bagCard);
-					WidCard bagWidCard = new WidCard(bagOriginalCard.WidData);
-					switch (bagOriginalCard.CardData.CardKind)
-					{
-						case CardIndexData.Kind.skill:
-							bagWidCard.SetCardType(WidIDtype.スキル);
-							break;
-						case CardIndexData.Kind.item:
-							bagWidCard.SetCardType(WidIDtype.アイテム);
-							bagWidCard.ItemRemainUseCount = bagOriginalCard.ItemData.UseCount;	// 使用回数のせっていも
-							break;
-						case CardIndexData.Kind.beast:
-							bagWidCard.SetCardType(WidIDtype.召喚獣);
-							break;
-					}
+					WidCard bagWidCard = CardToCarry(bagOriginalCard, bagOriginalCard.ItemData.UseCount);
 
 					this.DeleteRenamedCardData(this.CurrentParty.BagCards, this.CurrentParty.BagCards[oIndex]);
 
 					RenamedCardData targetCard = this.BankBoxCards[cIndex];
 					IndexCardData originalCard = this.FindIndexedCardData(targetCard);
-					WidCard tempWidCard = new WidCard(originalCard.WidData);
-					switch (originalCard.CardData.CardKind)
-					{
-						case CardIndexData.Kind.skill:
-							tempWidCard.SetCardType(WidIDtype.スキル);
-							break;
-						case CardIndexData.Kind.item:
-							tempWidCard.SetCardType(WidIDtype.アイテム);
-							tempWidCard.ItemRemainUseCount = originalCard.ItemData.UseCount;	// 使用回数の設定
-							break;
-						case CardIndexData.Kind.beast:
-							tempWidCard.SetCardType(WidIDtype.召喚獣);
-							break;
-					}
+					WidCard tempWidCard = CardToCarry(originalCard, originalCard.ItemData.UseCount);
 
 					this.DeleteRenamedCardData(this.BankBoxCards, this.BankBoxCards[cIndex]);
 					this.AddRenamedCardData(this.CurrentParty.BagCards, tempWidCard, 1);
@@ -4226,20 +4084,7 @@ namespace EVNEVIO
 				{
 					// 移動用に取り出した分を削除しておく。
 					IndexCardData iicd = this.FindIndexedCardData(item.RenamedName);
-					WidCard tempWidCard = new WidCard(iicd.WidData);
-					switch (iicd.CardData.CardKind)
-					{
-						case CardIndexData.Kind.skill:
-							tempWidCard.SetCardType(WidIDtype.スキル);
-							break;
-						case CardIndexData.Kind.item:
-							tempWidCard.SetCardType(WidIDtype.アイテム);
-							tempWidCard.ItemRemainUseCount = item.UseCount;
-							break;
-						case CardIndexData.Kind.beast:
-							tempWidCard.SetCardType(WidIDtype.召喚獣);
-							break;
-					}
+					WidCard tempWidCard = CardToCarry(iicd, item.UseCount);
 					this.DeleteRenamedCardData(this.CurrentParty.BagCards, item);
 
 					widCardList.Add(tempWidCard);
