@@ -337,7 +337,6 @@ namespace EVNEVIO.Dialog
 
                     int top = 0;
                     this.oldCardName = this.data.CardName;
-                    this.DetailPanel.Controls.Clear();
                     // The scroll position is reset before labels are placed, so the Top values are
                     // measured from the unscrolled origin that label_MouseEnter assumes.
                     this.DetailPanel.AutoScrollPosition = new Point(0, 0);
