@@ -1528,19 +1528,7 @@ namespace EVNEVIO
 
 		private uint GetCurrentBagCardCount(string name, string exp)
 		{
-			uint returnNum = 0;
-			int cardIndex = GetCardIndex(name, exp);
-			if (cardIndex == -1 || this.CurrentParty == null)
-				return returnNum;
-
-			string renamed = this.CardIndexDatas[cardIndex].RenamedName;
-			foreach (RenamedCardData rc in this.CurrentParty.BagCards)
-			{
-				if (rc.RenamedName == renamed)
-					returnNum++;
-			}
-
-			return returnNum;
+			return this.CurrentParty == null ? 0 : (uint)this.CountCards(this.CurrentParty.BagCards, name, exp);
 		}
 
 		public void StarDustToItem()
@@ -1682,6 +1670,14 @@ namespace EVNEVIO
 		/// <returns>指定されたカードの枚数</returns>
 		public int GetYadoCardCount(string name, string exp)
 		{
+			return this.CountCards(this.BankBoxCards, name, exp);
+		}
+
+		/// <summary>
+		/// cards の中の指定のカードの枚数
+		/// </summary>
+		private int CountCards(List<RenamedCardData> cards, string name, string exp)
+		{
 			int returnNum = 0;
 
 			for (int index = 0; index < this.CardIndexDatas.Count; index++)
@@ -1689,7 +1685,7 @@ namespace EVNEVIO
 				CardIndexData c = this.CardIndexDatas[index];
 				if (c.Name == name && c.Expression == exp)
 				{
-					foreach (RenamedCardData rc in this.BankBoxCards)
+					foreach (RenamedCardData rc in cards)
 					{
 						if (rc.RenamedName == c.RenamedName)
 						{
