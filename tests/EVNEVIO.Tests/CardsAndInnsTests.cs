@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -145,6 +146,52 @@ namespace EVNEVIO.Tests
 			Assert.Equal(messages, seen);
 		}
 
+		/// <summary>
+		/// Drags with the pointer itself (xdotool on the test's display), two pixels a step through the points of the path,
+		/// while the window's messages run, so that the drag takes the path of a user's drag under Mono.
+		/// </summary>
+		private static void DragThePointer(params Point[] path)
+		{
+			List<string> args = new List<string> { "mousemove", path[0].X + " " + path[0].Y, "sleep 0.2 mousedown 1 sleep 0.2" };
+			for (int k = 1; k < path.Length; k++)
+			{
+				int steps = Math.Max(Math.Abs(path[k].X - path[k - 1].X), Math.Abs(path[k].Y - path[k - 1].Y)) / 2;
+				for (int i = 1; i <= steps; i++)
+				{
+					args.Add("mousemove " + (path[k - 1].X + (path[k].X - path[k - 1].X) * i / steps) + " " + (path[k - 1].Y + (path[k].Y - path[k - 1].Y) * i / steps) + " sleep 0.01");
+				}
+			}
+			args.Add("sleep 0.2 mouseup 1");
+			// The program's own filter that hands a card's mouse messages to its panel (Program.Main adds it under Mono).
+			IMessageFilter filter = (IMessageFilter)Activator.CreateInstance(typeof(PartyMaker).Assembly.GetType("EVNEVIO.DisabledChildMouseFilter"), true);
+			Application.AddMessageFilter(filter);
+			bool moved = false, ended = false;
+			new System.Threading.Thread(() =>
+			{
+				Process.Start("xdotool", string.Join(" ", args)).WaitForExit();
+				moved = true;
+				// A drag that a second DoDragDrop left open waits for a release: one more ends it, so the test fails and does not hang.
+				System.Threading.Thread.Sleep(3000);
+				if (!ended)
+				{
+					Process.Start("xdotool", "mousedown 1 mouseup 1").WaitForExit();
+				}
+			}) { IsBackground = true }.Start();
+			bool done = TestInn.PumpUntil(() => moved);
+			ended = true;
+			Application.RemoveMessageFilter(filter);
+			Assert.True(done);
+		}
+
+		/// <summary>
+		/// The middle of card i of a panel, on the screen.
+		/// </summary>
+		private static Point CardOnScreen(Panel pnl, int i)
+		{
+			Control card = pnl.Controls[i];
+			return card.PointToScreen(new Point(card.Width / 2, card.Height / 2));
+		}
+
 		[Fact]
 		public void ItemWindowMovesStorageCardsToTheBagAndACharacterAndNothingWithoutASelection()
 		{
@@ -197,6 +244,24 @@ namespace EVNEVIO.Tests
 		}
 
 		[Fact]
+		public void ExtendedHandWindowDragsAStorageCardOntoAnotherAndOntoTheBagTabHeader()
+		{
+			this.pm.inn.CreateParty(this.pm.inn.Characters.GetRange(0, 1));
+			string second = Names(this.pm.inn, this.pm.inn.BankBoxCards.Skip(1).Take(1));
+			this.Run<ExtHandWindow>("btnExtend2", w =>
+			{
+				Panel storage = Get<Panel>(w, "pnlYadoCard");
+				TabControl tabs = Get<TabControl>(w, "tabYado");
+				// The second card dropped on the first trade places; the first then goes up over the gap below the headers onto 荷物.
+				DragThePointer(CardOnScreen(storage, 1), CardOnScreen(storage, 0));
+				Point card = CardOnScreen(storage, 0);
+				DragThePointer(card, new Point(card.X, tabs.PointToScreen(Point.Empty).Y + tabs.ItemSize.Height + 40), tabs.PointToScreen(new Point(tabs.ItemSize.Width * 3 / 2, tabs.ItemSize.Height / 2)));
+			});
+			Assert.Equal(second, Names(this.pm.inn, this.pm.inn.CurrentParty.BagCards));
+			Assert.Equal(2, this.pm.inn.BankBoxCards.Count);
+		}
+
+		[Fact]
 		public void CardMovesToTheOtherInnAndBothAreSaved()
 		{
 			this.Run<MoveCardDlg>("btnCard", d =>
@@ -207,6 +272,18 @@ namespace EVNEVIO.Tests
 			Assert.Equal(2, a.BankBoxCards.Count);
 			Assert.Equal(2, b.BankBoxCards.Count);
 			Assert.Equal("火球,聖水,薬草,妖精".Split(',').OrderBy(s => s), (Names(a, a.BankBoxCards) + "," + Names(b, b.BankBoxCards)).Split(',').OrderBy(s => s));
+		}
+
+		[Fact]
+		public void CardDraggedOntoACardOfTheOtherInnTradesPlacesWithIt()
+		{
+			this.Run<MoveCardDlg>("btnCard", d =>
+			{
+				DragThePointer(CardOnScreen(Get<Panel>(d, "pnlYadoCard"), 1), CardOnScreen(Get<Panel>(d, "pnlOtherInn"), 0));
+			});
+			InnData a = Saved("宿A"), b = Saved("宿B");
+			Assert.Equal(new[] { "薬草", "聖水", "妖精" }, a.BankBoxCards.Select(c => a.FindIndexedCardData(c).WidData.CardName));
+			Assert.Equal("火球", Names(b, b.BankBoxCards));
 		}
 
 		[Fact]

@@ -176,6 +176,7 @@ namespace EVNEVIO.Dialog
 			this.tabYado.DragDrop += new System.Windows.Forms.DragEventHandler(this.tabYado_DragDrop);
 			this.tabYado.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Pnl_MouseUp);
 			this.tabYado.DragEnter += new System.Windows.Forms.DragEventHandler(this.tabYado_DragEnter);
+			this.tabYado.DragOver += new System.Windows.Forms.DragEventHandler(this.tabYado_DragEnter);
 			this.tabYado.QueryContinueDrag += new System.Windows.Forms.QueryContinueDragEventHandler(this.tabYado_QueryContinueDrag);
 			// 
 			// tabYadoCard

@@ -1560,13 +1560,48 @@ namespace EVNEVIO.Dialog
 				{
 					// A drag starts only once the pointer leaves the system drag rectangle around
 					// the press point, so an ordinary click does not start one.
+					// mouseDownPoint is cleared first: under Mono DoDragDrop pumps the mouse moves that
+					// would start the drag again.
+					mouseDownPoint = Point.Empty;
+					CardsTakeDrops(true);
 					DispCard endCard = ((DispCard)mouseDownPanel.Controls[mouseDownIndex]);
 					endCard.DoDragDrop(endCard, DragDropEffects.All);
-					// This is cleared after DoDragDrop returns, which blocks until the drop ends,
-					// so the next move event does not start another drag.
-					mouseDownPoint = Point.Empty;
+					CardsTakeDrops(false);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Under Mono a drop reaches only the control under the cursor, so for the time of a drag
+		/// the cards and their parts take drops for the panel that holds them, and are let go after it.
+		/// </summary>
+		private void CardsTakeDrops(bool take)
+		{
+			foreach (Panel pnl in new Panel[] { pnlYadoCard, pnlPartyBag,
+				pnlSkill1, pnlItem1, pnlBeast1, pnlSkill2, pnlItem2, pnlBeast2, pnlSkill3, pnlItem3, pnlBeast3,
+				pnlSkill4, pnlItem4, pnlBeast4, pnlSkill5, pnlItem5, pnlBeast5, pnlSkill6, pnlItem6, pnlBeast6 })
+			{
+				PartyMaker.CardsTakeDrops(pnl, Card_DragEnter, Card_DragDrop, take);
+			}
+		}
+
+		/// <summary>
+		/// The panel that holds a card, or the part of a card, that a drag is over.
+		/// </summary>
+		private static Panel HoldingPanel(object sender)
+		{
+			Control c = (Control)sender;
+			return (Panel)(c is DispCard ? c.Parent : c.Parent.Parent);
+		}
+
+		private void Card_DragEnter(object sender, DragEventArgs e)
+		{
+			Pnl_DragEnter(HoldingPanel(sender), e);
+		}
+
+		private void Card_DragDrop(object sender, DragEventArgs e)
+		{
+			Pnl_DragDrop(HoldingPanel(sender), e);
 		}
 
 		private void Pnl_MouseUp(object sender, MouseEventArgs e)
@@ -2015,6 +2050,8 @@ namespace EVNEVIO.Dialog
 			Point pos = tabYado.PointToClient(new Point(e.X, e.Y));
 			// A drop on a tab header is accepted only within the visible tabs, storage plus bag
 			// plus one per character, and only when a party exists.
+			// This also runs on DragOver, because a drag can enter the tab control below its
+			// headers and then move up onto one.
 			if (e.Data.GetDataPresent(typeof(DispCard)) && pos.Y < CWData.TAB_HEADER_HEIGHT && pos.X < (CWData.TAB_HEADER_WIDTH) * (characterCount + 2) && inn.CurrentParty != null)
 			{
 				// Hovering a tab header switches to that tab, so the user can see where the card

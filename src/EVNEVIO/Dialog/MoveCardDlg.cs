@@ -953,7 +953,7 @@ namespace EVNEVIO.Dialog
         private void PnlYadoCard_MouseMove(object sender, MouseEventArgs e)
         {
             // Point.Empty is used as the "no pending drag" marker. It is cleared on MouseUp and
-            // after a drag ends.
+            // when a drag starts.
             if (mouseDownPoint != Point.Empty)
             {
                 //ドラッグ対象となるカードをドラッグ中のマウスの位置が抜けたら
@@ -968,12 +968,14 @@ namespace EVNEVIO.Dialog
                 // the press point, so a plain click does not begin a drag.
                 if (!dragRect.Contains(e.X, e.Y))
                 {
-                    DispCard card = (DispCard)pnlYadoCard.Controls[mouseDownIndex];
-                    // DoDragDrop blocks until the drop or cancel has finished. The DragDrop
-                    // handlers therefore run before mouseDownPoint is cleared, while
-                    // mouseDownIndex and mouseDownPanel still describe the source.
-                    card.DoDragDrop(card, DragDropEffects.All);
+                    // mouseDownPoint is cleared first: under Mono DoDragDrop pumps the mouse moves
+                    // that would start the drag again. mouseDownIndex and mouseDownPanel still
+                    // describe the source while the DragDrop handlers run.
                     mouseDownPoint = Point.Empty;
+                    CardsTakeDrops(true);
+                    DispCard card = (DispCard)pnlYadoCard.Controls[mouseDownIndex];
+                    card.DoDragDrop(card, DragDropEffects.All);
+                    CardsTakeDrops(false);
                 }
             }
         }
@@ -995,11 +997,23 @@ namespace EVNEVIO.Dialog
 
                 if (!dragRect.Contains(e.X, e.Y))
                 {
+                    mouseDownPoint = Point.Empty;
+                    CardsTakeDrops(true);
                     DispCard card = (DispCard)pnlOtherInn.Controls[mouseDownIndex];
                     card.DoDragDrop(card, DragDropEffects.All);
-                    mouseDownPoint = Point.Empty;
+                    CardsTakeDrops(false);
                 }
             }
+        }
+
+        /// <summary>
+        /// Under Mono a drop reaches only the control under the cursor, so for the time of a drag
+        /// the cards take drops for their panel, and are let go after it.
+        /// </summary>
+        private void CardsTakeDrops(bool take)
+        {
+            PartyMaker.CardsTakeDrops(pnlYadoCard, PnlYadoCard_DragEnter, PnlYadoCard_DragDrop, take);
+            PartyMaker.CardsTakeDrops(pnlOtherInn, PnlOtherInn_DragEnter, PnlOtherInn_DragDrop, take);
         }
 
         /// <summary>
