@@ -24,7 +24,7 @@ namespace EVNEVIO
 					// フラグ名が指定されていれば、値を調べ、
 					foreach (string flag in scenario.FlagValues) {
 						// 一致するフラグがあれば表示
-						if (flag.StartsWith(c.FlagName)) {
+						if (flag.StartsWith(c.FlagName + "=")) {
 							// Only the exact value "1" shows the cell; any other value, or no
 							// matching flag, hides it.
 							visible = Util1.ValueOfStrings(flag) == "1";
